@@ -2,10 +2,6 @@ using System.Windows.Forms;
 using Newtonsoft.Json;
 using GPCY_Library;
 using System.Data.SqlClient;
-using com.google.zxing;
-using com.google.zxing.common;
-using com.google.zxing.oned;
-using TortaVo.Web;
 namespace TortaVo
 {
     public partial class Form1 : Form

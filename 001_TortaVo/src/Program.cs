@@ -29,7 +29,7 @@ namespace TortaVo
             }
             else
             {
-                File.Copy("Canyin.exe.config", "app.bak", true);
+                File.Copy("CanYin.exe.config", "app.bak", true);
             }
 
             Application.SetCompatibleTextRenderingDefault(false);
@@ -168,10 +168,18 @@ namespace TortaVo
             Process[] proces = System.Diagnostics.Process.GetProcesses();
             for (int i = 0; i < proces.Length; i++)
             {
+                // Mono reads a process's name only when asked; one that ended since GetProcesses
+                // has none left and is skipped.
+                try
+                {
                 if (proces[i].ProcessName.ToString().ToUpper() == "WX")
                 {
                     proces[i].Kill();
                     break;
+                }
+                }
+                catch (InvalidOperationException)
+                {
                 }
             }
 

@@ -6,6 +6,7 @@ using System.Data;
 using System.IO;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
+using TortaVo.Common.Function;
 
 namespace IxvaBex
 {

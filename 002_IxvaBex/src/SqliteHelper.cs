@@ -7,13 +7,13 @@ using System.Windows.Forms;
 namespace IxvaBex
 {
     /// <summary>
-    /// Static helper over the sales database record.db in the program folder; each call without a
+    /// Static helper over the sales database Record.db in the program folder; each call without a
     /// connection argument opens and closes its own connection.
     /// </summary>
     public class SqliteHelper
     {
         // Database connstring
-        public static readonly string strCon = @"data source=" + Application.StartupPath + @"\record.db";
+        public static readonly string strCon = @"data source=" + System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "Record.db");
         /// <summary>
         /// Synchronized wrapper so concurrent CacheParameters calls can write to the table without
         /// corrupting it.
@@ -394,8 +394,8 @@ namespace IxvaBex
         /// </summary>
         public static int MoveFileVacuum()
         {
-            // Opens MenuData.db in the application base folder, separate from record.db.
-            using (SQLiteConnection conn = new SQLiteConnection(@"data source=" + System.AppDomain.CurrentDomain.BaseDirectory + "\\MenuData.db"))
+            // Opens MenuData.db in the application base folder, separate from Record.db.
+            using (SQLiteConnection conn = new SQLiteConnection(@"data source=" + System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "MenuData.db")))
             {
                 if (conn.State != ConnectionState.Open)
                     conn.Open();
@@ -425,10 +425,10 @@ namespace IxvaBex
             try
             {
                 // Source is the sales database; the target below is the menu database.
-                conn = new SQLiteConnection(@"data source=" + System.AppDomain.CurrentDomain.BaseDirectory + "\\record.db");
+                conn = new SQLiteConnection(@"data source=" + System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "Record.db"));
                 if (conn.State != ConnectionState.Open)
                     conn.Open();
-                connNew = new SQLiteConnection(@"data source=" + System.AppDomain.CurrentDomain.BaseDirectory + "\\MenuData.db");
+                connNew = new SQLiteConnection(@"data source=" + System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "MenuData.db"));
                 if (connNew.State != ConnectionState.Open)
                     connNew.Open();
                 // All six target tables are emptied first so a rerun does not insert duplicate

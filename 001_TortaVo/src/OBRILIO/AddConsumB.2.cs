@@ -167,7 +167,7 @@ namespace TortaVo.OBRILIO
                             param[19] = new GPParameter("@DisCountCard", "");
                             param[20] = new GPParameter("@PointCard", "");
                             param[21] = new GPParameter("@PointNum", "0");
-                            param[22] = new GPParameter("@SuiyiDisCount", t);
+                            param[22] = new GPParameter("@SuiyiDisCount", IsService);
                             if (flg == 1)//会员刷卡折扣
                             {
                                 dec = Convert.ToDecimal(txtYSCC.Text) - Convert.ToDecimal(txtSSCC.Text);
@@ -520,7 +520,7 @@ namespace TortaVo.OBRILIO
                                 {
                                     bz = txtMemoDJ.Text;
                                 }
-                                this.PrintCheckOutTagB(dtConsum, CheckInID, txtTable.Text, txtPrice.Text, t + sswrY + salePrice + dec, sj, flg, rdoJF.Checked||rdoCC.Checked, txtZFDJJ.Text, param[34].getVal().ToString(), bz, kbmCardType);//结帐单打印
+                                this.PrintCheckOutTagB(dtConsum, CheckInID, txtTable.Text, txtPrice.Text, IsService + sswrY + salePrice + dec, sj, flg, rdoJF.Checked||rdoCC.Checked, txtZFDJJ.Text, param[34].getVal().ToString(), bz, kbmCardType);//结帐单打印
                             }
                             if (dzkq!="")
                             {

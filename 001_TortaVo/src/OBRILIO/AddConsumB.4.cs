@@ -4,12 +4,10 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Data;
 using TortaVo.Common.Function;
-using TortaVo.Gppos.Dal;
 using System.Configuration;
 using System.IO;
 using TortaVo.Common.Controls;
 using System.Drawing;
-using TortaVo.Gppos.Bll;
 
 namespace TortaVo.OBRILIO
 {

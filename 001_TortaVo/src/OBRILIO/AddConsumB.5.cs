@@ -3,21 +3,12 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Drawing;
-using GpCom;
-using GpStd;
-using GpBusiness;
-using GpCy.Models;
-using GpCy.Logic;
-using GpCy.Libary;
-using GpCy.Models.ViewModel;
 using System.Drawing.Imaging;
-using GpCy.Models.Entity;
 using Newtonsoft.Json;
 using ZXing;
 using System.Drawing.Text;
 using System.Runtime.CompilerServices;
 using System.Threading;
-using GpCy.Libary.Dop.JYPay;
 
 namespace TortaVo.OBRILIO
 {

@@ -14,7 +14,6 @@ using TortaVo.Common.Controls;
 using TortaVo.Common.Function;
 
 
-using TortaVo.IXVELIN.Models;
 
 namespace TortaVo.OBRILIO
 {

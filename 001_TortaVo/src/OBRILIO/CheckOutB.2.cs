@@ -255,12 +255,6 @@ namespace TortaVo.OBRILIO
             }
         }
         #region mouse 拖拽
-        private Point mouseDownPoint = Point.Empty;
-
-        private Rectangle rect;
-
-        private bool isDrag;
-
         private void pnlCunCar_MouseDown(object sender, MouseEventArgs e)
         {
             if (e.Button == MouseButtons.Left)

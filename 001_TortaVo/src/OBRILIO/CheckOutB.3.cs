@@ -2,12 +2,8 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using TortaVo.Common.Function;
-using TortaVo.Common.UI;
 using System.Drawing.Imaging;
-using gpcy.server;
 using System.Data.OleDb;
-using gpcy.server.Common;
-using LedTest;
 
 namespace TortaVo.OBRILIO
 {
@@ -17,36 +13,6 @@ namespace TortaVo.OBRILIO
     public partial class CheckOutB : TortaVo.Common.Controls.BaseForm
     {
         #region 变量
-        private TortaVo.Common.Controls.NumTextBox txtPriceF;
-        private System.Windows.Forms.CheckBox chkSY;
-        private System.Windows.Forms.DataGridView gvConsum;
-        private System.Windows.Forms.TextBox txtMemo;
-        private System.Windows.Forms.Label txtSy;
-        private System.Windows.Forms.Label txtGua;
-        private System.Windows.Forms.Label lbMsgYH;
-        private System.Windows.Forms.Panel pnlGZ;
-        private System.Windows.Forms.Label lbMsgGZ;
-        private TortaVo.Common.Controls.NumTextBox txtZFGZ;
-        private System.Windows.Forms.Label txtMoneyGZ;
-        private System.Windows.Forms.Label txtMaxGZ;
-        private System.Windows.Forms.Label txtTelGZ;
-        private System.Windows.Forms.Label txtNameGZ;
-        private System.Windows.Forms.TextBox txtCompanyGZ;
-        private System.Windows.Forms.ListBox listGZ;
-        private System.Windows.Forms.Panel pnlSY;
-        private TortaVo.Common.Controls.NumTextBox txtPriceSY;
-        private System.Windows.Forms.DataGridViewTextBoxColumn ZPrice;
-        private System.Windows.Forms.DataGridViewTextBoxColumn Counts;
-        private System.Windows.Forms.DataGridViewTextBoxColumn Price;
-        private System.Windows.Forms.DataGridViewTextBoxColumn IsDiscount;
-        private System.Windows.Forms.DataGridViewTextBoxColumn BuyFlag;
-        private System.Windows.Forms.Button btnOKGZ;
-        private System.Windows.Forms.Button btnOKSY;
-        /// <summary>
-        /// Set to 1 while code assigns txtCompanyGZ.Text after a pick, so TextChanged does not run
-        /// the search again and reopen the list.
-        /// </summary>
-        private int strGZ = 0;
         #endregion
 
         #region 挂账单位相关操作

@@ -4,8 +4,6 @@ using System.Windows.Forms;
 using TortaVo.Common.Controls;
 using TortaVo.Common.Function;
 using System.Data.SQLite;
-using Microsoft.Office.Interop.Excel;
-using Maticsoft.BLL.Info;
 
 namespace TortaVo.OBRILIO
 {

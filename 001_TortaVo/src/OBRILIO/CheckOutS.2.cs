@@ -6,11 +6,8 @@ using System.Drawing.Printing;
 
 using System.Windows.Forms;
 
-using TortaVo.ReportForms;
 
-using FenbeLor.QRCode;
 using System.Drawing;
-using MyNet.ERP.Distribution.Kernel.Code;
 using TortaVo.Common.Function;
 using TortaVo.Common.Controls;
 
@@ -522,7 +519,7 @@ namespace TortaVo.OBRILIO
                 {
                     this.txtZFCC.Text = Convert.ToDecimal(this.txtMoneyCC.Text).ToString("0.0");
                 }
-                this.cmbDisCount.SelectedValue = dt.Rows[0]["IsDiscount"].ToString();
+                this.cmbDisCount.SelectedValue = dt.Rows[0]["IsDiscount"];
                 this.txtYSCC.Text = Zhifu();
                 this.txtZFCC.Text = this.txtYSCC.Text;
                 if (Convert.ToDecimal(dt.Rows[0]["IsPoint"].ToString()) != 0 || Convert.ToDecimal(dt.Rows[0]["IsDiscount"].ToString()) != 0)

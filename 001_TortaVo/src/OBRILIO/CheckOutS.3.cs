@@ -13,7 +13,6 @@ using TortaVo.Common.Function;
 using Newtonsoft.Json;
 using TortaVo.Common.Controls;
 using System.Web;
-using TortaVo.Model;
 
 namespace TortaVo.OBRILIO
 {

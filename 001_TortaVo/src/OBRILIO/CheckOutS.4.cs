@@ -7,12 +7,8 @@ using System.Data.OleDb;
 using System.Windows.Forms; 
 
 using TortaVo.Common.Function;
-using TortaVo.DAO; 
-using TortaVo.VIEW; 
 using TortaVo.Common.Controls;
-using TortaVo.XMLREADER;
 using Newtonsoft.Json.Linq;
-using GPWxPayment;
 namespace TortaVo.OBRILIO
 {
     /// <summary>

@@ -4,20 +4,14 @@ using System.ComponentModel;
 using System.Drawing;
 using System.IO.Ports;
 using System.Windows.Forms;
-using GpCommon;
-using GpComm;
-using GpControls;
-using GpBusiness;
 using System.Threading;
 using System.Drawing.Printing;
 using TortaVo;
 using TortaVo.Common.Controls;
-using GpSy;
 using GPOC = TortaVo.Common.Controls;
 using TortaVo.OBRILIO;
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json;
-using TortaVo.Common.Models;
 
 namespace TortaVo.OBRILIO
 {

@@ -441,11 +441,11 @@ namespace TortaVo.OBRILIO
                 DataRow[] defaultRows = dtType.Select("IsDefault='1'");
                 if (defaultRows.Length > 0)
                 {
-                    cmbDisCount.SelectedValue = defaultRows[0]["DiscountID"].ToString();
+                    cmbDisCount.SelectedValue = defaultRows[0]["DiscountID"];
                 }
                 else
                 {
-                    cmbDisCount.SelectedValue = "0";
+                    cmbDisCount.SelectedValue = dtType.Rows[0]["DiscountID"];
                 }
 
                 if (btnOK.Tag.ToString().Trim() == "")

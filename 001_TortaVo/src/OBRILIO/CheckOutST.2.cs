@@ -5,7 +5,6 @@ using System.Windows.Forms;
 
 using TortaVo.Common.Function;
 using TortaVo.Common.Controls;
-using TortaVo.Calc;
 
 namespace TortaVo.OBRILIO 
 {

@@ -4,19 +4,9 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Drawing.Printing;
 
-using FenbeLor.Utility.Publish;
-using FenbeLor.Utility.Common;
-using FenbeLor.Utility.Membership;
-using FenbeLor.Utility.Debug;
-using FenbeLor.Controls.Base;
 
-using TortaVo.Common.XmlHelp;
 using TortaVo.Common.Function;
-using FenbeLor.Utility.Fronttable;
-using FenbeLor.Utility.CashierReport;
 using TortaVo.Common.Controls;
-using TortaVo.Common.Business;
-using FenbeLor.Controls.CtrlPrint;
 
 namespace TortaVo.OBRILIO
 {

@@ -5,14 +5,8 @@ using System.Data;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
-using GpCy.Model;
-using GpExtension;
 using TortaVo.Common.Function;
 using TortaVo.Common.Controls;
-using TortaVo.GPRTD3.Helper;
-using TortaVo.GPRTD3.Libraries;
-using TortaVo.Epson;
-using TortaVo.GPRTD3.Business;
 using TortaVo.IXVELIN.Systems;
 
 namespace TortaVo.OBRILIO

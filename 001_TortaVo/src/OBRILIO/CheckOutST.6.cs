@@ -7,17 +7,9 @@ using System.Windows.Forms;
 using Newtonsoft.Json;
 using TortaVo.Common.Controls;
 using TortaVo.Common.Function;
-using TortaVo.IXVELIN.DbCmHandle;
-using TortaVo.IXVELIN.ServHandle;
 using TortaVo.IXVELIN.Systems;
-using TortaVo.GPDAL.Model;
-using TortaVo.GPUNit;
-using Microsoft.Reporting.WinForms;
-using TortaVo.GPDAL.Systems;
-using TortaVo.GPDAL;
 using ZXing;
 using System.Drawing.Imaging;
-using TortaVo.GPDAL.Handle;
 
 
 namespace TortaVo.OBRILIO

@@ -233,10 +233,7 @@ namespace TortaVo.OBRILIO
 				this.FomartControl();
 				// Single quotes are doubled so the table ID stays inside the SQL string literal.
 				this.strCom = "SELECT InputID,Amount,(SELECT BaseConsume FROM TBTableType WHERE TypeID=TableType) BaseConsume,(SELECT Service FROM TBTableType WHERE TypeID=TableType) Service,(SELECT GroupID FROM TBCheckIn WHERE InputID=TBTableList.InputID) GroupID,(SELECT GuestCount FROM TBCheckIn WHERE InputID=TBTableList.InputID) GuestCount,(SELECT memos FROM TBCheckIn WHERE InputID=TBTableList.InputID) oInputID,TableState  FROM TBTableList WHERE TableID='" + (this.id_ ?? "").Replace("'", "''") + "'";
-				DataTable dataTable = SqlHelper.ExecuteTables(new string[]
-				{
-					this.strCom
-				});
+				DataTable dataTable = SqlHelper.ExecuteTables(this.strCom);
 				// When no row matches the table, OK, Find and Print are disabled. None of the rest
 				// of the setup runs: no discount or payment buttons are created, the scanner is
 				// not started, and strFlag is not reset.
@@ -301,10 +298,7 @@ namespace TortaVo.OBRILIO
 						// Only tables whose check-in has TableState 2 and the same GroupID count
 						// toward the group totals.
 						this.strCom = "SELECT InputID,Amount,(SELECT BaseConsume FROM TBTableType WHERE TypeID=TableType) BaseConsume,(SELECT GuestCount FROM TBCheckIn WHERE InputID=TBTableList.InputID) GuestCount,(SELECT Service FROM TBTableType WHERE TypeID=TableType) Service FROM TBTableList WHERE TableID IN (SELECT TableID FROM TBCheckIn WHERE TableState=2 AND GroupID='" + dataTable.Rows[0]["GroupID"].ToString().Trim().Replace("'", "''") + "')";
-						DataTable dataTable2 = SqlHelper.ExecuteTables(new string[]
-						{
-							this.strCom
-						});
+						DataTable dataTable2 = SqlHelper.ExecuteTables(this.strCom);
 						if (dataTable2.Rows.Count > 0)
 						{
 							this.strCom = string.Concat(new string[]
@@ -375,16 +369,10 @@ namespace TortaVo.OBRILIO
 							});
 						}
 					}
-					DataTable dataTable3 = SqlHelper.ExecuteTables(new string[]
-					{
-						this.strCom
-					});
+					DataTable dataTable3 = SqlHelper.ExecuteTables(this.strCom);
 					this.gvConsum.DataSource = dataTable3;
 					this.strCom = "SELECT DiscountID,DiscountName" + ParamInfo.LANGUAGE_FLAG + " DiscountName,DiscountFlag,Monday,Tuesday,Wednesday,Thursday,Friday,Saturday,Sunday,StrDate,EndDate,IsDefault FROM TBDiscountType WHERE UseYn=0";
-					DataTable dataTable4 = SqlHelper.ExecuteTables(new string[]
-					{
-						this.strCom
-					});
+					DataTable dataTable4 = SqlHelper.ExecuteTables(this.strCom);
 					// Two built-in schemes are added: ID "0" at the top and ID "10" at the end.
 					// Only the ID, name and IsDefault are filled in; the other columns stay null.
 					DataRow dataRow = dataTable4.NewRow();
@@ -434,10 +422,7 @@ namespace TortaVo.OBRILIO
 					if (this.btnOK.Tag.ToString().Trim() == "")
 					{
 						this.strCom = "SELECT Deposit FROM TBCheckIn WHERE InputID='" + this.txtInputID.Text.Replace("'", "''") + "'";
-						DataTable dataTable5 = SqlHelper.ExecuteTables(new string[]
-						{
-							this.strCom
-						});
+						DataTable dataTable5 = SqlHelper.ExecuteTables(this.strCom);
 						if (dataTable5.Rows.Count > 0)
 						{
 							this.txtDeposit.Text = Convert.ToDecimal(dataTable5.Rows[0]["Deposit"].ToString()).ToString("0.0");
@@ -451,10 +436,7 @@ namespace TortaVo.OBRILIO
 					{
 						this.txtDeposit.Text = "0.0";
 						this.strCom = "SELECT Deposit FROM TBCheckIn WHERE GroupID='" + this.btnOK.Tag.ToString().Trim().Replace("'", "''") + "'";
-						DataTable dataTable5 = SqlHelper.ExecuteTables(new string[]
-						{
-							this.strCom
-						});
+						DataTable dataTable5 = SqlHelper.ExecuteTables(this.strCom);
 						for (int i = 0; i < dataTable5.Rows.Count; i++)
 						{
 							// The running sum is read back from the label text each time, so every
@@ -475,10 +457,7 @@ namespace TortaVo.OBRILIO
 						this.disliay.DispiayType = CustomerDispiayType.Total;
 						this.disliay.DisplayData(this.txtPriceY.Text);
 					}
-					DataTable dataTable6 = SqlHelper.ExecuteTables(new string[]
-					{
-						"SELECT RingID,RingName0 FROM TBServiceRing"
-					});
+					DataTable dataTable6 = SqlHelper.ExecuteTables("SELECT RingID,RingName0 FROM TBServiceRing");
 					this.txtType.Controls.Clear();
 					// The electronic voucher button is always first and is named "chkDZKQ".
 					// btnPay_Click looks for that name to enable txtKaquan. It is usable only when

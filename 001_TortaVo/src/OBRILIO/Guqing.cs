@@ -5,7 +5,6 @@ using System.Data;
 using System.Windows.Forms;
 using TortaVo.Common.Function;
 using System.Collections.Specialized;
-using TortaVo.Dal.DataAccess;
 using TortaVo.Common;
 using TortaVo.Common.Controls;
 namespace TortaVo.OBRILIO

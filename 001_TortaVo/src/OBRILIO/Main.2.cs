@@ -10,7 +10,6 @@ using System.Threading;
 using System.IO.Ports;
 using System.Timers;
 
-using KeyStone.Util;
 
 using TortaVo.GPSkin;
 using TortaVo.GPSkin.Forms;
@@ -25,7 +24,6 @@ using GPCY_Library.Private;
 using GPCY_Library.Serial;
 using GPCY_Library.Net.TCP;
 using GPCY_Library.Organization;
-using TortaVo.WorkHelper;
 
 using GPCY_Library.Protocol;
 
@@ -41,8 +39,6 @@ using GPCY_Library.Enmu;
 using GPCY_Library.Client.XmlElements.ChangeInfo;   
 
 using System.Net.Sockets;
-using TortaVo.DataAccess;
-using TortaVo.Drawing;
 using System.Drawing.Printing;
 
 

@@ -7,19 +7,14 @@ using System.Windows.Forms;
 using TortaVo.Common.Controls;
 using System.Data;
 using Newtonsoft.Json;
-using TortaVo.Common.Print;
 using System.Drawing.Printing;
 using TortaVo.GPSkin.Forms;
-using TortaVo.OBRILIO.Properties;
 using TortaVo.Common.Function;
 using Newtonsoft.Json.Linq;
 
-using TortaVo.Common.Menu;
 using zkemkeeper;
 using System.Net;
 using System.Collections.Specialized;
-using TortaVo.Common.KeyBoard;
-using TortaVo.Common.Bar;
 using System.Linq;
 using System.Configuration;
 #endregion

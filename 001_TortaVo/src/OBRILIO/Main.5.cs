@@ -8,8 +8,6 @@ using System.Drawing.Imaging;
 using System.Web;
 using TortaVo.GPSkin.Forms;
 using TortaVo.GPSkin.Buttons;
-using TortaVo.GPCtlLib;
-using TortaVo.OBRILIO.GPClass;
 using TortaVo.Common.Function;
 
 
@@ -44,7 +42,7 @@ namespace TortaVo.OBRILIO
 
                     //取桌台菜单
                     strCom = "SELECT AreaID,AreaName" + ParamInfo.LANGUAGE_FLAG + " AreaName,PlaceID FROM TBTableArea ORDER BY OrderID";
-                    DataTable myTable = SqlHelper.ExecuteTables(strCom);
+                    DataTable dtArea = SqlHelper.ExecuteTables(strCom);
                     pnlTop.Controls.Clear();
 
                     int k = 0;
@@ -66,10 +64,10 @@ namespace TortaVo.OBRILIO
 
                     // PlaceID is a comma-separated list. An area gets a button only if one trimmed
                     // entry equals ParamInfo.PLACE_ID. Duplicate entries make no difference.
-                    for (int i = 0; i < myTable.Rows.Count; i++)
+                    for (int i = 0; i < dtArea.Rows.Count; i++)
                     {
                         //分配了数组
-                        string[] str = myTable.Rows[i]["PlaceID"].ToString().Split(',');
+                        string[] str = dtArea.Rows[i]["PlaceID"].ToString().Split(',');
                         int ii = 0;
                         for (int j = 0; j < str.Length; j++)
                         {
@@ -90,10 +88,10 @@ namespace TortaVo.OBRILIO
                             // to x = 360. Each slot is 120 wide and the button is 109 wide, which
                             // leaves an 11-pixel gap.
                             rbtn.Location = new Point((i + 1) * 120, 0);
-                            rbtn.Name = myTable.Rows[i]["AreaID"].ToString();
+                            rbtn.Name = dtArea.Rows[i]["AreaID"].ToString();
                             rbtn.Size = new Size(109, 40);
                             rbtn.Radius = 40;//设置按钮的圆角度，最大最好为按钮的高度
-                            rbtn.Text = myTable.Rows[i]["AreaName"].ToString();
+                            rbtn.Text = dtArea.Rows[i]["AreaName"].ToString();
                             rbtn.Click += new System.EventHandler(toolImage_Click);
                             pnlTop.Controls.Add(rbtn);
                         }
@@ -511,6 +509,7 @@ namespace TortaVo.OBRILIO
                     {
                         ad_img_indx = 0;
                     }
+                    if (ad_img_lst.Length > 0)
                     ad_img.Image = ad_img_lst[ad_img_indx];
 
                 }

@@ -864,7 +864,7 @@ namespace TortaVo.OBRILIO
             }
             else if (((Button)sender).Name == "btn11")
             {
-                new Daijia().ShowDialog();
+                new PaotuiList().ShowDialog();
             }
             else if (((Button)sender).Name == "btn12")
             {

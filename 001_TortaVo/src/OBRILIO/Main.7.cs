@@ -10,15 +10,11 @@ using TortaVo.GPSkin.Buttons;
 using System.Configuration;
 using TortaVo.Common.Function;
 using System.IO;
-using TortaVoME;
 using System.Web;
 using System.Reflection;
 using System.Drawing.Imaging;
 using GPCY_Library.Protocol;
 using TortaVo.IXVELIN.Wang;
-using TortaVo.IXVELIN.ZhongDian;
-using Microsoft.Reporting.WinForms;
-using TortaVo.IXVELIN.Report;
 using TortaVo.Common.Controls;
 using Newtonsoft.Json;
 using TortaVo.IXVELIN.Systems;
@@ -27,14 +23,6 @@ namespace TortaVo.OBRILIO
 {
     public partial class Main : SkinForm
     {
-        /// <summary>
-        /// Doubles single quotes so the value can sit inside a quoted SQL literal, e.g. it's
-        /// becomes it''s. Null becomes an empty string.
-        /// </summary>
-        private static string EscapeSql(string value)
-        {
-            return (value ?? string.Empty).Replace("'", "''");
-        }
         private void SetMenuInfo(string flag)
         {
             //切换菜单时清除上一页面的菜单
@@ -186,7 +174,7 @@ namespace TortaVo.OBRILIO
                         // The tag holds a full type name. ShowSubForm matches the text after its
                         // last dot against the special entries, or else loads the whole name as a
                         // type.
-                        btnMenu.Tag = "TortaVo.GPRTSV." + dtMenu.Rows[i]["MenuPath"].ToString().Trim();
+                        btnMenu.Tag = "TortaVo.IXVELIN." + dtMenu.Rows[i]["MenuPath"].ToString().Trim();
                         btnMenu.Click += new EventHandler(ShowSubForm);
                         // A menu with no matching TBUserPower row for this user is still shown,
                         // but disabled.

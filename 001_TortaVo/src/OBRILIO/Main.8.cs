@@ -9,20 +9,9 @@ using System.Windows.Forms;
 using TortaVo.Common.Controls;
 
 using TortaVo.Common.Function;
-using TortaVo.Common.Data;
-using TortaVo.IXVELIN.GPRTMS;
-using TortaVo.IXVELIN.ChengKa;
-using TortaVo.IXVELIN.ChengKa.WangYin;
-using TortaVo.Common.Data.GpRtApi;
 
-using TortaVo.IXVELIN.Order;
-using TortaVo.Common.News;
-using TortaVo.BanBen;
-using TortaVo.Count;
 using GPCY_Library;
 using System.Web;
-using TortaVo.IXVELIN.SyncService;
-using TortaVo.IXVELIN.GuaZhang;
 
 using TortaVo.OBRILIO;
 

@@ -9,15 +9,7 @@ using GPCY_Library.Protocol;
 using GPCY_Library.Organization;
 using System.Net.Sockets;
 using System.Net;
-using GpText;
-using GPLAM_Client.Globlas;
 using System.Collections.Specialized;
-using TortaVo.Common.Model;
-using TortaVo.IXVELIN.Model;
-using TortaVo.OBRILIO.FORM;
-using TortaVo.Common.BLL.Systems;
-using TortaVo.IXVELIN.BLL;
-using TortaVo.Common.BLL.UsualCode;
 using TortaVo.Common.Function;
 
 

@@ -9,8 +9,6 @@ using System.IO;
 using System.Text;
 using System.Net.Sockets;
 using System.ComponentModel;
-using Microsoft.Reporting.WinForms;
-using Excel = Microsoft.Office.Interop.Excel;
 using TortaVo.GPSkin.Forms;
 using TortaVo.Common.Function;
 using TortaVo.Common.Controls;

@@ -9,16 +9,12 @@ using System.Windows.Forms;
 using System.Net;
 using System.Text;
 using TortaVo.Common.Function;
-using TortaVo.Common.SQLHelper;
 using Microsoft.Win32;
 using GPCY_Library.Net;
 using GPCY_Library.Protocol;
 using TortaVo.IXVELIN.Menbers;
-using Ini;
 using TortaVo.Common.Controls;
-using TortaVo.Common.Files;
 using TortaVo.GPSkin.Forms;
-using TortaVo.Common.Files.DataSetInfo;
 using System.Net.Sockets;
 
 namespace TortaVo.OBRILIO
@@ -54,7 +50,6 @@ namespace TortaVo.OBRILIO
         private string jdName = "";
         private int jdIndex = 0;
         #endregion
-        private System.ComponentModel.IContainer components = null;
         //广告参数
         private System.Drawing.Image[] ad_img_lst = new System.Drawing.Image[0];
         private string[] ad_lnk_lst = new string[1];
@@ -574,7 +569,7 @@ namespace TortaVo.OBRILIO
             }
             else if (((Button)sender).Name == "btn11")
             {
-                new Daijia().ShowDialog();
+                new PaotuiList().ShowDialog();
             }
             else if (((Button)sender).Name == "btn12")
             {
@@ -793,7 +788,7 @@ namespace TortaVo.OBRILIO
                         // 50.
                         btn.Location = new System.Drawing.Point(130 * jj + 50, ii);
                         // The tag holds the full type name that ShowSubForm opens.
-                        btn.Tag = "TortaVo.GPRTSV." + dtPGM1.Rows[i]["MenuPath"].ToString().Trim();
+                        btn.Tag = "TortaVo.IXVELIN." + dtPGM1.Rows[i]["MenuPath"].ToString().Trim();
                         btn.Click += new System.EventHandler(ShowSubForm);
                         // Entries the user has no TBUserPower row for are still shown but
                         // disabled.

@@ -5,24 +5,18 @@ using System.Drawing;
 using System.Data;
 using System.Windows.Forms;
 using TortaVo.GPSkin.Forms;
-using TortaVo.GPSkin.Controls;
 using TortaVo.Common.Function;
 using TortaVo.Common.Controls;
-using TortaVo.Common.Datas;
 using System.IO.Ports;
 using System.Data.SqlClient;
 using System.Collections.Specialized;
 using System.Configuration;
 
-using Microsoft.Reporting.WinForms;
-using TH.OperateAndPrint;
 
 using System.Net.Sockets;
 using System.IO;
 
 using System.Data.OleDb;
-using CenterData;
-using CenterData.DBA_Base;
 using TortaVo.IXVELIN.Systems;
 using System.Web.UI;
 

@@ -3,17 +3,11 @@ using System.Data;
 using System.Security.Cryptography;
 using System.Windows.Forms;
 using TortaVo.Common.Function;
-using TortaVo.Print.BixolonSLK_TP;
-using TortaVo.Print;
 using System.Threading;
-using TortaVo.OBRILIO.Forcon;
 using Newtonsoft.Json.Linq;
 using TortaVo.GPSkin;
 using System.Runtime.InteropServices;
-using TortaVo.OBRILIO.DownImgJD;
 using Newtonsoft.Json;
-using TortaVo.OBRILIO.Model;
-using TortaVo.Common.DAL;
 
 namespace TortaVo.OBRILIO
 {

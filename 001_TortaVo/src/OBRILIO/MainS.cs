@@ -123,15 +123,6 @@ namespace TortaVo.OBRILIO
             catch (Exception ex) { LogHelper1.WriteLine(ex.Message); }
         }
 
-        /// <summary>
-        /// Doubles single quotes so a value can sit inside a '...' SQL literal. Example: O'Neil
-        /// becomes O''Neil. Null becomes an empty string.
-        /// </summary>
-        private static string EscapeSql(string value)
-        {
-            return value == null ? "" : value.Replace("'", "''");
-        }
-
         private void button1_Click(object sender, EventArgs e)
         {
             // Collapses the left pane, then puts focus back on whichever key box is currently on

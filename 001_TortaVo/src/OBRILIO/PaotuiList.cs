@@ -5,10 +5,7 @@ using System.Windows.Forms;
 using System.Net.NetworkInformation;
 using System.Collections.Specialized;
 using TortaVo.Common.Controls;
-using TortaVo.Library.DataAcess;
 using TortaVo.Common.Function;
-using TortaVo.Print;
-using GPSkin;
 
 namespace TortaVo.OBRILIO
 {

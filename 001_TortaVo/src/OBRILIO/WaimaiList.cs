@@ -1,7 +1,7 @@
 namespace TortaVo.OBRILIO
 {
     using TortaVo.Common.Function;
-    using GPRTSV.Wang;
+    using TortaVo.IXVELIN.Wang;
     using Newtonsoft.Json.Linq;
     using System;
     using System.Collections.Generic;
@@ -56,6 +56,14 @@ namespace TortaVo.OBRILIO
 
         public void AddConsums1(string order)
         {
+        }
+
+        /// <summary>
+        /// 显示外卖单窗口（新订单到达时由主界面在单独的线程中调用）
+        /// </summary>
+        public void bh()
+        {
+            this.ShowDialog();
         }
 
         /// <summary>

@@ -86,7 +86,7 @@ namespace TortaVo.Common.Controls
             if (this.BackColor != MoveColor_)
             {
                 this.BackColor = MoveColor_;
-                this.FlatAppearance.BorderColor = MoveColor_;
+                SetBorderColor(MoveColor_);
                 buttonClicked = false;
             }
         }
@@ -118,7 +118,7 @@ namespace TortaVo.Common.Controls
             if (!buttonClicked)
             {
                 this.BackColor = HoveColor_;
-                this.FlatAppearance.BorderColor = HoveColor_;
+                SetBorderColor(HoveColor_);
             }
         }
         /// <summary>
@@ -144,7 +144,17 @@ namespace TortaVo.Common.Controls
         {
             // The border always follows the back colour, so the flat border never shows as a
             // separate outline.
-            this.FlatAppearance.BorderColor = this.BackColor;
+            SetBorderColor(this.BackColor);
+        }
+        /// <summary>
+        /// 边框不能是透明色，透明时保留原来的边框颜色
+        /// </summary>
+        private void SetBorderColor(Color color)
+        {
+            if (color != Color.Transparent)
+            {
+                this.FlatAppearance.BorderColor = color;
+            }
         }
         /// <summary>
         /// 绘制

@@ -20,7 +20,8 @@ namespace TortaVo.Common.Function
             // A missing setting is treated as the oldest supported version, so the full chain
             // runs.
             Object obj = ConfigurationSettings.AppSettings.Get("VERSION");
-            if (obj is System.DBNull || obj == null)
+            // A new database is built from schema.sql at version 1.0.2.6 and then upgraded fully.
+            if (SqlHelper.CreateDB() || obj is System.DBNull || obj == null)
             {
                 v = "1.0.2.6";
             }

@@ -3,7 +3,6 @@
 using System.Data.SqlClient;
 using System.Windows.Forms;
 using TortaVo.Common.Function;
-using TortaVo.Common.Log;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 

@@ -167,7 +167,6 @@ namespace TortaVo.Common.Function
             }
             finally
             {
-                g.Dispose();
             }
         }
 
@@ -285,7 +284,6 @@ namespace TortaVo.Common.Function
             }
             finally
             {
-                g.Dispose();
             }
         }
 
@@ -392,7 +390,6 @@ namespace TortaVo.Common.Function
             }
             finally
             {
-                g.Dispose();
             }
         }
 
@@ -465,7 +462,6 @@ namespace TortaVo.Common.Function
             }
             finally
             {
-                g.Dispose();
             }
         }
 
@@ -744,7 +740,6 @@ namespace TortaVo.Common.Function
             }
             finally
             {
-                g.Dispose();
             }
         }
 
@@ -950,7 +945,6 @@ namespace TortaVo.Common.Function
             }
             finally
             {
-                g.Dispose();
             }
         }
         public void PrintMessageTag(object sender, PrintPageEventArgs e)
@@ -986,7 +980,6 @@ namespace TortaVo.Common.Function
             }
             finally
             {
-                g.Dispose();
             }
         }
         /// <summary>
@@ -1057,7 +1050,6 @@ namespace TortaVo.Common.Function
             }
             finally
             {
-                g.Dispose();
             }
         }
         /// <summary>
@@ -1096,7 +1088,6 @@ namespace TortaVo.Common.Function
             }
             finally
             {
-                g.Dispose();
             }
         }
 
@@ -1164,7 +1155,6 @@ namespace TortaVo.Common.Function
             }
             finally
             {
-                g.Dispose();
             }
         }
 
@@ -1204,7 +1194,6 @@ namespace TortaVo.Common.Function
             }
             finally
             {
-                g.Dispose();
             }
         }
 
@@ -1239,7 +1228,6 @@ namespace TortaVo.Common.Function
             }
             finally
             {
-                g.Dispose();
             }
         }
         /// <summary>
@@ -1331,7 +1319,6 @@ namespace TortaVo.Common.Function
             }
             finally
             {
-                g.Dispose();
             }
         }
         /// <summary>
@@ -1527,7 +1514,6 @@ namespace TortaVo.Common.Function
             }
             finally
             {
-                g.Dispose();
             }
         }
 
@@ -1586,7 +1572,6 @@ namespace TortaVo.Common.Function
             }
             finally
             {
-                g.Dispose();
             }
         }
 
@@ -1691,7 +1676,6 @@ namespace TortaVo.Common.Function
             }
             finally
             {
-                g.Dispose();
             }
         }
 

@@ -3,13 +3,9 @@ using System.Collections;
 using System.Data;
 using System.Windows.Forms;
 using TortaVo.Common.Controls;
-using TortaVo.Common.Object;
 using System.Net.Sockets;
-using TortaVo.Common.CtrlExt;
 using System.Linq;
 using Newtonsoft.Json;
-using TortaVo.Common.Function.Print;
-using TortaVo.Common.Function.Json;
 using System.Collections.Specialized;
 using System.Net.NetworkInformation;
 

@@ -9,7 +9,6 @@ using TortaVo.Common.Controls;
 using GPCY_Library;
 using System.Runtime.CompilerServices;
 using System.Drawing.Drawing2D;
-using TortaVo.Common.Kitchen;
 
 namespace TortaVo.Common.Function
 {

@@ -1,7 +1,6 @@
 using TortaVo.Common.Function;
 using TortaVo.Common.Controls;
 
-using TortaVo.CanYin.Data;
 using System;
 using System.Collections.Generic;
 using System.Data;

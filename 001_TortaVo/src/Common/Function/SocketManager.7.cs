@@ -4,10 +4,8 @@ using System.Text;
 using System.Net;
 using System.Net.Sockets;
 using System.IO;
-using GP.MVCProduct.Utils;
 using System.Data;
 using System.Diagnostics.Eventing.Reader;
-using TortaVo.Common.Print;
 using TortaVo.Common.Controls;
 using System.Timers;
 using System.Collections.Specialized;
@@ -285,6 +283,9 @@ namespace TortaVo.Common.Function
                         }
                         else if (str.Substring(0, 1) == "4")
                         {
+                            cip = str.Substring(1).Split('↗')[0];
+                            lastCmd = "4";
+                            DownMenuInfo(cip);
                         }
                         else if (str.Substring(0, 1) == "5")
                         {
@@ -528,7 +529,7 @@ namespace TortaVo.Common.Function
                 }
                 else if (str == "B")
                 {
-                    SendAppFile(System.Windows.Forms.Application.StartupPath + "\\record.db", clientSocket);
+                    SendAppFile(System.Windows.Forms.Application.StartupPath + "\\Record.db", clientSocket);
                 }
 
                 //关闭
@@ -748,9 +749,9 @@ namespace TortaVo.Common.Function
         /// <param name="state"></param>
         private void State(TransmitState state)
         {
-            if (bg != null)
+            if (SetState != null)
             {
-                bg(state);
+                SetState(state);
             }
         }
     }

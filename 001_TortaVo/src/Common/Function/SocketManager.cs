@@ -4,7 +4,6 @@ using System.Net.Sockets;
 using System.Threading;
 using System.IO;
 using TortaVo.Common.Controls;
-using TortaVo.Common.Data;
 using System.Timers;
 
 namespace TortaVo.Common.Function
@@ -30,6 +29,8 @@ namespace TortaVo.Common.Function
                 Directory.CreateDirectory(savePath);
             }
         }
+        public delegate void DownMenuEventHandler(string cip);
+        public delegate void SetStateEventHandler(TransmitState state);
         //菜单
         public event DownMenuEventHandler DownMenuInfo;
 
@@ -62,7 +63,7 @@ namespace TortaVo.Common.Function
             if (listenport == 5170)
                 return -1;
             // Receiving runs on a separate thread so the form's UI thread is not blocked.
-            Thread t = new Thread(ReceiveFile);
+            Thread t = new Thread(ReceiveFile1);
             t.Start();
             return listenport;
           

@@ -57,7 +57,8 @@ namespace TortaVo.Common.Function
          /// </summary>
          /// <returns></returns>
          [DllImport("JD2000DLL.dll", EntryPoint = "OpenDevice", CharSet = CharSet.Auto)]
-         public static extern int OpenDevice();
+         private static extern int dllOpenDevice();
+         public static int OpenDevice() { try { return dllOpenDevice(); } catch (System.DllNotFoundException) { return 0; } }
          /// <summary>
         /// 关闭电话机
          /// </summary>
@@ -80,7 +81,8 @@ namespace TortaVo.Common.Function
         /// </summary>
         /// <param name="CID"></param>
         [DllImport("JD2000DLL.dll", EntryPoint = "SetReadNo")]
-        public static extern int dllSetReadNo(funcTelReadNo CID);
+        private static extern int SetReadNo(funcTelReadNo CID);
+        public static int dllSetReadNo(funcTelReadNo CID) { try { return SetReadNo(CID); } catch (System.DllNotFoundException) { return 0; } }
         /// <summary>
         ///按键回调函数
         /// </summary>
@@ -92,7 +94,8 @@ namespace TortaVo.Common.Function
         /// </summary>
         /// <param name="GetKeyPress"></param>
         [DllImport("JD2000DLL.dll", EntryPoint = "SetKeyPress", CallingConvention = CallingConvention.StdCall)]
-        public static extern void dllOnKeyPress(JDOnKeyPress GetKeyPress); 
+        private static extern void SetKeyPress(JDOnKeyPress GetKeyPress);
+        public static void dllOnKeyPress(JDOnKeyPress GetKeyPress) { try { SetKeyPress(GetKeyPress); } catch (System.DllNotFoundException) { } }
 
         /// <summary>
         /// 设置线路状态

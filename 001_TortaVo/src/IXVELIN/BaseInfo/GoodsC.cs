@@ -805,7 +805,7 @@ namespace TortaVo.IXVELIN.BaseInfo
             save.ShowDialog();
             // The file name has no ':' only when the dialog was cancelled and FileName stayed
             // empty.
-            if (save.FileName.IndexOf(":") < 0) return; //被点了取消
+            if (save.FileName.Trim() == "") return; //被点了取消
 
             string strData = "";
             int j = 1;

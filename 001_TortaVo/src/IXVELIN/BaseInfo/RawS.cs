@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Data;
 using TortaVo.Common.Controls;
-using TortaVo.Common.Controls.GpGrid;
 using TortaVo.Common.Function;
 
 namespace TortaVo.IXVELIN.BaseInfo

@@ -197,7 +197,7 @@ namespace TortaVo.IXVELIN.Menbers
                 arParms[16] = new TortaVo.Common.Function.GPParameter("@AmountMobile", "0");
                 // 余额
                 strCom = "SELECT Point,Amount FROM TBMenberInfo WHERE MenberID='" + this.menberID_.Replace("'", "''") + "'";
-                dtRtn = SqlHelper.ExecuteTables(strCom);
+                DataTable dtRtn = SqlHelper.ExecuteTables(strCom);
                 if (dtRtn.Rows.Count == 0)
                 {
                     arParms[17] = new TortaVo.Common.Function.GPParameter("@AmountBalance", "0");
@@ -235,7 +235,7 @@ namespace TortaVo.IXVELIN.Menbers
                 {
                     if (ParamInfo.CHAIN_MEM)
                     {
-                        string r = gf.getServerMemberInfoByCard(this.txtCardID1.Text);
+                        int r = gf.getServerMemberInfoByCard(this.txtCardID1.Text);
                     }
 
                     // This reads row 0 without a count check; the member row is expected to exist

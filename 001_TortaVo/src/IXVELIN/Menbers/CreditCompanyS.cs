@@ -378,7 +378,7 @@ namespace TortaVo.IXVELIN.Menbers
                         this.txtMaxMoney.Text = table1.Rows[0]["MaxMoney"].ToString();//最大挂账金额
                         this.txtHandPhone.Text = table1.Rows[0]["HandPhone"].ToString();//手机号码
                         this.txtAddress.Text = table1.Rows[0]["Address"].ToString();//地址
-                        this.cmbIsUse.SelectedValue = table1.Rows[0]["UseYn"].ToString();//当前状态
+                        this.cmbIsUse.SelectedValue = table1.Rows[0]["UseYn"];//当前状态
                         this.cmbIsUse.Enabled = true; //cmbIsUse:是否使用
                     }
                     else

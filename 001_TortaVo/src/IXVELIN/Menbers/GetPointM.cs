@@ -467,7 +467,7 @@ namespace TortaVo.IXVELIN.Menbers
                     {
                         M1Card m1 = new M1Card();
                         string stringcard = txtID.Text + "|" + MenberAmount + "|" +
-                                           Convert.ToDecimal(Convert.ToDecimal(MenberPoint) +
+                                           Convert.ToDecimal(Convert.ToDecimal(MenberPoint) -
                                                              Convert.ToDecimal(MinusPoint));
                         if (m1.Write(stringcard) != "")
                         {

@@ -4,7 +4,6 @@ using System.Diagnostics;
 using System.Drawing;
 using System.Windows.Forms;
 using TortaVo.Common.Function;
-using TortaVo.Common.Utils.Print;
 using System.IO.Ports;
 
 namespace TortaVo.IXVELIN.Menbers

@@ -509,11 +509,11 @@ namespace TortaVo.IXVELIN.Menbers
 							// The card number of an existing member is not edited here, and the
 							// UPDATE below does not write CardID.
 							txtCardID.Enabled=false;
-							cmbMenberType.SelectedValue = data.Rows[0]["MenberTypeID"].ToString(); 
-							cmbSex.SelectedValue = data.Rows[0]["Sex"].ToString(); 
+							cmbMenberType.SelectedValue = data.Rows[0]["MenberTypeID"]; 
+							cmbSex.SelectedValue = data.Rows[0]["Sex"]; 
 							dtpBirthday.Value = Convert.ToDateTime(data.Rows[0]["Birthday"].ToString());
 							txtphone.Text = data.Rows[0]["phone"].ToString(); 
-							cmbIsUse.SelectedValue = data.Rows[0]["IsUse"].ToString(); 
+							cmbIsUse.SelectedValue = data.Rows[0]["IsUse"]; 
 							// An EndDate of "00000000" means no expiry date is set. Any other
 							// value is yyyyMMdd and is split into yyyy-MM-dd before parsing.
 							if(data.Rows[0]["EndDate"].ToString()=="00000000")
@@ -717,10 +717,10 @@ namespace TortaVo.IXVELIN.Menbers
                     {
                         string tt;
                         M1Card m1 = new M1Card();
-                        // The card is written with the card number plus "§0§0". A non-empty return
+                        // The card is written with the card number plus "|0|0". A non-empty return
                         // means the write failed, and the save stops. This happens before the
                         // duplicate checks, so a later rejection still leaves the card written.
-                        tt = m1.Write(txtCardID.Text + "§0§0");
+                        tt = m1.Write(txtCardID.Text + "|0|0");
                         if (tt != "")
                         {
                             ShowMsg("写入会员卡发生错误，请核实会员卡设备操作正确！");

@@ -145,11 +145,11 @@ namespace TortaVo.IXVELIN.Menbers
                         this.txtPoint.Text = dt.Rows[0]["IsPoint"].ToString();
                         this.YijiFenxiao.Text = dt.Rows[0]["YijiFenxiao"].ToString();
                         this.ErjiFenxiao.Text = dt.Rows[0]["ErjiFenxiao"].ToString();
+                        this.txtDefaultPoint.Text = dt.Rows[0]["DefaultPoint"].ToString();
 
-                        // IsDiscount is used as a list position here, not matched against
-                        // DiscountID. Row 0 is the "please choose" entry and the member-price
-                        // entry is the last row.
-                        this.cmbIsDiscount.SelectedIndex = Convert.ToInt32(dt.Rows[0]["IsDiscount"].ToString());
+                        // IsDiscount holds the DiscountID saved from SelectedValue: "0" is the
+                        // "please choose" entry and "10" the member-price entry.
+                        this.cmbIsDiscount.SelectedValue = dt.Rows[0]["IsDiscount"];
                         
                         // An existing default tier is shown as locked, so it cannot be switched
                         // off from this dialog.

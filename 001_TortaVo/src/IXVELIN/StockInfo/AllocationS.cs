@@ -397,7 +397,7 @@ namespace TortaVo.IXVELIN.StockInfo
                 gvGoods1.Rows[row].Cells["GoodsID"].Value = gvGoods0.CurrentRow.Cells["MenuID"].Value.ToString();
 
                 // The moved item leaves the candidate grid, which keeps the two grids disjoint.
-                gvGoods0.Rows.Remove(gvGoods0.CurrentRow);
+                ((DataRowView)gvGoods0.CurrentRow.DataBoundItem).Delete();
 
                 if (gvGoods0.Rows.Count == 0)
                 {

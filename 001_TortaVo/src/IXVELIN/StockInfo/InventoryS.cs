@@ -155,7 +155,7 @@ namespace TortaVo.IXVELIN.StockInfo
                     {
                         // Items already in the count list are left out of the search, so an item
                         // is never listed in both grids.
-                        strCom += "MenuID =" + gvGoods1.Rows[i].Cells["GoodsID"].Value.ToString() + " OR ";
+                        strCom += "MenuID ='" + gvGoods1.Rows[i].Cells["GoodsID"].Value.ToString() + "' OR ";
                     }
                     // This drops the trailing "OR " and closes the bracket, so "MenuID =1 OR
                     // MenuID =2 OR " becomes "MenuID =1 OR MenuID =2 )".
@@ -196,7 +196,7 @@ namespace TortaVo.IXVELIN.StockInfo
                 gvGoods1.Rows[row].Cells["GoodsID"].Value = gvGoods0.CurrentRow.Cells["MenuID"].Value.ToString();
                 // The item is moved rather than copied. Deleting it from the count list brings it
                 // back through GetGoodsInfo.
-                gvGoods0.Rows.Remove(gvGoods0.CurrentRow);
+                ((DataRowView)gvGoods0.CurrentRow.DataBoundItem).Delete();
                 if (gvGoods0.Rows.Count == 0)
                 {
                     btnAdd.Enabled = false;

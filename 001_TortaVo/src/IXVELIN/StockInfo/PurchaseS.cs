@@ -172,7 +172,7 @@ namespace TortaVo.IXVELIN.StockInfo
                     strCom += " AND NOT (";
                     for (int i = 0; i < this.gvGoods1.Rows.Count; i++)
                     {
-                        strCom += "MenuID =" + gvGoods1.Rows[i].Cells["GoodsID"].Value.ToString() + " OR ";
+                        strCom += "MenuID ='" + gvGoods1.Rows[i].Cells["GoodsID"].Value.ToString() + "' OR ";
                     }
                     strCom = strCom.Substring(0, strCom.Length - 3) + ")";
                 }
@@ -233,7 +233,7 @@ namespace TortaVo.IXVELIN.StockInfo
                 this.gvGoods1.Rows[i].Cells["GoodsID"].Value = gvGoods0.CurrentRow.Cells["MenuID"].Value.ToString() ;
 
                 //从商品列表中移除
-                this.gvGoods0.Rows.Remove(gvGoods0.CurrentRow);
+                ((DataRowView)this.gvGoods0.CurrentRow.DataBoundItem).Delete();
                 if (gvGoods0.Rows.Count == 0)
                 {
                     btnAdd.Enabled = false;

@@ -836,7 +836,7 @@ namespace TortaVo.IXVELIN.StockInfo
 
                 // Removing the picked row keeps the same item from being added twice. The next
                 // refresh also excludes it, because it is now in gvGoods1.
-                gvGoods0.Rows.Remove(gvGoods0.CurrentRow);
+                ((DataRowView)gvGoods0.CurrentRow.DataBoundItem).Delete();
 
                 if (gvGoods0.Rows.Count == 0)
                 {

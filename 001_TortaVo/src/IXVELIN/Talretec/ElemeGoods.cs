@@ -7,6 +7,7 @@ using System.Text;
 using System.Windows.Forms;
 using TortaVo.Common.Controls;
 using TortaVo.Common.Function;
+using TortaVo.IXVELIN.Wang;
 using Newtonsoft.Json.Linq;
 using System.Configuration;
 using System.Security.Cryptography;

@@ -3,11 +3,8 @@ using System.Drawing;
 using System.Windows.Forms;
 
 
-using CenterData.DBA_DirectLink;
-using CenterData.DBA_GpObject;
 using TortaVo.Common.Controls;
 using TortaVo.Common.Function;
-using TortaVo.GPSkin.Controls;
 using TortaVo.GPSkin.Forms;
 
 namespace TortaVo.IXVELIN.Wang

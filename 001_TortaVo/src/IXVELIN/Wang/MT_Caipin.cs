@@ -9,7 +9,6 @@ using System.Security.Cryptography;
 using System.Text;
 using System.Web.Security;
 using System.Windows.Forms;
-using TortaVo.Common.Frame;
 using TortaVo.Common.Function;
 using Newtonsoft.Json.Linq;
 namespace TortaVo.IXVELIN.Wang

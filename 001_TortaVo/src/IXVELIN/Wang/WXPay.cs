@@ -14,7 +14,7 @@ using System.Configuration;
 #endregion
 
 namespace TortaVo.IXVELIN.Wang {
-    public class WXPay : BaseForm {
+    public class WeixinPay : BaseForm {
         private Label lbStrDate;
         private DateTimePicker strDate;
         private DateTimePicker endDate;
@@ -49,7 +49,7 @@ namespace TortaVo.IXVELIN.Wang {
         private LinkLabel linkLabel2;
         private IContainer components = null;
 
-        public WXPay() {
+        public WeixinPay() {
             InitializeComponent();
         }
 

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using TortaVo.Common.Function;
 using TortaVo.Common.Controls;
-using TortaVo.Common.Controls.GpGrid;
 
 namespace TortaVo.IXVELIN.Wang
 {

@@ -363,8 +363,6 @@ namespace IxvaBex
             }
             finally
             {
-                // Disposes the Graphics supplied by the print event.
-                g.Dispose();
             }
         }
 
@@ -554,7 +552,6 @@ namespace IxvaBex
             }
             finally
             {
-                g.Dispose();
             }
         }
 
@@ -835,7 +832,6 @@ namespace IxvaBex
             }
             finally
             {
-                g.Dispose();
             }
         }
 
@@ -951,7 +947,6 @@ namespace IxvaBex
             }
             finally
             {
-                g.Dispose();
             }
         }
 

@@ -261,7 +261,7 @@ namespace TortaVo.OBRILIO
                 cmbDisCount.DisplayMember = "DiscountName";
                 cmbDisCount.ValueMember = "DiscountID";
                 DataRow[] rows = tabletmp.Select("IsDefault='1'");
-                cmbDisCount.SelectedValue = rows.Length > 0 ? rows[0]["DiscountID"].ToString() : "0";
+                cmbDisCount.SelectedValue = rows.Length > 0 ? rows[0]["DiscountID"] : tabletmp.Rows[0]["DiscountID"];
                 cmbZhifu.SelectedIndex = 0;
 
                 //会员卡设定
@@ -968,7 +968,7 @@ namespace TortaVo.OBRILIO
                 txtMoneyCC.Text = Convert.ToDecimal(tbMember.Rows[0]["Amount"].ToString()).ToString("0.0");
                 txtPointCC.Text = Convert.ToDecimal(tbMember.Rows[0]["Point"].ToString()).ToString("0.0");
                 //会员卡的打折方案
-                cmbDisCount.SelectedValue = tbMember.Rows[0]["IsDiscount"].ToString();
+                cmbDisCount.SelectedValue = tbMember.Rows[0]["IsDiscount"];
                 txtFXCC.Text = txtPrice.Text;
                 txtYSCC.Text = txtPriceY.Text;
                 txtSSCC.Text = txtPriceY.Text;

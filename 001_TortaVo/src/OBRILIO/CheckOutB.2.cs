@@ -518,7 +518,7 @@ namespace TortaVo.OBRILIO
                 {
                     txtZFCC.Text = Convert.ToDecimal(txtMoneyCC.Text).ToString("0.0");
                 }
-                cmbDisCount.SelectedValue = dt.Rows[0]["IsDiscount"].ToString();
+                cmbDisCount.SelectedValue = dt.Rows[0]["IsDiscount"];
                 txtYSCC.Text = this.Zhifu();
                 txtZFCC.Text = txtYSCC.Text;
 

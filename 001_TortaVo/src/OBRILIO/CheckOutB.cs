@@ -355,10 +355,10 @@ namespace TortaVo.OBRILIO
                 drr = dtType.Select("IsDefault='1'");
                 if (drr.Length > 0)
                 {
-                    cmbDisCount.SelectedValue = drr[0]["DiscountID"].ToString();
+                    cmbDisCount.SelectedValue = drr[0]["DiscountID"];
                 }
                 else {
-                    cmbDisCount.SelectedValue = "0";
+                    cmbDisCount.SelectedValue = dtType.Rows[0]["DiscountID"];
                 }
 
                 //押金
@@ -648,6 +648,10 @@ namespace TortaVo.OBRILIO
             else if (ParamInfo.ISROUNDING == "3")
             {
                 txtPriceL.Text = Math.Round(Convert.ToDecimal(txtPriceL.Text) * (-1), 0).ToString("0.0");
+            }
+            else
+            {
+                txtPriceL.Text = Convert.ToDecimal(Convert.ToDecimal(txtPriceL.Text) * (-1)).ToString("0.0");
             }
             // Turns the sign back so that a positive value is change and a negative value is still
             // owed. With no rounding mode set, this simply reverses the earlier negation.

@@ -210,7 +210,7 @@ namespace TortaVo.OBRILIO
             this.yingxiao.ForeColor = System.Drawing.Color.White;
             this.yingxiao.Location = new System.Drawing.Point(3, 62);
             this.yingxiao.Name = "yingxiao";
-            this.yingxiao.Size = new System.Drawing.Size(62, 48);
+            this.yingxiao.Size = new System.Drawing.Size(62, 46);
             this.yingxiao.TabIndex = 30;
             this.yingxiao.Text = "营销";
             this.yingxiao.Click += new System.EventHandler(this.btnLeft_Click);
@@ -219,9 +219,9 @@ namespace TortaVo.OBRILIO
             // 
             this.btn2.Font = new System.Drawing.Font("宋体", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             this.btn2.ForeColor = System.Drawing.Color.White;
-            this.btn2.Location = new System.Drawing.Point(3, 114);
+            this.btn2.Location = new System.Drawing.Point(3, 112);
             this.btn2.Name = "btn2";
-            this.btn2.Size = new System.Drawing.Size(62, 48);
+            this.btn2.Size = new System.Drawing.Size(62, 46);
             this.btn2.TabIndex = 31;
             this.btn2.Text = "排队";
             this.btn2.Click += new System.EventHandler(this.btnLeft_Click);
@@ -230,9 +230,9 @@ namespace TortaVo.OBRILIO
             // 
             this.btn3.Font = new System.Drawing.Font("宋体", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             this.btn3.ForeColor = System.Drawing.Color.White;
-            this.btn3.Location = new System.Drawing.Point(3, 166);
+            this.btn3.Location = new System.Drawing.Point(3, 162);
             this.btn3.Name = "btn3";
-            this.btn3.Size = new System.Drawing.Size(62, 48);
+            this.btn3.Size = new System.Drawing.Size(62, 46);
             this.btn3.TabIndex = 32;
             this.btn3.Text = "外卖";
             this.btn3.Click += new System.EventHandler(this.btnLeft_Click);
@@ -241,9 +241,9 @@ namespace TortaVo.OBRILIO
             // 
             this.btn4.Font = new System.Drawing.Font("宋体", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             this.btn4.ForeColor = System.Drawing.Color.White;
-            this.btn4.Location = new System.Drawing.Point(3, 218);
+            this.btn4.Location = new System.Drawing.Point(3, 212);
             this.btn4.Name = "btn4";
-            this.btn4.Size = new System.Drawing.Size(62, 48);
+            this.btn4.Size = new System.Drawing.Size(62, 46);
             this.btn4.TabIndex = 33;
             this.btn4.Text = "预订";
             this.btn4.Click += new System.EventHandler(this.btnLeft_Click);
@@ -252,9 +252,9 @@ namespace TortaVo.OBRILIO
             // 
             this.btn5.Font = new System.Drawing.Font("宋体", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             this.btn5.ForeColor = System.Drawing.Color.White;
-            this.btn5.Location = new System.Drawing.Point(3, 270);
+            this.btn5.Location = new System.Drawing.Point(3, 262);
             this.btn5.Name = "btn5";
-            this.btn5.Size = new System.Drawing.Size(62, 48);
+            this.btn5.Size = new System.Drawing.Size(62, 46);
             this.btn5.TabIndex = 34;
             this.btn5.Text = "沽清";
             this.btn5.Click += new System.EventHandler(this.btnLeft_Click);
@@ -263,9 +263,9 @@ namespace TortaVo.OBRILIO
             // 
             this.btn6.Font = new System.Drawing.Font("宋体", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             this.btn6.ForeColor = System.Drawing.Color.White;
-            this.btn6.Location = new System.Drawing.Point(3, 322);
+            this.btn6.Location = new System.Drawing.Point(3, 312);
             this.btn6.Name = "btn6";
-            this.btn6.Size = new System.Drawing.Size(62, 48);
+            this.btn6.Size = new System.Drawing.Size(62, 46);
             this.btn6.TabIndex = 35;
             this.btn6.Text = "账单";
             this.btn6.Click += new System.EventHandler(this.btnLeft_Click);
@@ -274,9 +274,9 @@ namespace TortaVo.OBRILIO
             // 
             this.btn7.Font = new System.Drawing.Font("宋体", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             this.btn7.ForeColor = System.Drawing.Color.White;
-            this.btn7.Location = new System.Drawing.Point(3, 374);
+            this.btn7.Location = new System.Drawing.Point(3, 362);
             this.btn7.Name = "btn7";
-            this.btn7.Size = new System.Drawing.Size(62, 48);
+            this.btn7.Size = new System.Drawing.Size(62, 46);
             this.btn7.TabIndex = 36;
             this.btn7.Text = "并单";
             this.btn7.Click += new System.EventHandler(this.btnLeft_Click);
@@ -285,9 +285,9 @@ namespace TortaVo.OBRILIO
             // 
             this.btn8.Font = new System.Drawing.Font("宋体", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             this.btn8.ForeColor = System.Drawing.Color.White;
-            this.btn8.Location = new System.Drawing.Point(3, 426);
+            this.btn8.Location = new System.Drawing.Point(3, 412);
             this.btn8.Name = "btn8";
-            this.btn8.Size = new System.Drawing.Size(62, 48);
+            this.btn8.Size = new System.Drawing.Size(62, 46);
             this.btn8.TabIndex = 37;
             this.btn8.Text = "厨房通知";
             this.btn8.Click += new System.EventHandler(this.btnLeft_Click);
@@ -296,9 +296,9 @@ namespace TortaVo.OBRILIO
             // 
             this.btn9.Font = new System.Drawing.Font("宋体", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             this.btn9.ForeColor = System.Drawing.Color.White;
-            this.btn9.Location = new System.Drawing.Point(3, 478);
+            this.btn9.Location = new System.Drawing.Point(3, 462);
             this.btn9.Name = "btn9";
-            this.btn9.Size = new System.Drawing.Size(62, 48);
+            this.btn9.Size = new System.Drawing.Size(62, 46);
             this.btn9.TabIndex = 38;
             this.btn9.Text = "交班";
             this.btn9.Click += new System.EventHandler(this.btnLeft_Click);
@@ -307,9 +307,9 @@ namespace TortaVo.OBRILIO
             // 
             this.btn10.Font = new System.Drawing.Font("宋体", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             this.btn10.ForeColor = System.Drawing.Color.White;
-            this.btn10.Location = new System.Drawing.Point(3, 530);
+            this.btn10.Location = new System.Drawing.Point(3, 512);
             this.btn10.Name = "btn10";
-            this.btn10.Size = new System.Drawing.Size(62, 48);
+            this.btn10.Size = new System.Drawing.Size(62, 46);
             this.btn10.TabIndex = 39;
             this.btn10.Text = "钱箱";
             this.btn10.Click += new System.EventHandler(this.btnLeft_Click);
@@ -318,9 +318,9 @@ namespace TortaVo.OBRILIO
             // 
             this.btn11.Font = new System.Drawing.Font("宋体", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             this.btn11.ForeColor = System.Drawing.Color.White;
-            this.btn11.Location = new System.Drawing.Point(3, 582);
+            this.btn11.Location = new System.Drawing.Point(3, 562);
             this.btn11.Name = "btn11";
-            this.btn11.Size = new System.Drawing.Size(62, 48);
+            this.btn11.Size = new System.Drawing.Size(62, 46);
             this.btn11.TabIndex = 40;
             this.btn11.Text = "跑腿";
             this.btn11.Click += new System.EventHandler(this.btnLeft_Click);
@@ -329,9 +329,9 @@ namespace TortaVo.OBRILIO
             // 
             this.btn12.Font = new System.Drawing.Font("宋体", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             this.btn12.ForeColor = System.Drawing.Color.White;
-            this.btn12.Location = new System.Drawing.Point(3, 634);
+            this.btn12.Location = new System.Drawing.Point(3, 612);
             this.btn12.Name = "btn12";
-            this.btn12.Size = new System.Drawing.Size(62, 48);
+            this.btn12.Size = new System.Drawing.Size(62, 46);
             this.btn12.TabIndex = 41;
             this.btn12.Text = "系统";
             this.btn12.Click += new System.EventHandler(this.btnLeft_Click);
@@ -934,7 +934,7 @@ namespace TortaVo.OBRILIO
             this.btnDCB.Font = new System.Drawing.Font("宋体", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             this.btnDCB.ForeColor = System.Drawing.Color.White;
             this.btnDCB.IsGlass = false;
-            this.btnDCB.Location = new System.Drawing.Point(3, 686);
+            this.btnDCB.Location = new System.Drawing.Point(3, 664);
             this.btnDCB.Name = "btnDCB";
             this.btnDCB.Radius = 10;
             this.btnDCB.Size = new System.Drawing.Size(62, 40);
@@ -1103,7 +1103,7 @@ namespace TortaVo.OBRILIO
             // 
             // pnlHide
             // 
-            this.pnlHide.BackColor = System.Drawing.Color.SteelBlue;
+            this.pnlHide.BackColor = System.Drawing.Color.RoyalBlue;
             this.pnlHide.Cursor = System.Windows.Forms.Cursors.Hand;
             this.pnlHide.Dock = System.Windows.Forms.DockStyle.Right;
             this.pnlHide.Name = "pnlHide";
@@ -1411,8 +1411,7 @@ namespace TortaVo.OBRILIO
             // 
             // Main
             // 
-            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
             this.BackColor = System.Drawing.Color.SteelBlue;
             this.ClientSize = new System.Drawing.Size(1024, 740);
             this.Controls.Add(this.pnlConMenu);

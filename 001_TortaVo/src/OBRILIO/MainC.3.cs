@@ -424,11 +424,11 @@ namespace TortaVo.OBRILIO
                 DataRow[] rows = tabletmp.Select("IsDefault='1'");
                 if (rows.Length > 0)
                 {
-                    cmbDisCount.SelectedValue = rows[0]["DiscountID"].ToString();
+                    cmbDisCount.SelectedValue = rows[0]["DiscountID"];
                 }
                 else
                 {
-                    cmbDisCount.SelectedValue = "0";
+                    cmbDisCount.SelectedValue = tabletmp.Rows[0]["DiscountID"];
                 }
 
                 cmbType.DataSource = TortaVo.Common.Function.SqlHelper.ExecuteTables("SELECT RingID,RingName0 FROM TBServiceRing");

@@ -614,7 +614,7 @@ namespace TortaVo.OBRILIO
         this.txtMoneyCC.Tag = tbMember.Rows[0]["IsDiscount"].ToString();
         this.txtPointCC.Text = Convert.ToDecimal(tbMember.Rows[0]["Point"].ToString()).ToString("0.0");
         this.txtPointCC.Tag = tbMember.Rows[0]["IsPoint"].ToString();
-        this.cmbDisCount.SelectedValue = tbMember.Rows[0]["IsDiscount"].ToString();
+        this.cmbDisCount.SelectedValue = tbMember.Rows[0]["IsDiscount"];
         this.txtYSCC.Text = txtPriceY.Text;
 
         string strMsg = "";

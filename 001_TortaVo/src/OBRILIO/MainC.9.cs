@@ -146,6 +146,7 @@ namespace TortaVo.OBRILIO
         /// </summary>
         private void CheckDisCountInfo()
         {
+            if (dtConsum == null) return;
             decimal sumPrice = 0;
             decimal sumPriceY = 0;
             decimal sumCount = 0;

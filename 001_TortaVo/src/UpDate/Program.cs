@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using TortaVo.Common.Function;
 
 namespace UpDate
 {
@@ -28,7 +29,7 @@ namespace UpDate
                 if (!GetHostNameByIp("www.primary-host.example") || !GetHostNameByIp("www.backup-host.example"))
                 {
                     System.Diagnostics.ProcessStartInfo si = new System.Diagnostics.ProcessStartInfo();
-                    si.FileName = Application.StartupPath + "\\DRAMEVAN.exe";
+                    si.FileName = System.IO.Path.Combine(Application.StartupPath, "CanYin.exe");
                     si.WindowStyle = System.Diagnostics.ProcessWindowStyle.Normal;
                     si.Arguments = "0";
                     System.Diagnostics.Process.Start(si);
@@ -63,7 +64,7 @@ namespace UpDate
                         else
                         {
                             System.Diagnostics.ProcessStartInfo si = new System.Diagnostics.ProcessStartInfo();
-                            si.FileName = Application.StartupPath + "\\DRAMEVAN.exe";
+                            si.FileName = System.IO.Path.Combine(Application.StartupPath, "CanYin.exe");
                             si.WindowStyle = System.Diagnostics.ProcessWindowStyle.Normal;
                             si.Arguments = "1";
                             System.Diagnostics.Process.Start(si);
@@ -74,7 +75,7 @@ namespace UpDate
                     else
                     {
                         System.Diagnostics.ProcessStartInfo si = new System.Diagnostics.ProcessStartInfo();
-                        si.FileName = Application.StartupPath + "\\DRAMEVAN.exe";
+                        si.FileName = System.IO.Path.Combine(Application.StartupPath, "CanYin.exe");
                         si.WindowStyle = System.Diagnostics.ProcessWindowStyle.Normal;
                         si.Arguments = "1";
                         System.Diagnostics.Process.Start(si);

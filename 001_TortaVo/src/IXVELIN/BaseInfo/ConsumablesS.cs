@@ -248,7 +248,7 @@ namespace TortaVo.IXVELIN.BaseInfo
                         txtName1.Text = dt.Rows[0]["MenuName1"].ToString();
                         // Selecting by value only works because GetUnitInfo has already bound the
                         // list. That is why the load handler calls it first.
-                        cmbUnitID.SelectedValue = dt.Rows[0]["UnitID"].ToString();
+                        cmbUnitID.SelectedValue = dt.Rows[0]["UnitID"];
                         txtCPrice.Text = dt.Rows[0]["CPrice"].ToString();
                     }
                     else
@@ -480,7 +480,7 @@ namespace TortaVo.IXVELIN.BaseInfo
         public string GetPYChar(string c)
         {
             byte[] array = new byte[2];
-            array = System.Text.Encoding.Default.GetBytes(c);
+            array = System.Text.Encoding.GetEncoding(936).GetBytes(c);
             // The first two bytes of the character under the system default encoding are combined
             // into one integer, high byte first, so the result depends on the machine's code page.
             int i = array[0] * 256 + array[1];

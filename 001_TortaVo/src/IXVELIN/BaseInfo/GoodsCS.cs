@@ -127,7 +127,7 @@ namespace TortaVo.IXVELIN.BaseInfo
                     DataTable dt1 = SqlHelper.ExecuteTables(strCom);
                     if (dt1.Rows.Count > 0)
                     {
-                        cmbClass1.SelectedValue = dt1.Rows[0]["ClassID"].ToString();
+                        cmbClass1.SelectedValue = dt1.Rows[0]["ClassID"];
                     }
                     else
                     {
@@ -146,7 +146,7 @@ namespace TortaVo.IXVELIN.BaseInfo
                     txtMPrice.Text = dt.Rows[0]["MPrice"].ToString();
                     btnClass2.Enabled = true;
                     cmbClass2.Enabled = true;
-                    cmbClass2.SelectedValue = dt.Rows[0]["ClassID"].ToString();
+                    cmbClass2.SelectedValue = dt.Rows[0]["ClassID"];
 
                     // The sale price is set after the other prices. Inside the isFist guard the
                     // order does not matter, but without the guard this assignment would overwrite
@@ -173,7 +173,7 @@ namespace TortaVo.IXVELIN.BaseInfo
                     }
                     if (cmbUnitID.Items.Count > 0)
                     {
-                        cmbUnitID.SelectedValue = dt.Rows[0]["UnitID"].ToString();
+                        cmbUnitID.SelectedValue = dt.Rows[0]["UnitID"];
                     }
                     if (ParamInfo.LOGIN_GUBUM == 3)
                     {
@@ -253,7 +253,7 @@ namespace TortaVo.IXVELIN.BaseInfo
                         DataTable dt0 = SqlHelper.ExecuteTables(strCom);
                         if (dt0.Rows.Count > 0)
                         {
-                            cmbClass1.SelectedValue = dt0.Rows[0]["ParentID"].ToString();
+                            cmbClass1.SelectedValue = dt0.Rows[0]["ParentID"];
                         }
                     }
                     strCom = "SELECT ClassID,ClassName" + ParamInfo.LANGUAGE_FLAG + " ClassName FROM TBMenuClass WHERE ParentID=" + Convert.ToInt32(cmbClass1.SelectedValue) + " AND UseYn=0 AND ClassID>3 ORDER BY OrderID";
@@ -270,7 +270,7 @@ namespace TortaVo.IXVELIN.BaseInfo
                             DataTable dt0 = SqlHelper.ExecuteTables(strCom);
                             if (dt0.Rows.Count > 0)
                             {
-                                cmbClass2.SelectedValue = dt0.Rows[0]["ClassID"].ToString();
+                                cmbClass2.SelectedValue = dt0.Rows[0]["ClassID"];
                             }
                         }
                     }
@@ -436,10 +436,9 @@ namespace TortaVo.IXVELIN.BaseInfo
 
                     bsForm.loading.ShowOpaqueLayer(this, "请稍候，菜品信息云端同步中....");
 
-                    // A new MenuID is one past the largest MenuID among rows with ClassID 11, e.g.
-                    // 57 → "58". With no such rows it starts at "1". The value must convert to an
-                    // integer.
-                    Object val = SqlHelper.ExecuteScalar("select max(MenuID) from TBMenuList where ClassID=11");
+                    // A new MenuID is one past the largest MenuID, e.g. 57 → "58". With no rows it
+                    // starts at "1". The value must convert to an integer.
+                    Object val = SqlHelper.ExecuteScalar("select max(MenuID) from TBMenuList");
                     if (val is DBNull || val == null)
                     {
                         id_ = "1";
@@ -1071,7 +1070,7 @@ namespace TortaVo.IXVELIN.BaseInfo
         public string GetPYChar(string c)
         {
             byte[] array = new byte[2];
-            array = System.Text.Encoding.Default.GetBytes(c);
+            array = System.Text.Encoding.GetEncoding(936).GetBytes(c);
             // The two code-page bytes are combined high byte first, e.g. bytes 0xB0 and 0xA1 give
             // 45217. Encoding.Default is the machine's ANSI code page, so results depend on it. If
             // the character encodes to one byte, array[1] throws, and GetPYString's catch ends the

@@ -167,7 +167,7 @@ namespace TortaVo.IXVELIN.BaseInfo
                     DataTable dtClass = SqlHelper.ExecuteTables(strCom);
                     if (dtClass.Rows.Count > 0)
                     {
-                        cmbClass1.SelectedValue = dtClass.Rows[0]["ClassID"].ToString();
+                        cmbClass1.SelectedValue = dtClass.Rows[0]["ClassID"];
                     }
                     else
                     {
@@ -214,7 +214,7 @@ namespace TortaVo.IXVELIN.BaseInfo
                     cmbClass2.Enabled = true;
                     // Must follow the rebind of cmbClass2 above. An earlier assignment would be
                     // lost when DataSource is replaced.
-                    cmbClass2.SelectedValue = dtMenu.Rows[0]["ClassID"].ToString();
+                    cmbClass2.SelectedValue = dtMenu.Rows[0]["ClassID"];
                     // IsBixuan is stored as the combo index: 0 = "否", 1 = "是". The save path
                     // writes SelectedIndex back.
                     cmbBixuan.SelectedIndex = Convert.ToInt32(dtMenu.Rows[0]["IsBixuan"]);
@@ -274,7 +274,7 @@ namespace TortaVo.IXVELIN.BaseInfo
                     }
                     if (cmbUnitID.Items.Count > 0)
                     {
-                        cmbUnitID.SelectedValue = dtMenu.Rows[0]["UnitID"].ToString();
+                        cmbUnitID.SelectedValue = dtMenu.Rows[0]["UnitID"];
                     }
                     if (cmbPlace.Items.Count > 0)
                     {
@@ -350,7 +350,7 @@ namespace TortaVo.IXVELIN.BaseInfo
                         DataTable dtClass1 = SqlHelper.ExecuteTables(strCom);
                         if (dtClass1.Rows.Count > 0)
                         {
-                            cmbClass1.SelectedValue = dtClass1.Rows[0]["ParentID"].ToString();
+                            cmbClass1.SelectedValue = dtClass1.Rows[0]["ParentID"];
                         }
                     }
 
@@ -370,7 +370,7 @@ namespace TortaVo.IXVELIN.BaseInfo
                             DataTable dtClass1 = SqlHelper.ExecuteTables(strCom);
                             if (dtClass1.Rows.Count > 0)
                             {
-                                cmbClass2.SelectedValue = dtClass1.Rows[0]["ClassID"].ToString();
+                                cmbClass2.SelectedValue = dtClass1.Rows[0]["ClassID"];
                             }
                         }
                     }
@@ -1513,7 +1513,7 @@ namespace TortaVo.IXVELIN.BaseInfo
             byte[] array = new byte[2];
             // Encoding.Default is the system ANSI code page, so the result depends on the
             // machine's locale settings.
-            array = System.Text.Encoding.Default.GetBytes(c);
+            array = System.Text.Encoding.GetEncoding(936).GetBytes(c);
             // The two bytes form one big-endian number. For example, bytes 0xB0 0xA1 give 45217,
             // which passes the 0xB0A1 check and returns "A".
             Int32 i = array[0] * 256 + array[1];

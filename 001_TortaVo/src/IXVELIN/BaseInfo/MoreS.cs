@@ -95,7 +95,7 @@ namespace TortaVo.IXVELIN.BaseInfo
                             txtName1.Text = dt.Rows[0]["RemarkName1"].ToString();
                             // Selects the type by its stored text. A value missing from the list
                             // leaves the selection unchanged.
-                            cmbRemarkType.SelectedValue = dt.Rows[0]["RemarkType"].ToString();
+                            cmbRemarkType.SelectedValue = dt.Rows[0]["RemarkType"];
                         }
                         else
                         {
@@ -269,7 +269,7 @@ namespace TortaVo.IXVELIN.BaseInfo
         private string GetPYChar(string c)
         {
             byte[] array = new byte[2];
-            array = System.Text.Encoding.Default.GetBytes(c);
+            array = System.Text.Encoding.GetEncoding(936).GetBytes(c);
             int i = array[0] * 256 + array[1];
             // The four exact values are checked before the ranges so that they override the letter
             // their range would give. Each range test relies on the ones above it, so the

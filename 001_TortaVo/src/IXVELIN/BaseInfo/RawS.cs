@@ -84,7 +84,7 @@ namespace TortaVo.IXVELIN.BaseInfo
                     {
                         txtName0.Text = dt.Rows[0]["MenuName0"].ToString();
                         txtName1.Text = dt.Rows[0]["MenuName1"].ToString();
-                        cmbUnitID.SelectedValue = dt.Rows[0]["UnitID"].ToString();
+                        cmbUnitID.SelectedValue = dt.Rows[0]["UnitID"];
                         txtCPrice.Text = dt.Rows[0]["CPrice"].ToString();
                     }
                     else
@@ -442,7 +442,7 @@ namespace TortaVo.IXVELIN.BaseInfo
         public string GetPYChar(string c)
         {
             byte[] array = new byte[2];
-            array = System.Text.Encoding.Default.GetBytes(c);
+            array = System.Text.Encoding.GetEncoding(936).GetBytes(c);
             // The two bytes form one number: first byte times 256, plus the second byte.
             int i = array[0] * 256 + array[1];
             // These exact codes are checked before the range table so they do not fall into the

@@ -520,7 +520,7 @@ namespace TortaVo.IXVELIN.BaseInfo
 			// Encodes with the system default code page, so the result depends on the machine's
 			// regional settings. A character that encodes to a single byte falls back to "*"
 			// below.
-			array=System.Text.Encoding.Default.GetBytes(c); 
+			array=System.Text.Encoding.GetEncoding(936).GetBytes(c); 
 			if (array.Length<2)
 				return "*";
 			// Combines the two code-page bytes into one integer, first byte high. For example,

@@ -327,8 +327,8 @@ namespace TortaVo.IXVELIN.BaseInfo
                     {
                         // The values are matched against ValueMember as strings; if no item
                         // matches, the selection is left as it was.
-                        this.cmbArea.SelectedValue = tempTable.Rows[0]["AreaID"].ToString();
-                        this.cmbType.SelectedValue = tempTable.Rows[0]["TableType"].ToString();
+                        this.cmbArea.SelectedValue = tempTable.Rows[0]["AreaID"];
+                        this.cmbType.SelectedValue = tempTable.Rows[0]["TableType"];
 
                         this.txtID.Text = tempTable.Rows[0]["TableID"].ToString();
                         this.txtName0.Text = tempTable.Rows[0]["TableName0"].ToString();

@@ -183,7 +183,7 @@ namespace TortaVo.IXVELIN.Systems
                     // last character and FormID's last character matches every FormID that shares
                     // that stem, so several related form IDs show together. Quotes are doubled
                     // because the value is spliced into the SQL text.
-                    strCom = "SELECT FormID||'_'||ControlType||'_'||ControlName||'_'||ColName id,ControlText1 MsgC,ControlText MsgW FROM TBLanguage WHERE SUBSTRING(FormID,1,LEN(FormID)-1)='" + tvClass.SelectedNode.Tag.ToString().Substring(0, tvClass.SelectedNode.Tag.ToString().Length - 1).Replace("'", "''") + "' AND ControlType<>'ToolStripButton'";
+                    strCom = "SELECT FormID||'_'||ControlType||'_'||ControlName||'_'||ColName id,ControlText1 MsgC,ControlText MsgW FROM TBLanguage WHERE SUBSTRING(FormID,1,LENGTH(FormID)-1)='" + tvClass.SelectedNode.Tag.ToString().Substring(0, tvClass.SelectedNode.Tag.ToString().Length - 1).Replace("'", "''") + "' AND ControlType<>'ToolStripButton'";
                     this.gvMenu.DataSource = SqlHelper.ExecuteTables(strCom);
                 }
             }

@@ -351,7 +351,7 @@ namespace TortaVo.IXVELIN.Talretec
             tbZalnotia.Rows[gvZalnotia.CurrentRow.Index]["MenuID11"] = gvMeituan.CurrentRow.Cells["MenuID21"].Value.ToString();
             tbZalnotia.Rows[gvZalnotia.CurrentRow.Index]["MenuID12"] = gvMeituan.CurrentRow.Cells["MenuID22"].Value.ToString();
 
-            gvMeituan.Rows.Remove(gvMeituan.CurrentRow);
+            ((DataRowView)gvMeituan.CurrentRow.DataBoundItem).Delete();
         }
 
         private void btnDel_Click(object sender, EventArgs e)
@@ -439,7 +439,7 @@ namespace TortaVo.IXVELIN.Talretec
                 {
                     if (HttpUtilsHelper.DeleteElemeGoods(gvMeituan.Rows[e.RowIndex].Cells["MenuID21"].Value.ToString()) == "0")
                     {
-                        gvMeituan.Rows.Remove(gvMeituan.CurrentRow);
+                        ((DataRowView)gvMeituan.CurrentRow.DataBoundItem).Delete();
                         MessageBox.Show("饿了么菜品删除成功!");
                     }
                     else
@@ -449,7 +449,7 @@ namespace TortaVo.IXVELIN.Talretec
                 }
                 else
                 {
-                    gvMeituan.Rows.Remove(gvMeituan.CurrentRow);
+                    ((DataRowView)gvMeituan.CurrentRow.DataBoundItem).Delete();
                 }
             }
         }

@@ -361,7 +361,7 @@ namespace TortaVo.IXVELIN.Wang
             tbHaocanyin.Rows[gvHaocanyin.CurrentRow.Index]["MenuID12"] = gvMeituan.CurrentRow.Cells["MenuID22"].Value.ToString();
             // Removing the bound grid row deletes its DataRow. Select skips deleted rows, so it no
             // longer counts as unmapped.
-            gvMeituan.Rows.Remove(gvMeituan.CurrentRow);
+            ((DataRowView)gvMeituan.CurrentRow.DataBoundItem).Delete();
         }
         //取消映射
         private void btnDel_Click(object sender, EventArgs e)
@@ -405,7 +405,7 @@ namespace TortaVo.IXVELIN.Wang
                             .Cells["MenuID21"].Value.ToString());
                     if (hr == "0")
                     {
-                        gvMeituan.Rows.Remove(gvMeituan.CurrentRow);
+                        ((DataRowView)gvMeituan.CurrentRow.DataBoundItem).Delete();
                         MessageBox.Show("饿了么菜品分类删除成功!");
                     }
                     else
@@ -415,7 +415,7 @@ namespace TortaVo.IXVELIN.Wang
                 }
                 else
                 {
-                    gvMeituan.Rows.Remove(gvMeituan.CurrentRow);
+                    ((DataRowView)gvMeituan.CurrentRow.DataBoundItem).Delete();
                 }
             }
         }

@@ -214,7 +214,7 @@ namespace TortaVo.IXVELIN.Wang
                     return;
                 this.tbHaocanyin.Rows[this.gvHaocanyin.CurrentRow.Index]["MenuID11"] = this.gvMeituan.CurrentRow.Cells["MenuID21"].Value.ToString();
                 this.tbHaocanyin.Rows[this.gvHaocanyin.CurrentRow.Index]["MenuID12"] = this.gvMeituan.CurrentRow.Cells["MenuID22"].Value.ToString();
-                this.gvMeituan.Rows.Remove(this.gvMeituan.CurrentRow);
+                ((DataRowView)this.gvMeituan.CurrentRow.DataBoundItem).Delete();
             }
         }
 
@@ -618,7 +618,7 @@ AppDomain.CurrentDomain.BaseDirectory + "\\Update\\Record.db", ParamInfo.VPN_ID)
                         string retstr = LoadingYun(param, "http://api.open.cater.meituan.com/waimai/dish/delete");
                         if (retstr == "{\"data\":\"ok\"}")
                         {
-                            gvMeituan.Rows.Remove(this.gvMeituan.CurrentRow);
+                            ((DataRowView)this.gvMeituan.CurrentRow.DataBoundItem).Delete();
                             MessageBox.Show("美团菜品删除成功!");
                         }
                         else
@@ -632,7 +632,7 @@ AppDomain.CurrentDomain.BaseDirectory + "\\Update\\Record.db", ParamInfo.VPN_ID)
                     }
                 }
                 else
-                    gvMeituan.Rows.Remove(this.gvMeituan.CurrentRow);
+                    ((DataRowView)this.gvMeituan.CurrentRow.DataBoundItem).Delete();
             }
         }
 

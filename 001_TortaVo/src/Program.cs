@@ -102,7 +102,7 @@ namespace TortaVo
                         LoadingHelper.CloseForm();  // 关闭Loading
                         
                         ProcessStartInfo start = new ProcessStartInfo();
-                        start.FileName = Application.StartupPath + "\\GPCY_Up.exe";
+                        start.FileName = Path.Combine(Application.StartupPath, "GPCY_Up.exe");
                         start.WindowStyle = ProcessWindowStyle.Normal;
 
                         start.Arguments = newver + "|" + version;

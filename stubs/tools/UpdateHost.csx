@@ -1,12 +1,14 @@
 // Stand-in for the update hosts that GPCY_Up.exe asks (www.primary-host.example and
 // www.backup-host.example in UpDate/Program.cs): a plain HTTP server that serves the files of a
 // folder, e.g. DIR/app/version.txt (the newest version, e.g. 1.0.7.7) and DIR/app/1.0.7.7.zip
-// (the program files of that version, unpacked by the updater into its folder).
-// Point the host names at this machine for the run (both must answer a ping), e.g. in /etc/hosts:
-//     127.0.0.1 www.primary-host.example www.backup-host.example
-// Build and use (port 80 needs root):
+// (the program files of that version, which the updater unpacks into its folder).
+// GPCY_Up.exe.config's <defaultProxy> sends the updater's HTTP to 127.0.0.1:5181, where this
+// listens (it answers proxied and plain requests alike). The updater first pings both host
+// names; they resolve nowhere here, so it starts the POS at once unless the names are pointed at
+// this machine for the run, e.g. in /etc/hosts:  127.0.0.1 www.primary-host.example www.backup-host.example
+// Build and use:
 //     mcs -out:updatehost.exe stubs/tools/UpdateHost.csx
-//     mono updatehost.exe DIR [PORT]
+//     mono updatehost.exe DIR [PORT]      (PORT: 5181, the proxy port in the config)
 using System;
 using System.IO;
 using System.Net;
@@ -22,7 +24,7 @@ class UpdateHost
         }
         string root = Path.GetFullPath(args[0]);
         HttpListener listener = new HttpListener();
-        listener.Prefixes.Add("http://*:" + (args.Length > 1 ? args[1] : "80") + "/");
+        listener.Prefixes.Add("http://*:" + (args.Length > 1 ? args[1] : "5181") + "/");
         listener.Start();
         Console.WriteLine("serving " + root);
         while (true)

@@ -331,7 +331,7 @@ namespace TortaVo.OBRILIO
 
                     System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo()
                     {
-                        FileName = Application.StartupPath + "\\IxvaBex.exe",
+                        FileName = System.IO.Path.Combine(Application.StartupPath, "IxvaBex.exe"),
                         Arguments = ParamInfo.LOGIN_GUBUM.ToString(),
                         WindowStyle = System.Diagnostics.ProcessWindowStyle.Normal
                     });

@@ -323,7 +323,7 @@ namespace TortaVo.OBRILIO
 
 
                     System.Diagnostics.ProcessStartInfo sinfo = new System.Diagnostics.ProcessStartInfo();
-                    sinfo.FileName = System.Windows.Forms.Application.StartupPath + "\\IxvaBex.exe";
+                    sinfo.FileName = System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, "IxvaBex.exe");
                     sinfo.Arguments = ParamInfo.LOGIN_GUBUM.ToString();
                     sinfo.WindowStyle = System.Diagnostics.ProcessWindowStyle.Normal;
 

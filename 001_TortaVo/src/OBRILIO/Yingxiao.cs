@@ -38,7 +38,7 @@ namespace TortaVo.OBRILIO
             {
                 DataTable dt = SqlHelper.ExecuteTables("SELECT MenberTypeID,MenberTypeName" + ParamInfo.LANGUAGE_FLAG + " MenberTypeName FROM TBMenberType");
                 DataRow dr = dt.NewRow();
-                dr["MenberTypeID"] = "";
+                dr["MenberTypeID"] = DBNull.Value;
                 dr["MenberTypeName"] = "全部会员";
                 dt.Rows.InsertAt(dr, 0);
                 cmbType.DataSource = dt;

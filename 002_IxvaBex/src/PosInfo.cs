@@ -3359,7 +3359,7 @@ namespace IxvaBex
                         retData = "DL   " + strPosID + "\r\n";
                         retData = retData + "1 ";
                         strMsg = "";
-                        for (int i = 0; i < 8 - System.Text.Encoding.Default.GetByteCount(tb.Rows[0]["UserName0"].ToString().Trim()); i++)
+                        for (int i = 0; i < 8 - System.Text.Encoding.GetEncoding("gb2312").GetByteCount(tb.Rows[0]["UserName0"].ToString().Trim()); i++)
                         {
                             strMsg = strMsg + " ";
                         }
@@ -3483,12 +3483,12 @@ namespace IxvaBex
 
                     string strMsg2 = "";
 
-                    int k = System.Text.Encoding.Default.GetByteCount(tbMENU.Rows[i]["MenuName0"].ToString().Trim());
+                    int k = System.Text.Encoding.GetEncoding("gb2312").GetByteCount(tbMENU.Rows[i]["MenuName0"].ToString().Trim());
                     if (k > 20)
                     {
                         tbMENU.Rows[i]["MenuName0"] = tbMENU.Rows[i]["MenuName0"].ToString().Substring(0, 10);
                     }
-                    for (int j = 0; j < 20 - System.Text.Encoding.Default.GetByteCount(tbMENU.Rows[i]["MenuName0"].ToString().Trim()); j++)
+                    for (int j = 0; j < 20 - System.Text.Encoding.GetEncoding("gb2312").GetByteCount(tbMENU.Rows[i]["MenuName0"].ToString().Trim()); j++)
                     {
                         strMsg2 = strMsg2 + " ";
                     }
@@ -3502,7 +3502,7 @@ namespace IxvaBex
                     strMsg = strMsg + strMsg2 + Convert.ToDecimal(tbMENU.Rows[i]["SPrice"]).ToString("0.00");
 
                     strMsg2 = "";
-                    for (int j = 0; j < 4 - System.Text.Encoding.Default.GetByteCount(tbMENU.Rows[i]["UnitID"].ToString().Trim()); j++)
+                    for (int j = 0; j < 4 - System.Text.Encoding.GetEncoding("gb2312").GetByteCount(tbMENU.Rows[i]["UnitID"].ToString().Trim()); j++)
                     {
                         strMsg2 = strMsg2 + " ";
                     }
@@ -3541,7 +3541,7 @@ namespace IxvaBex
                     {
                         tbMENU.Rows[i]["QueryID"] = tbMENU.Rows[i]["QueryID"].ToString().Substring(0, 10);
                     }
-                    for (int j = 0; j < 10 - System.Text.Encoding.Default.GetByteCount(tbMENU.Rows[i]["QueryID"].ToString().Trim()); j++)
+                    for (int j = 0; j < 10 - System.Text.Encoding.GetEncoding("gb2312").GetByteCount(tbMENU.Rows[i]["QueryID"].ToString().Trim()); j++)
                     {
                         strMsg2 = strMsg2 + " ";
                     }
@@ -3611,7 +3611,7 @@ namespace IxvaBex
                         strMsg = strMsg + strTemp + Convert.ToInt32(tbMenuPack.Rows[i]["SPrice"]).ToString("0.0");
 
                         strTemp = "";
-                        for (int j = 0; j < 4 - System.Text.Encoding.Default.GetByteCount(tbMenuPack.Rows[i]["UnitID"].ToString().Trim()); j++)
+                        for (int j = 0; j < 4 - System.Text.Encoding.GetEncoding("gb2312").GetByteCount(tbMenuPack.Rows[i]["UnitID"].ToString().Trim()); j++)
                         {
                             strTemp = strTemp + " ";
                         }
@@ -3634,7 +3634,7 @@ namespace IxvaBex
                 {
                     strMsg = strMsg + Convert.ToInt32(drRemark[i]["RemarkID"]).ToString("000");
                     string strMsg2 = "";
-                    for (int j = 0; j < 16 - System.Text.Encoding.Default.GetByteCount(drRemark[i]["RemarkName0"].ToString().Trim()); j++)
+                    for (int j = 0; j < 16 - System.Text.Encoding.GetEncoding("gb2312").GetByteCount(drRemark[i]["RemarkName0"].ToString().Trim()); j++)
                     {
                         strMsg2 = strMsg2 + " ";
                     }
@@ -3649,7 +3649,7 @@ namespace IxvaBex
                 {
                     strMsg = strMsg + Convert.ToInt32(drRemark[i]["RemarkID"]).ToString("00");
                     string strMsg2 = "";
-                    for (int j = 0; j < 20 - System.Text.Encoding.Default.GetByteCount(drRemark[i]["RemarkName0"].ToString().Trim()); j++)
+                    for (int j = 0; j < 20 - System.Text.Encoding.GetEncoding("gb2312").GetByteCount(drRemark[i]["RemarkName0"].ToString().Trim()); j++)
                     {
                         strMsg2 = strMsg2 + " ";
                     }

@@ -34,6 +34,13 @@ namespace TortaVo.Tests
         /// <summary>Runs the action and returns the texts of the message boxes it showed.</summary>
         public static List<string> Messages(Action action)
         {
+            return Messages(action, DialogResult.None);
+        }
+
+        /// <summary>Like Messages, but answers each box with the given button (e.g. Yes to a
+        /// "delete?" question); DialogResult.None just closes it.</summary>
+        public static List<string> Messages(Action action, DialogResult answer)
+        {
             List<string> seen = new List<string>();
             Timer timer = new Timer { Interval = 50 };
             timer.Tick += delegate
@@ -43,6 +50,7 @@ namespace TortaVo.Tests
                     if (f.GetType().Name != "MessageBoxForm") continue;
                     FieldInfo text = f.GetType().GetField("msgbox_text", All);
                     seen.Add(text != null ? (string)text.GetValue(f) : f.Text);
+                    if (answer != DialogResult.None) f.DialogResult = answer;
                     f.Close();
                 }
             };

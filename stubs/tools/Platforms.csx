@@ -141,6 +141,12 @@ class Platforms
             return SaveUpload(ctype, body);
         if (path.EndsWith("/UpdateManagerHP/0"))
             return "0";
+        // WeChat / Alipay payment-code charges (MicroPay, BarcodePay): no payment service here, so
+        // nothing is ever paid; the POS's reply format is "1..." (WeChat) / "2..." (Alipay) with "错误：".
+        if (path.EndsWith("/MicroPay/Run/0"))
+            return "1错误：未支付";
+        if (path.EndsWith("/BarcodePay/AliPayBarCode/0"))
+            return "2错误：未支付";
         status = 404;
         return "";
     }

@@ -472,7 +472,7 @@ CREATE TABLE 'TBCardBusiness' (
 'UserName0'  nvarchar(20),
 'UserName1'  nvarchar(20),
 'DownDate'  varchar(20),
-PRIMARY KEY ('OrderID' ASC)
+PRIMARY KEY ('MenberID' ASC, 'OrderID' ASC)
 );
 
 CREATE TABLE 'TBGetPoint' (
@@ -513,7 +513,7 @@ CREATE TABLE 'TBCreditList' (
 'UserName0'  nvarchar(20),
 'UserName1'  nvarchar(20),
 'DownDate'  varchar(20),
-PRIMARY KEY ('OrderID' ASC)
+PRIMARY KEY ('CompanyID' ASC, 'OrderID' ASC)
 );
 
 CREATE TABLE 'TBBookingMain' (
@@ -603,6 +603,12 @@ INSERT INTO TBMenuClass (ClassID,ClassName0,ClassName1,ParentID,Flag,OrderID,Use
 INSERT INTO TBMenuClass (ClassID,ClassName0,ClassName1,ParentID,Flag,OrderID,UseYn) VALUES (2,'套餐','套餐',2,0,1,0);
 INSERT INTO TBMenuClass (ClassID,ClassName0,ClassName1,ParentID,Flag,OrderID,UseYn) VALUES (3,'原材料','原材料',3,0,1,0);
 
+INSERT INTO TBUnit (UnitID,UnitName0,UnitName1,UseYn) VALUES (1,'份','份',0);
+INSERT INTO TBUnit (UnitID,UnitName0,UnitName1,UseYn) VALUES (2,'个','个',0);
+INSERT INTO TBUnit (UnitID,UnitName0,UnitName1,UseYn) VALUES (3,'盘','盘',0);
+INSERT INTO TBUnit (UnitID,UnitName0,UnitName1,UseYn) VALUES (4,'瓶','瓶',0);
+INSERT INTO TBUnit (UnitID,UnitName0,UnitName1,UseYn) VALUES (5,'斤','斤',0);
+INSERT INTO TBUnit (UnitID,UnitName0,UnitName1,UseYn) VALUES (6,'碗','碗',0);
 INSERT INTO TBTableType (TypeID,TypeName0,TypeName1,BaseConsume,Service,OpenType) VALUES (1,'普通','普通',0,0,0);
 INSERT INTO TBTableArea (AreaID,AreaName0,AreaName1,OrderID,PlaceID) VALUES (1,'大厅','大厅',1,'01');
 INSERT INTO TBTableList (TableID,TableName0,TableName1,AreaID,TableType,TableState,InputID,BookingID,Amount,Deposit,OrderID,CheckInTime,UserID) VALUES ('01','1号桌','1号桌',1,1,1,'','',0,0,1,'1900-01-01 00:00:00','0');

@@ -544,6 +544,7 @@ namespace TortaVo.OBRILIO
                     DataTable dt_Consum0 = SqlHelper.ExecuteTables(strCom);
 
                     DataTable dtConsum = (DataTable)this.gvConsum.DataSource;
+                    this.BindingContext[dtConsum].EndCurrentEdit();
                     DataTable dsDocs = this.CreatePrintTable(2);
 
                   

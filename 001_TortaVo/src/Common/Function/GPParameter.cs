@@ -1,4 +1,5 @@
 using System.Data.SQLite;
+using System.Text.RegularExpressions;
 
 namespace TortaVo.Common.Function
 {
@@ -27,14 +28,18 @@ namespace TortaVo.Common.Function
         }
 
         /// <summary>
-        /// The provider's parameter for the same name and value.
+        /// The provider's parameter for the same value, named as the placeholder of the SQL text
+        /// that the name stands for: callers may leave out the '@' or write another case, as SQL
+        /// Server allows, while SQLite matches names exactly.
         /// </summary>
-        internal SQLiteParameter ToSQLiteParameter()
+        internal SQLiteParameter ToSQLiteParameter(string cmdText)
         {
-            return new SQLiteParameter(name, val);
+            string bare = name.TrimStart('@', ':', '$');
+            Match m = Regex.Match(cmdText ?? "", "[@:$]" + Regex.Escape(bare) + @"\b", RegexOptions.IgnoreCase);
+            return new SQLiteParameter(m.Success ? m.Value : name, val);
         }
 
-        internal static SQLiteParameter[] ToSQLiteParameters(GPParameter[] parameters)
+        internal static SQLiteParameter[] ToSQLiteParameters(GPParameter[] parameters, string cmdText)
         {
             if (parameters == null)
                 return null;
@@ -42,7 +47,7 @@ namespace TortaVo.Common.Function
             for (int i = 0; i < parameters.Length; i++)
             {
                 // An unset slot of a parameter array is left out, as if it weren't there.
-                result[i] = parameters[i] == null ? null : parameters[i].ToSQLiteParameter();
+                result[i] = parameters[i] == null ? null : parameters[i].ToSQLiteParameter(cmdText);
             }
             return System.Array.FindAll(result, p => p != null);
         }

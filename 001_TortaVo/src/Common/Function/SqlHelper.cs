@@ -16,7 +16,7 @@ namespace TortaVo.Common.Function
         /// </summary>
         public static int ExecuteNonQuery(string cmdText, params GPParameter[] commandParameters)
         {
-            return SqliteHelper.ExecuteNonQuery(cmdText, GPParameter.ToSQLiteParameters(commandParameters));
+            return SqliteHelper.ExecuteNonQuery(cmdText, GPParameter.ToSQLiteParameters(commandParameters, cmdText));
         }
 
         /// <summary>
@@ -24,7 +24,7 @@ namespace TortaVo.Common.Function
         /// </summary>
         public static int ExecuteNonQuery(GPTransaction trans, string cmdText, params GPParameter[] commandParameters)
         {
-            return SqliteHelper.ExecuteNonQuery(trans.Transaction, cmdText, GPParameter.ToSQLiteParameters(commandParameters));
+            return SqliteHelper.ExecuteNonQuery(trans.Transaction, cmdText, GPParameter.ToSQLiteParameters(commandParameters, cmdText));
         }
 
         /// <summary>
@@ -32,7 +32,7 @@ namespace TortaVo.Common.Function
         /// </summary>
         public static DataTable ExecuteTables(string cmdText, params GPParameter[] commandParameters)
         {
-            return SqliteHelper.ExecuteTables(cmdText, GPParameter.ToSQLiteParameters(commandParameters));
+            return SqliteHelper.ExecuteTables(cmdText, GPParameter.ToSQLiteParameters(commandParameters, cmdText));
         }
 
         /// <summary>
@@ -40,7 +40,7 @@ namespace TortaVo.Common.Function
         /// </summary>
         public static object ExecuteScalar(string cmdText, params GPParameter[] commandParameters)
         {
-            return SqliteHelper.ExecuteScalar(cmdText, GPParameter.ToSQLiteParameters(commandParameters));
+            return SqliteHelper.ExecuteScalar(cmdText, GPParameter.ToSQLiteParameters(commandParameters, cmdText));
         }
 
         /// <summary>

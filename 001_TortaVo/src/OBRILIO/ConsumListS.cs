@@ -224,6 +224,7 @@ namespace TortaVo.OBRILIO
         {
             try
             {
+                if (gvManifest.CurrentRow == null) return;
                 btnback.Enabled = true;
                 if (Convert.ToInt32(gvManifest.CurrentRow.Cells["CheckInFlag1"].Value) > 1 || gvManifest.CurrentRow.Cells["TableID"].Value.ToString() == "0000")
                 {

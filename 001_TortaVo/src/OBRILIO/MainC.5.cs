@@ -244,6 +244,7 @@ namespace TortaVo.OBRILIO
                     }
                 // When ad_img_lst is still empty, index 0 is out of range and this assignment
                 // throws.
+                if (ad_img_lst.Length > 0)
                 ad_img.Image = ad_img_lst[ad_img_indx];
             }
             else

@@ -621,7 +621,7 @@ namespace TortaVo.OBRILIO {
 						txtPrice.Text = Convert.ToDecimal(Convert.ToDecimal(txtPrice.Text) - Convert.ToDecimal(Convert.ToDecimal(dtConsum.Rows[index]["SPrice"]) * Convert.ToDecimal(dtConsum.Rows[index]["Counts"]))).ToString("0.0");
 
 
-						dtConsum.Rows[index].Delete();
+						dtConsum.Rows.RemoveAt(index);
 						gvConsum.Items[index].Remove();
 
 						// After removal, the item that moved into the removed slot is selected, or

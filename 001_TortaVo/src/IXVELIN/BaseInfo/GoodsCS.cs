@@ -1072,7 +1072,7 @@ namespace TortaVo.IXVELIN.BaseInfo
             byte[] array = new byte[2];
             array = System.Text.Encoding.GetEncoding(936).GetBytes(c);
             // The two code-page bytes are combined high byte first, e.g. bytes 0xB0 and 0xA1 give
-            // 45217. Encoding.Default is the machine's ANSI code page, so results depend on it. If
+            // 45217 in the GB2312 code page (936). If
             // the character encodes to one byte, array[1] throws, and GetPYString's catch ends the
             // conversion with what it has.
             int i = array[0] * 256 + array[1];

@@ -1511,8 +1511,7 @@ namespace TortaVo.IXVELIN.BaseInfo
         public String GetPYChar(String c)
         {
             byte[] array = new byte[2];
-            // Encoding.Default is the system ANSI code page, so the result depends on the
-            // machine's locale settings.
+            // The GB2312 code page (936) orders the characters by their pinyin.
             array = System.Text.Encoding.GetEncoding(936).GetBytes(c);
             // The two bytes form one big-endian number. For example, bytes 0xB0 0xA1 give 45217,
             // which passes the 0xB0A1 check and returns "A".

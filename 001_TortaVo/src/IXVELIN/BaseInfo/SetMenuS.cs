@@ -517,8 +517,8 @@ namespace TortaVo.IXVELIN.BaseInfo
 		public string GetPYChar(string  c) 
 		{ 
 			byte[] array=new byte[2]; 
-			// Encodes with the system default code page, so the result depends on the machine's
-			// regional settings. A character that encodes to a single byte falls back to "*"
+			// Encodes with the GB2312 code page (936), which orders the characters by their pinyin.
+			// A character that encodes to a single byte falls back to "*"
 			// below.
 			array=System.Text.Encoding.GetEncoding(936).GetBytes(c); 
 			if (array.Length<2)

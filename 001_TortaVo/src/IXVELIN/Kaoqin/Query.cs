@@ -283,7 +283,7 @@ namespace TortaVo.IXVELIN.Kaoqin
                     // This counts the days in the range that have any TBKaoqinList row, whatever
                     // their Gubum, so leave days (5) are not counted as absent. The absent count
                     // is the days in the range minus this number.
-                    int tmpNum = Convert.ToInt32(SqlHelper.ExecuteScalar("select count(DISTINCT(Dates)) from TBKaoqinList where UserID='" + userId + "' and ("+ strBetween + ")"));
+                    int tmpNum = Convert.ToInt32(SqlHelper.ExecuteScalar("select count(DISTINCT(trim(Dates))) from TBKaoqinList where UserID='" + userId + "' and ("+ strBetween.Replace(" Dates = ", " trim(Dates) = ") + ")"));
                     dt.Rows[i]["kuanggong"] = ret- tmpNum;
                 }
                 else 
@@ -336,18 +336,19 @@ namespace TortaVo.IXVELIN.Kaoqin
                 {
                     string userId = SqlText(dr[i]["UserID"]);
                     string orderId = SqlText(dr[i]["OrderID"]);
-                    tmStr = Convert.ToDateTime(DateTime.Now.ToString("yyyy-MM-dd ") + dr[i]["tm1"].ToString().Substring(0, 2) + ":" + dr[i]["tm1"].ToString().Substring(2) + ":00");
-                    tmOne = Convert.ToDateTime(DateTime.Now.ToString("yyyy-MM-dd ") + dr[i]["tm2"].ToString().Substring(0, 2) + ":" + dr[i]["tm2"].ToString().Substring(2) + ":00");
-                    tmTwo = Convert.ToDateTime(DateTime.Now.ToString("yyyy-MM-dd ") + dr[i]["tm3"].ToString().Substring(0, 2) + ":" + dr[i]["tm3"].ToString().Substring(2) + ":00");
-                    orderStr= Convert.ToDateTime(DateTime.Now.ToString("yyyy-MM-dd ") + dr[i]["StartTime"].ToString().Substring(0, 2) + ":" + dr[i]["StartTime"].ToString().Substring(2) + ":00");
-                    orderEnd= Convert.ToDateTime(DateTime.Now.ToString("yyyy-MM-dd ") + dr[i]["EndTime"].ToString().Substring(0, 2) + ":" + dr[i]["EndTime"].ToString().Substring(2) + ":00");
+                    tmStr = Convert.ToDateTime(Convert.ToDateTime(tm).ToString("yyyy-MM-dd ") + dr[i]["tm1"].ToString().Substring(0, 2) + ":" + dr[i]["tm1"].ToString().Substring(2) + ":00");
+                    tmOne = Convert.ToDateTime(Convert.ToDateTime(tm).ToString("yyyy-MM-dd ") + dr[i]["tm2"].ToString().Substring(0, 2) + ":" + dr[i]["tm2"].ToString().Substring(2) + ":00");
+                    tmTwo = Convert.ToDateTime(Convert.ToDateTime(tm).ToString("yyyy-MM-dd ") + dr[i]["tm3"].ToString().Substring(0, 2) + ":" + dr[i]["tm3"].ToString().Substring(2) + ":00");
+                    orderStr= Convert.ToDateTime(Convert.ToDateTime(tm).ToString("yyyy-MM-dd ") + dr[i]["StartTime"].ToString().Substring(0, 2) + ":" + dr[i]["StartTime"].ToString().Substring(2) + ":00");
+                    orderEnd= Convert.ToDateTime(Convert.ToDateTime(tm).ToString("yyyy-MM-dd ") + dr[i]["EndTime"].ToString().Substring(0, 2) + ":" + dr[i]["EndTime"].ToString().Substring(2) + ":00");
                                                                         
                     // If the lower bound is later in the day than the upper, the window crosses
-                    // midnight, so the lower bound is moved back one day. Each later window
+                    // midnight: a punch after the lower bound moves the upper bound on one day, any
+                    // other moves the lower bound back one day. Each later window
                     // applies the same rule to its own lower bound after rebuilding its bounds
                     // from the row.
                     if (tmStr > orderStr)
-                        tmStr = tmStr.AddDays(-1);
+                        if (Convert.ToDateTime(tm) > tmStr) orderStr = orderStr.AddDays(1); else tmStr = tmStr.AddDays(-1);
                     if (Convert.ToDateTime(tm) > tmStr && Convert.ToDateTime(tm) <= orderStr)
                     {
                         // Dates is written with the format "yyyyMMdd ", which has a trailing
@@ -391,13 +392,13 @@ namespace TortaVo.IXVELIN.Kaoqin
                         }
                     }
 
-                    tmOne = Convert.ToDateTime(DateTime.Now.ToString("yyyy-MM-dd ") + dr[i]["tm2"].ToString().Substring(0, 2) + ":" + dr[i]["tm2"].ToString().Substring(2) + ":00");
-                    tmTwo = Convert.ToDateTime(DateTime.Now.ToString("yyyy-MM-dd ") + dr[i]["tm3"].ToString().Substring(0, 2) + ":" + dr[i]["tm3"].ToString().Substring(2) + ":00");
-                    orderStr = Convert.ToDateTime(DateTime.Now.ToString("yyyy-MM-dd ") + dr[i]["StartTime"].ToString().Substring(0, 2) + ":" + dr[i]["StartTime"].ToString().Substring(2) + ":00");
-                    orderEnd = Convert.ToDateTime(DateTime.Now.ToString("yyyy-MM-dd ") + dr[i]["EndTime"].ToString().Substring(0, 2) + ":" + dr[i]["EndTime"].ToString().Substring(2) + ":00");
+                    tmOne = Convert.ToDateTime(Convert.ToDateTime(tm).ToString("yyyy-MM-dd ") + dr[i]["tm2"].ToString().Substring(0, 2) + ":" + dr[i]["tm2"].ToString().Substring(2) + ":00");
+                    tmTwo = Convert.ToDateTime(Convert.ToDateTime(tm).ToString("yyyy-MM-dd ") + dr[i]["tm3"].ToString().Substring(0, 2) + ":" + dr[i]["tm3"].ToString().Substring(2) + ":00");
+                    orderStr = Convert.ToDateTime(Convert.ToDateTime(tm).ToString("yyyy-MM-dd ") + dr[i]["StartTime"].ToString().Substring(0, 2) + ":" + dr[i]["StartTime"].ToString().Substring(2) + ":00");
+                    orderEnd = Convert.ToDateTime(Convert.ToDateTime(tm).ToString("yyyy-MM-dd ") + dr[i]["EndTime"].ToString().Substring(0, 2) + ":" + dr[i]["EndTime"].ToString().Substring(2) + ":00");
 
                     if (orderStr > tmOne)
-                        orderStr = orderStr.AddDays(-1);
+                        if (Convert.ToDateTime(tm) > orderStr) tmOne = tmOne.AddDays(1); else orderStr = orderStr.AddDays(-1);
                     if (Convert.ToDateTime(tm) > orderStr && Convert.ToDateTime(tm) <= tmOne)
                     {
                         DataTable tmpdt = SqlHelper.ExecuteTables("select * from TBKaoqinList where UserID='" + userId + "' and Dates='" + Convert.ToDateTime(tm).ToString("yyyyMMdd ") + "' and OrderID='" + orderId + "'");
@@ -436,12 +437,12 @@ namespace TortaVo.IXVELIN.Kaoqin
                         }
                     }
 
-                    tmOne = Convert.ToDateTime(DateTime.Now.ToString("yyyy-MM-dd ") + dr[i]["tm2"].ToString().Substring(0, 2) + ":" + dr[i]["tm2"].ToString().Substring(2) + ":00");
-                    tmTwo = Convert.ToDateTime(DateTime.Now.ToString("yyyy-MM-dd ") + dr[i]["tm3"].ToString().Substring(0, 2) + ":" + dr[i]["tm3"].ToString().Substring(2) + ":00");
-                    orderEnd = Convert.ToDateTime(DateTime.Now.ToString("yyyy-MM-dd ") + dr[i]["EndTime"].ToString().Substring(0, 2) + ":" + dr[i]["EndTime"].ToString().Substring(2) + ":00");
+                    tmOne = Convert.ToDateTime(Convert.ToDateTime(tm).ToString("yyyy-MM-dd ") + dr[i]["tm2"].ToString().Substring(0, 2) + ":" + dr[i]["tm2"].ToString().Substring(2) + ":00");
+                    tmTwo = Convert.ToDateTime(Convert.ToDateTime(tm).ToString("yyyy-MM-dd ") + dr[i]["tm3"].ToString().Substring(0, 2) + ":" + dr[i]["tm3"].ToString().Substring(2) + ":00");
+                    orderEnd = Convert.ToDateTime(Convert.ToDateTime(tm).ToString("yyyy-MM-dd ") + dr[i]["EndTime"].ToString().Substring(0, 2) + ":" + dr[i]["EndTime"].ToString().Substring(2) + ":00");
 
                     if (tmOne > orderEnd)
-                        tmOne = tmOne.AddDays(-1);
+                        if (Convert.ToDateTime(tm) > tmOne) orderEnd = orderEnd.AddDays(1); else tmOne = tmOne.AddDays(-1);
                     if (Convert.ToDateTime(tm) > tmOne && Convert.ToDateTime(tm) <= orderEnd)
                     {
                         DataTable tmpdt = SqlHelper.ExecuteTables("select * from TBKaoqinList where UserID='" + userId + "' and Dates='" + Convert.ToDateTime(tm).ToString("yyyyMMdd ") + "' and OrderID='" + orderId + "'");
@@ -479,11 +480,11 @@ namespace TortaVo.IXVELIN.Kaoqin
                         }
                     }
 
-                    tmTwo = Convert.ToDateTime(DateTime.Now.ToString("yyyy-MM-dd ") + dr[i]["tm3"].ToString().Substring(0, 2) + ":" + dr[i]["tm3"].ToString().Substring(2) + ":00");
-                    orderEnd = Convert.ToDateTime(DateTime.Now.ToString("yyyy-MM-dd ") + dr[i]["EndTime"].ToString().Substring(0, 2) + ":" + dr[i]["EndTime"].ToString().Substring(2) + ":00");
+                    tmTwo = Convert.ToDateTime(Convert.ToDateTime(tm).ToString("yyyy-MM-dd ") + dr[i]["tm3"].ToString().Substring(0, 2) + ":" + dr[i]["tm3"].ToString().Substring(2) + ":00");
+                    orderEnd = Convert.ToDateTime(Convert.ToDateTime(tm).ToString("yyyy-MM-dd ") + dr[i]["EndTime"].ToString().Substring(0, 2) + ":" + dr[i]["EndTime"].ToString().Substring(2) + ":00");
 
                     if (orderEnd > tmTwo)
-                        orderEnd = orderEnd.AddDays(-1);
+                        if (Convert.ToDateTime(tm) > orderEnd) tmTwo = tmTwo.AddDays(1); else orderEnd = orderEnd.AddDays(-1);
                     if (Convert.ToDateTime(tm) > orderEnd && Convert.ToDateTime(tm) <= tmTwo)
                     {
                         DataTable tmpdt = SqlHelper.ExecuteTables("select * from TBKaoqinList where UserID='" + userId + "' and Dates='" + Convert.ToDateTime(tm).ToString("yyyyMMdd ") + "' and OrderID='" + orderId + "'");

@@ -107,7 +107,7 @@ namespace TortaVo.IXVELIN.Kaoqin
                         {
                             // Characters 8–13 hold the time, so a value ending in 083012 shows as
                             // 08:30:12.
-                            dr["StartTime"] = pk[0]["StartTime"].ToString().Substring(8, 2) + ":" + pk[0]["StartTime"].ToString().Substring(10, 2) + ":" + pk[0]["StartTime"].ToString().Substring(12, 2);
+                            dr["StartTime"] = KaoqinTime(pk[0]["StartTime"].ToString());
                         }
 
                         if (pk[0]["EndTime"].ToString().Trim() == "")
@@ -116,7 +116,7 @@ namespace TortaVo.IXVELIN.Kaoqin
                         }
                         else
                         {
-                            dr["EndTime"] = pk[0]["EndTime"].ToString().Substring(8, 2) + ":" + pk[0]["EndTime"].ToString().Substring(10, 2) + ":" + pk[0]["EndTime"].ToString().Substring(12, 2);
+                            dr["EndTime"] = KaoqinTime(pk[0]["EndTime"].ToString());
                         }
 
                         // Codes outside 0–5 leave the status blank.
@@ -159,6 +159,18 @@ namespace TortaVo.IXVELIN.Kaoqin
             }
 
             gvList.DataSource = dt_view;
+        }
+
+        /// <summary>
+        /// 考勤时间显示为 HH:mm:ss。手动考勤写入 yyyyMMddHHmmss，考勤机下载写入 yyyy-MM-dd HH:mm:ss。
+        /// </summary>
+        private static string KaoqinTime(string v)
+        {
+            if (v.Contains("-"))
+            {
+                return Convert.ToDateTime(v).ToString("HH:mm:ss");
+            }
+            return v.Substring(8, 2) + ":" + v.Substring(10, 2) + ":" + v.Substring(12, 2);
         }
 
         private void btnSave_Click(object sender, EventArgs e)

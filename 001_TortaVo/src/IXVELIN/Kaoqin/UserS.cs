@@ -697,7 +697,7 @@ namespace TortaVo.IXVELIN.Kaoqin
                         txtUserID.Enabled = false;
                         txtName0.Text = sTable.Rows[0]["UserName0"].ToString();
                         txtName1.Text = sTable.Rows[0]["UserName1"].ToString();
-                        cmbSex.SelectedValue = sTable.Rows[0]["Sex"].ToString();
+                        cmbSex.SelectedValue = sTable.Rows[0]["Sex"];
                         txtBirthDay.Text = sTable.Rows[0]["BirthDay"].ToString();
                         txtIdentityCard.Text = sTable.Rows[0]["IdentityCard"].ToString();
                         txtTelephone.Text = sTable.Rows[0]["Telephone"].ToString();
@@ -768,7 +768,7 @@ namespace TortaVo.IXVELIN.Kaoqin
                         {
                             cmbAPP.SelectedIndex = 0;
                         }
-                        cmbUseYN.SelectedValue = sTable.Rows[0]["UseYN"].ToString();
+                        cmbUseYN.SelectedValue = sTable.Rows[0]["UseYN"];
                     }
                 }
             }

@@ -652,10 +652,9 @@ namespace TortaVo.IXVELIN.Menbers
         /// <returns>拼音声母</returns>
         public string GetPYChar(string c)
         {
-            // Encoding.Default is the machine's ANSI code page, so the letters returned depend on
-            // that system setting.
+            // The GB2312 code page (936) orders the characters by their pinyin.
             byte[] array = new byte[2];
-            array = System.Text.Encoding.Default.GetBytes(c);
+            array = System.Text.Encoding.GetEncoding(936).GetBytes(c);
             // Any character that encodes to one byte cannot be looked up and yields "*".
             if (array.Length < 2)
             {

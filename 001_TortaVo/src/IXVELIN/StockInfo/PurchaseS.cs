@@ -96,7 +96,7 @@ namespace TortaVo.IXVELIN.StockInfo
                     dt = SqlHelper.ExecuteTables(strCom);
                     if (dt.Rows.Count > 0)
                     {
-                        cmbSupplier.SelectedValue = dt.Rows[0]["SupplierID"].ToString();
+                        cmbSupplier.SelectedValue = dt.Rows[0]["SupplierID"];
                         this.txtPayables.Text = dt.Rows[0]["Payables"].ToString();
                         this.txtPaid.Text = dt.Rows[0]["Paid"].ToString();
                         this.txtRemark.Text = dt.Rows[0]["Remark"].ToString();

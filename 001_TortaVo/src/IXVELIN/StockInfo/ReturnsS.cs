@@ -652,7 +652,7 @@ namespace TortaVo.IXVELIN.StockInfo
                     DataTable dt = SqlHelper.ExecuteTables(strCom);
                     if (dt.Rows.Count > 0)
                     {
-                        cmbSupplier.SelectedValue = dt.Rows[0]["SupplierID"].ToString();
+                        cmbSupplier.SelectedValue = dt.Rows[0]["SupplierID"];
                         txtReceivables.Text = dt.Rows[0]["Receivables"].ToString();
                         txtReceiving.Text = dt.Rows[0]["Receiving"].ToString();
                         txtRemark.Text = dt.Rows[0]["Remark"].ToString();

@@ -235,8 +235,8 @@ namespace TortaVo.IXVELIN.StockInfo
 		public string GetPYChar(string c)
 		{
 			byte[] array = new byte[2];
-			array = Encoding.Default.GetBytes(c);
-			// Treats the first two bytes in the system default code page as one big-endian number.
+			array = Encoding.GetEncoding(936).GetBytes(c);
+			// Treats the first two bytes in the GB2312 code page (936) as one big-endian number.
 			// This assumes a double-byte encoding; a single-byte result would make array[1] out of
 			// range.
 			int num = (int)(array[0] * 256 + array[1]);

@@ -2,7 +2,7 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Text;
-using System.Web;
+using System.Net;
 using System.Windows.Forms;
 
 namespace TortaVo.Common.Function
@@ -42,7 +42,7 @@ namespace TortaVo.Common.Function
             {
                 if (dgv.Columns[c].Visible)
                 {
-                    sb.Append("<th>").Append(HttpUtility.HtmlEncode(dgv.Columns[c].HeaderText)).Append("</th>");
+                    sb.Append("<th>").Append(WebUtility.HtmlEncode(dgv.Columns[c].HeaderText)).Append("</th>");
                 }
             }
             sb.Append("</tr>");
@@ -61,7 +61,7 @@ namespace TortaVo.Common.Function
                     }
                     object v = dgv.Rows[r].Cells[c].FormattedValue;
                     string text = v == null ? "" : v.ToString();
-                    sb.Append("<td>").Append(HttpUtility.HtmlEncode(text)).Append("</td>");
+                    sb.Append("<td>").Append(WebUtility.HtmlEncode(text)).Append("</td>");
                 }
                 sb.Append("</tr>");
             }

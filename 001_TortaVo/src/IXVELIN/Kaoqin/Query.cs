@@ -277,9 +277,9 @@ namespace TortaVo.IXVELIN.Kaoqin
                 {
                     // Rows written by GetKaoqin carry a trailing space in Dates. This branch trims
                     // it before the range comparison.
-                    dt.Rows[i]["chidao"] = SqlHelper.ExecuteScalar("select count(DISTINCT(Dates)) from TBKaoqinList where UserID='" + userId + "' and (Gubum=1 or Gubum=3) and trim(Dates)>='" + strDate.Value.ToString("yyyyMMdd") + "' and trim(Dates)<='" + endDate.Value.ToString("yyyyMMdd") + "'").ToString();
-                    dt.Rows[i]["zaotui"] = SqlHelper.ExecuteScalar("select count(DISTINCT(Dates)) from TBKaoqinList where UserID='" + userId + "' and (Gubum=2 or Gubum=3) and trim(Dates)>='" + strDate.Value.ToString("yyyyMMdd") + "' and trim(Dates)<='" + endDate.Value.ToString("yyyyMMdd") + "'").ToString();
-                    dt.Rows[i]["qingjia"] = SqlHelper.ExecuteScalar("select count(DISTINCT(Dates)) from TBKaoqinList where UserID='" + userId + "' and Gubum=5 and trim(Dates)>='" + strDate.Value.ToString("yyyyMMdd") + "' and trim(Dates)<='" + endDate.Value.ToString("yyyyMMdd") + "'").ToString();
+                    dt.Rows[i]["chidao"] = SqlHelper.ExecuteScalar("select count(DISTINCT(trim(Dates))) from TBKaoqinList where UserID='" + userId + "' and (Gubum=1 or Gubum=3) and trim(Dates)>='" + strDate.Value.ToString("yyyyMMdd") + "' and trim(Dates)<='" + endDate.Value.ToString("yyyyMMdd") + "'").ToString();
+                    dt.Rows[i]["zaotui"] = SqlHelper.ExecuteScalar("select count(DISTINCT(trim(Dates))) from TBKaoqinList where UserID='" + userId + "' and (Gubum=2 or Gubum=3) and trim(Dates)>='" + strDate.Value.ToString("yyyyMMdd") + "' and trim(Dates)<='" + endDate.Value.ToString("yyyyMMdd") + "'").ToString();
+                    dt.Rows[i]["qingjia"] = SqlHelper.ExecuteScalar("select count(DISTINCT(trim(Dates))) from TBKaoqinList where UserID='" + userId + "' and Gubum=5 and trim(Dates)>='" + strDate.Value.ToString("yyyyMMdd") + "' and trim(Dates)<='" + endDate.Value.ToString("yyyyMMdd") + "'").ToString();
                     // This counts the days in the range that have any TBKaoqinList row, whatever
                     // their Gubum, so leave days (5) are not counted as absent. The absent count
                     // is the days in the range minus this number.

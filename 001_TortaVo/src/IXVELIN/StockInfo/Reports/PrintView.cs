@@ -108,6 +108,8 @@ namespace TortaVo.Common.Reports
         {
             try
             {
+                // 预览控件会把预览用的 PrintController 留在文档上（Mono），打印时换回标准的
+                pdReport.PrintController = new StandardPrintController();
                 pdReport.Print();
             }
             catch (Exception ex)

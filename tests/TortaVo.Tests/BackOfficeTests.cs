@@ -66,6 +66,19 @@ namespace TortaVo.Tests
         }
 
         [Fact]
+        public void BarcodeItemsEnteredOneAfterTheOtherInOneDialogAreEachAdded()
+        {
+            Start();
+            Class();
+            using (GoodsCS c = Open(new GoodsCS("10", "")))
+            {
+                Assert.Equal(new[] { "商品信息新建成功！" }, Drive(() => Fill(c, "txtID", "6901", "txtName0", "可乐", "txtSPrice", "3")));
+                Assert.Equal(new[] { "商品信息新建成功！" }, Drive(() => Fill(c, "txtID", "6902", "txtName0", "雪碧", "txtSPrice", "4")));
+            }
+            Assert.Equal("6901 可乐 3,6902 雪碧 4", Q("select group_concat(MenuName1||' '||MenuName0||' '||printf('%g',SPrice)) from (select * from TBMenuList join TBMenuSpeck using(MenuID) order by MenuID)"));
+        }
+
+        [Fact]
         public void DishGetsASpecWithItsOwnPriceIngredientsAndARemark()
         {
             Start();

@@ -537,6 +537,7 @@ namespace TortaVo.IXVELIN.BaseInfo
                     // After an insert the form stays open for the next item. After an update it
                     // closes.
                     bsForm.ShowMsg("商品信息新建成功！");
+                    id_ = "";
                     txtID.Select();
 
                 }

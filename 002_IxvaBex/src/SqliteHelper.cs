@@ -431,11 +431,16 @@ namespace IxvaBex
                 connNew = new SQLiteConnection(@"data source=" + System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "MenuData.db"));
                 if (connNew.State != ConnectionState.Open)
                     connNew.Open();
+                // A missing MenuData.db (opened above as an empty file) gets its six tables from
+                // menudata.sql beside the program, as Record.db gets its own from schema.sql.
+                if (Convert.ToInt32(new SQLiteCommand("SELECT COUNT(*) FROM sqlite_master WHERE type='table'", connNew).ExecuteScalar()) == 0)
+                    new SQLiteCommand(System.IO.File.ReadAllText(System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "menudata.sql")), connNew).ExecuteNonQuery();
                 // All six target tables are emptied first so a rerun does not insert duplicate
                 // keys; each statement commits on its own, with no surrounding transaction.
                 cmdNew = new SQLiteCommand(@"delete from tbMenuList;delete from TBMenuClass;delete from TBRemark;delete from TBUnit;delete from TBServiceRing;delete from TBTableList;", connNew);
                 cmdNew.ExecuteNonQuery();
-                // Dishes come from the ViewMenuList view of the source, not straight from a table.
+                // Dishes come from the ViewMenuList view of the source, not straight from a table;
+                // the view (as DBUpdate.Get1076 makes it) has no MenuName1 or MenuImage, so those stay empty.
                 cmdNew = new SQLiteCommand(@"select * from ViewMenuList", conn);
                 SQLiteDataAdapter adapter = new SQLiteDataAdapter(cmdNew);
                 DataTable dt = new DataTable();
@@ -448,9 +453,9 @@ namespace IxvaBex
                 {
                     param = new SQLiteParameter[] { new SQLiteParameter("@MenuID", dt.Rows[i]["MenuID"] )
                                                    ,new SQLiteParameter("@MenuName0", dt.Rows[i]["MenuName0"] )
-                                                   ,new SQLiteParameter("@MenuName1", dt.Rows[i]["MenuName1"] )
+                                                   ,new SQLiteParameter("@MenuName1", "" )
                                                    ,new SQLiteParameter("@QueryID", dt.Rows[i]["QueryID"].ToString().ToUpper() )
-                                                   ,new SQLiteParameter("@MenuImage", dt.Rows[i]["MenuImage"] )
+                                                   ,new SQLiteParameter("@MenuImage", DBNull.Value )
                                                    ,new SQLiteParameter("@ClassID", dt.Rows[i]["ClassID"] )
                                                    ,new SQLiteParameter("@UnitID", dt.Rows[i]["UnitID"] )
                                                    ,new SQLiteParameter("@SPrice", dt.Rows[i]["SPrice"] )

@@ -237,6 +237,39 @@ namespace TortaVo.Tests
         }
 
         [Fact]
+        public void DiscountSchemeSavedThroughDiscountSTakesItsRateOffAtCheckOutS()
+        {
+            Start();
+            ParamInfo.LOGIN_GUBUM = 3;   // set only to reach the save behind the licence check
+            DiscountM m = Open(new DiscountM());
+            Pick(Grid(m, "gvDiscount"), 0);   // 打折方案1
+            Drive(() => Click(m, "btnEdit_Click"), ("DiscountS", f => { Ui.Field<NumericUpDown>(f, "txtDiscount").Value = 0.8m; Fill(f, "txtName0", "八折"); }));
+            ParamInfo.LOGIN_GUBUM = 0;
+            Class();   // a class made after the scheme
+            Dish("101", "宫保鸡丁", "GBJD", "25");
+            Drive(() =>
+            {
+                Form i = Open(new CheckInS("01", "1"));
+                Set(i, "txtMan", "2");
+                Click(i, "btnOK_Click");
+                Form a = Open(new AddConsumS("01", "0"));
+                Set(a, "txtID", "GBJD");
+                Pick(Grid(a, "gvList"), 0);
+                Set(a, "txtNum", "1");
+                Click(a, "btnOK_Click");
+                Click(a, "btnAddConsum_Click");
+            });
+            CheckOutS c = Open(new CheckOutS("01"));
+            ComboBox scheme = Ui.Field<ComboBox>(c, "cmbDisCount");
+            scheme.SelectedIndex = scheme.FindStringExact("八折");
+            Assert.Equal("25.0|5.0|20.0", string.Join("|", new[] { "txtPrice", "txtSale", "txtPriceY" }.Select(n => Ui.Field<Control>(c, n).Text)));
+            c.Close();
+            Pick(Grid(m, "gvDiscount"), 0);
+            Drive(() => Click(m, "btnDel_Click"));
+            Assert.Equal("0", Q("select count(*) from TBDiscountRange"));   // no rates left behind
+        }
+
+        [Fact]
         public void ClashingCodesEmptyNamesAndADishWithoutUnitAreRefused()
         {
             Start();

@@ -73,7 +73,7 @@ namespace TortaVo.Tests
             Assert.Equal("3|0|56|44.8|11.2|1|4|现金支付", Row("CheckInFlag,TableID,ConsumPrice,ReceivedCash,CardDisCount,IsSettle,SettleType,Memos", "TBCheckIn"));
             Assert.Equal("30011|2|4", Row("group_concat(MenuID),sum(Counts),SettleType", "TBEndConsumList"));
             Assert.Equal("0|0.0", Lines(m) + "|" + Texts(m, "txtPriceY"));
-            Assert.Contains(Q("SELECT InputID FROM TBCheckIn"), Printed(before, "实收"));
+            Assert.Contains(Q("SELECT InputID FROM TBCheckIn"), Printed(before, "应付 金 额：44.8\n实收 现 金：44.8\n收银员")); // nothing from the voucher panel
         }
 
         [Fact]
@@ -146,6 +146,26 @@ namespace TortaVo.Tests
             Assert.Equal("30011|2", Row("MenuID,Counts", "TBConsumList"));
             Assert.Equal("2|56", Row("TableState,Amount", "TBTableList WHERE TableID='06'"));
             Assert.Contains("宫保鸡丁", Printed(before, "6号桌 [1位]")); // the receipt
+        }
+
+        [Fact]
+        public void QuickServiceTablePaysCashOnItsOrderScreenAndPrintsOnlyTheBill()
+        {
+            Fresh();
+            X("INSERT OR REPLACE INTO TBTableType (TypeID,TypeName0,TypeName1,BaseConsume,Service,OpenType) VALUES (3,'快餐','快餐',0,0,1)");
+            X("UPDATE TBTableList SET TableType=3 WHERE TableID='06'");
+            string[] before = Pdfs();
+            Main main = Open(new Main(), false);
+            Ui.Call(main, "GetUserInfo");
+            Drive(() => Ui.Call(main, "SelectTable", "06"), Answer("AddConsumB", f =>
+            {
+                Order(f, "GBJD", "2");
+                Set(f, "txtPriceF", "100");
+                Click(f, "btnAddConsum_Click"); // 现金结账
+                f.Close();
+            }));
+            Assert.Equal("2|4|56|现金支付", Row("IsSettle,SettleType,ReceivedCash,Memos", "TBCheckIn"));
+            Assert.Contains("宫保鸡丁", Printed(before, "应付 金 额：56.0\n实收 现 金：56.0\n收银员")); // nothing from the voucher panel
         }
 
         [Fact]

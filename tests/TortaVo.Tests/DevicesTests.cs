@@ -43,6 +43,38 @@ namespace TortaVo.Tests
         }
 
         [Fact]
+        public void TerminalDownloadsTheMenuFileWithTheDishes()
+        {
+            Seed("不打印");
+            SqlHelper.ExecuteNonQuery("insert or replace into TBMenuList (MenuID,MenuName0,MenuName1,QueryID,ClassID,UnitID,Rate,OrderID,IsSale,PlaceID,IsCompo,IsStock,IsDiscount,IsStop,IsSeason,IsService,IsMCount,IsShowClient,UseYn,IsHotMenu,Time1,Time2) values (96,'设备虾','设备虾','SBX',97,97,1,96,1,'DV',0,0,1,0,0,0,0,0,0,0,10,20)");
+            SqlHelper.ExecuteNonQuery("insert or replace into TBMenuSpeck (MenuID,SpeckID,SpeckName,SPrice,CPrice,MPrice,Stock,WPrice,AlarmStock,IsSale) values (96,1,'小',18,8,18,0,18,0,1)");
+            File.Delete(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "MenuData.db"));
+            string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "4MenuData.db");
+            TcpListener back = Listen(5177);
+            try
+            {
+                using (Server s = Server.AsTouchLoad())
+                {
+                    Ask(s.Port, "4127.0.0.1", 0);
+                    // the answer comes back on two connections: the file's name, then the file
+                    using (TcpClient t = Accept(back)) Assert.Equal("4MenuData.db", ReadAll(t.GetStream()));
+                    using (TcpClient t = Accept(back))
+                    using (FileStream f = File.Create(file))
+                        t.GetStream().CopyTo(f);
+                }
+            }
+            finally
+            {
+                back.Stop();
+            }
+            using (System.Data.SQLite.SQLiteConnection c = new System.Data.SQLite.SQLiteConnection("data source=" + file))
+            {
+                c.Open();
+                Assert.Equal("设备虾 小|设备鱼 大", new System.Data.SQLite.SQLiteCommand("select group_concat(MenuName0,'|') from (select MenuName0 from tbMenuList where MenuID in ('961','971') order by MenuID)", c).ExecuteScalar());
+            }
+        }
+
+        [Fact]
         public void ServerTakesTheFirstFreePortAndAnswersErrorsWithNine()
         {
             Seed("不打印");
@@ -220,6 +252,13 @@ namespace TortaVo.Tests
             TcpListener l = new TcpListener(IPAddress.Any, port);
             l.Start();
             return l;
+        }
+
+        static TcpClient Accept(TcpListener l)
+        {
+            Task<TcpClient> a = l.AcceptTcpClientAsync();
+            Assert.True(a.Wait(10000), "no connection back");
+            return a.Result;
         }
 
         /// <summary>Takes the port unless something already holds it.</summary>

@@ -113,7 +113,7 @@ namespace TortaVo.Tests
             Assert.Equal("0", Q("SELECT count(*) FROM TBConsumList"));
             Assert.Equal("1|", Row("TableState,InputID", "TBTableList WHERE TableID='01'"));
             Assert.Equal(Color.White, Table(m, "01").BackColor);
-            Assert.Contains(input, Printed(before, "实收"));
+            Assert.Contains(input, Printed(before, "实收 现 金：100.0\n找 零：60.0")); // paid 100, the change 60
         }
 
         [Fact]

@@ -44,7 +44,7 @@ namespace TortaVo.Tests
             Assert.Equal("5|3", Stock());
             Assert.Equal("29|10", Q("select printf('%g',Payables)||'|'||printf('%g',Paid) from TBManifest"));
 
-            Printed(() => Drive(() => Click(m, "btnPrint_Click"), ("PrintView", f => Click(f, "btnPrint_Click"))), "货单编号：" + Q("select ManifestID from TBManifest"));
+            Assert.Contains("货单编号：" + Q("select ManifestID from TBManifest"), Printed(() => Drive(() => Click(m, "btnPrint_Click"), ("PrintView", f => Click(f, "btnPrint_Click"))), "可乐 大\n雪碧 大")); // with its item rows
             Printed(() => Click(m, "btnExcel_Click"), "应付总额：29.0");
             Assert.Contains("采购单信息删除成功！", Drive(() => Click(m, "btnDel_Click")));
             Assert.Equal("0|0|0", Stock() + "|" + Q("select count(*) from TBManifestList"));
@@ -273,6 +273,37 @@ namespace TortaVo.Tests
             Assert.Equal("2", Q("select count(*) from TBKaoqinList"));
         }
 
+        /// <summary>Issue 13: the download started after the start's splash (shown and closed as Program.Main does) reaches
+        /// its completion. It runs in a fresh domain, where, as at the program's start, no control was made yet.</summary>
+        [Fact]
+        public void DownloadAfterTheStartSplashIsSorted()
+        {
+            AppDomain start = AppDomain.CreateDomain("start", null, AppDomain.CurrentDomain.SetupInformation);
+            try
+            {
+                start.DoCallBack(AfterTheSplash);
+                Assert.Equal("考勤机考勤记录获取成功！|" + Day(-1) + " |1", start.GetData("seen"));
+            }
+            finally { AppDomain.Unload(start); }
+            Assert.DoesNotContain("P\t", File.ReadAllText(Device()));   // the machine's log is cleared
+        }
+
+        /// <summary>The splash shows while the start goes on and closes; then 张三's punches are downloaded.
+        /// Leaves the messages shown and what TBKaoqinList holds.</summary>
+        static void AfterTheSplash()
+        {
+            using (StockTests t = new StockTests())
+            {
+                LoadingHelper.ShowLoadingScreen();
+                for (int i = 0; i < 100 && !Application.OpenForms.OfType<Loading>().Any(); i++) Thread.Sleep(50);
+                LoadingHelper.CloseForm();
+                t.Staff();
+                Punch(-1, "09:20", "18:05");
+                string said = string.Join(",", Download(t.Open(new Query())));
+                AppDomain.CurrentDomain.SetData("seen", said + "|" + Q("select group_concat(Dates||'|'||Gubum,';') from TBKaoqinList"));
+            }
+        }
+
         [Fact]
         public void StockEditorsRefuseBadQuantitiesAndASupplierWithDocumentsStays()
         {
@@ -409,7 +440,7 @@ namespace TortaVo.Tests
         static TreeNode Node(Form f, string tire) { return Ui.Field<TreeView>(f, "tvPower").Nodes.Find(tire, true).First(); }
 
         /// <summary>Runs the print and waits for a new PDF of the default printer with the text.</summary>
-        static void Printed(Action print, string text)
+        static string Printed(Action print, string text)
         {
             string dir = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF");
             HashSet<string> seen = new HashSet<string>(Directory.Exists(dir) ? Directory.GetFiles(dir) : new string[0]);
@@ -423,6 +454,7 @@ namespace TortaVo.Tests
                         all += Process.Start(new ProcessStartInfo("pdftotext", "\"" + f + "\" -") { UseShellExecute = false, RedirectStandardOutput = true }).StandardOutput.ReadToEnd();
                     }
             Assert.Contains(text, all);
+            return all;
         }
 
         /// <summary>Presses an Excel button, answers Mono's save dialog with a new path; returns the file's text.</summary>

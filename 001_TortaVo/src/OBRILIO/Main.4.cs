@@ -862,7 +862,11 @@ namespace TortaVo.OBRILIO
             {
                 this.msg = "4";
                 this.cip = _cip;
-                this.fileNames = Application.StartupPath + "\\MenuData.db";
+                // MenuData.db is refilled from the menu (and made when missing) before it is sent,
+                // from the folder SqliteHelper writes it to.
+                IxvaBex.SqliteHelper.MoveBaseInfo();
+                IxvaBex.SqliteHelper.MoveFileVacuum();
+                this.fileNames = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "MenuData.db");
                 this.safeFileNames = "4MenuData.db";
                 worker.RunWorkerAsync();
             };

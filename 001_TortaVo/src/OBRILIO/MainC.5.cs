@@ -444,7 +444,11 @@ namespace TortaVo.OBRILIO
                 {
                     msg = "4";
                     cip = _cip;
-                    fileNames = Application.StartupPath + "\\MenuData.db";
+                    // MenuData.db is refilled from the menu (and made when missing) before it is sent,
+                    // from the folder SqliteHelper writes it to.
+                    IxvaBex.SqliteHelper.MoveBaseInfo();
+                    IxvaBex.SqliteHelper.MoveFileVacuum();
+                    fileNames = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "MenuData.db");
                     safeFileNames = "4MenuData.db";
                     // RunWorkerAsync throws if a send is still running, so two terminals asking at
                     // once cannot share this worker.

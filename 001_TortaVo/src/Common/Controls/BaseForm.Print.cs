@@ -591,7 +591,7 @@ namespace TortaVo.Common.Controls
         /// <param name="guestCount">人数</param>
         /// <param name="param">结账参数</param>
         /// <param name="dtConsum">消费明细</param>
-        /// <param name="prepay">预付金额</param>
+        /// <param name="prepay">找零（现金结账时）</param>
         /// <param name="memo">备注</param>
         /// <param name="memberInfo">会员（“电话≡积分≡余额”或会员代码）</param>
         public void PrintCheckOutTagS(string flag, ArrayList tables, string guestCount, GPParameter[] param, DataTable dtConsum, string prepay, string memo, string memberInfo)
@@ -618,7 +618,6 @@ namespace TortaVo.Common.Controls
             AddAmountLine(lines, "抹零 免 单：", Dec(GetVal(param, 11)));
             if (flag == "1")
             {
-                AddAmountLine(lines, "预付 金 额：", Dec(prepay));
                 AddAmountLine(lines, "存储卡支付：", Dec(GetVal(param, 12)));
                 AddAmountLine(lines, "积分 支 付：", Dec(GetVal(param, 15)));
                 if (Dec(GetVal(param, 16)) != 0)
@@ -626,7 +625,9 @@ namespace TortaVo.Common.Controls
                     lines.Add(GetVal(param, 17) + "支付：" + Dec(GetVal(param, 16)).ToString("0.0"));
                 }
                 AddAmountLine(lines, "单位 挂 账：", Dec(GetVal(param, 18)));
-                lines.Add("实收 现 金：" + Math.Max(0, Dec(GetVal(param, 22))).ToString("0.0"));
+                // 实收现金（param[22]）是扣除找零后的金额；单据上印顾客付的金额和找零
+                lines.Add("实收 现 金：" + Math.Max(0, Dec(GetVal(param, 22)) + Dec(prepay)).ToString("0.0"));
+                AddAmountLine(lines, "找      零：", Dec(prepay));
                 AddAmountLine(lines, "本次 积 分：", Dec(GetVal(param, 9)));
                 AddMemberLines(lines, memberInfo);
             }
@@ -646,14 +647,24 @@ namespace TortaVo.Common.Controls
         /// <param name="consumPrice">消费总额</param>
         /// <param name="discount">优惠金额</param>
         /// <param name="paid">实收（会员卡、微信、支付宝等）</param>
-        /// <param name="payType">支付方式 0:现金 1:会员卡 2:代金券 3:微信 4:支付宝 5:其它</param>
+        /// <param name="payType">支付方式 0:现金 1:会员卡 2:代金券（快餐台：抹零结账） 3:微信 4:支付宝 5:其它（代金券面板）</param>
         /// <param name="isMember">会员卡或积分支付</param>
-        /// <param name="djPay">代金券金额</param>
-        /// <param name="cash">现金</param>
-        /// <param name="memo">备注</param>
+        /// <param name="djPay">代金券金额（只在 payType 5 时有效）</param>
+        /// <param name="cash">现金（只在 payType 5、2 时有效）</param>
+        /// <param name="memo">备注（只在 payType 5、2 时有效）</param>
         /// <param name="memberInfo">会员（“电话≡积分≡余额”或会员代码）</param>
         public void PrintCheckOutTagB(DataTable dtConsum, string inputID, string tableName, string consumPrice, decimal discount, string paid, int payType, bool isMember, string djPay, string cash, string memo, string memberInfo)
         {
+            // 调用方不论支付方式都传代金券面板（5）的金额、现金和备注，别的支付方式不印它们（抹零结账 2 的现金和备注是它自己的，现金支付的实收是 paid）
+            if (payType != 5)
+            {
+                djPay = "0";
+                if (payType != 2)
+                {
+                    cash = payType == 0 ? paid : "0";
+                    memo = "";
+                }
+            }
             List<string> lines = new List<string>();
             lines.Add("账单号：" + inputID);
             lines.Add("牌  号：" + tableName);

@@ -323,6 +323,10 @@ namespace TortaVo.Common.Function
             TortaVo.Common.Function.ConfigurationDispose.UpdateAppConfig("VERSION", "1.0.7.6");
 
             string g = "update TBSystemConfig set SysVersion='1.0.7.6';";
+            // A dish class added later gets the rate of each scheme that has per-class rates (the
+            // checkouts read those from TBDiscountRange). Made again on every run, as a rebuild of
+            // TBDiscountType (rename, copy, drop) leaves it reading the dropped copy.
+            g = g + "DROP TRIGGER IF EXISTS TBMenuClassDiscount;CREATE TRIGGER TBMenuClassDiscount AFTER INSERT ON TBMenuClass BEGIN INSERT OR REPLACE INTO TBDiscountRange (DiscountID,ClassID,DiscountValue) SELECT DiscountID,NEW.ClassID,DiscountValue FROM TBDiscountType WHERE DiscountID IN (SELECT DiscountID FROM TBDiscountRange); END;";
 
             DataTable dtNew = SqlHelper.ExecuteTables("select * from TBMenuClass where ClassID=3");
             if (dtNew.Rows.Count > 0)

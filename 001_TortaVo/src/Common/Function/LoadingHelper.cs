@@ -26,15 +26,16 @@ namespace TortaVo.Common.Function
                 }
                 closed = false;
             }
-            Thread thread = new Thread(new ThreadStart(RunLoading));
+            // 画面在调用线程上创建：Mono 的 WindowsFormsSynchronizationContext 把 BackgroundWorker 等的完成通知都交给第一个创建控件的线程，须为主线程
+            Loading form = new Loading();
+            Thread thread = new Thread(delegate() { RunLoading(form); });
             thread.IsBackground = true;
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
         }
 
-        private static void RunLoading()
+        private static void RunLoading(Loading form)
         {
-            Loading form = new Loading();
             lock (locker)
             {
                 if (closed)

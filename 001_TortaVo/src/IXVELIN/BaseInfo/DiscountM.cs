@@ -131,6 +131,7 @@ namespace TortaVo.IXVELIN.BaseInfo
                 {
                     strCom = "DELETE FROM TBDiscountType WHERE DiscountID=@DiscountID";
                     SqlHelper.ExecuteNonQuery(strCom, gP);
+                    SqlHelper.ExecuteNonQuery("DELETE FROM TBDiscountRange WHERE DiscountID=@DiscountID", gP);
                     ShowMsg("打折方案信息删除成功！");
                     GetDiscountInfo();
                 }

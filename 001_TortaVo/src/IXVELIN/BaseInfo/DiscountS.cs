@@ -403,6 +403,9 @@ namespace TortaVo.IXVELIN.BaseInfo
                                 };
                                 this.strCom = "INSERT INTO TBDiscountType (DiscountName0,DiscountName1,DiscountValue,DiscountFlag,Monday,Tuesday,Wednesday,Thursday,Friday,Saturday,Sunday,StrDate,EndDate,OrderID,IsDefault,UseYn)VALUES(@DiscountName0,@DiscountName1,@DiscountValue,@DiscountFlag,@Monday,@Tuesday,@Wednesday,@Thursday,@Friday,@Saturday,@Sunday,@StrDate,@EndDate,@OrderID,@IsDefault,@UseYn)";
                                 SqlHelper.ExecuteNonQuery(this.strCom, cmdParms);
+                                // The checkouts read the rate per dish class from TBDiscountRange: the new
+                                // scheme (the highest ID) gets its rate for every class.
+                                SqlHelper.ExecuteNonQuery("INSERT OR REPLACE INTO TBDiscountRange (DiscountID,ClassID,DiscountValue) SELECT (SELECT max(DiscountID) FROM TBDiscountType),ClassID,@DiscountValue FROM TBMenuClass", cmdParms);
                                 // After an insert, the form stays open with id_ still empty, so
                                 // saving again inserts another row.
                                 this.ShowMsg("打折方案信息新建成功！");
@@ -431,6 +434,7 @@ namespace TortaVo.IXVELIN.BaseInfo
                                 };
                                 this.strCom = "UPDATE TBDiscountType SET DiscountName0=@DiscountName0,DiscountName1=@DiscountName1,DiscountValue=@DiscountValue,DiscountFlag=@DiscountFlag,Monday=@Monday,Tuesday=@Tuesday,Wednesday=@Wednesday,Thursday=@Thursday,Friday=@Friday,Saturday=@Saturday,Sunday=@Sunday,StrDate=@StrDate,EndDate=@EndDate,OrderID=@OrderID,UseYn=@UseYn,IsDefault=@IsDefault WHERE DiscountID=@DiscountID";
                                 SqlHelper.ExecuteNonQuery(this.strCom, cmdParms2);
+                                SqlHelper.ExecuteNonQuery("INSERT OR REPLACE INTO TBDiscountRange (DiscountID,ClassID,DiscountValue) SELECT @DiscountID,ClassID,@DiscountValue FROM TBMenuClass", cmdParms2);
                                 this.ShowMsg("打折方案信息修改成功！");
                                 // Only an edit closes the form after saving.
                                 base.Close();

@@ -43,6 +43,9 @@ namespace TortaVo.IXVELIN.Wang
                     lbMsg.Text = "因未申请网络认证，不能使用此功能！";
                     return;
                 }
+                // MenuData.db is refilled from the menu (and made when missing) before it is looked for.
+                IxvaBex.SqliteHelper.MoveBaseInfo();
+                IxvaBex.SqliteHelper.MoveFileVacuum();
                 if (!File.Exists(Application.StartupPath + "\\MenuData.db"))
                 {
                     lbMsg.Text = "没有可以上传的菜单信息！";

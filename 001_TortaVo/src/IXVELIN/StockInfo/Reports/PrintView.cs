@@ -132,6 +132,13 @@ namespace TortaVo.Common.Reports
         {
             Graphics g = e.Graphics;
             Rectangle m = e.MarginBounds;
+            if (!pdReport.PrintController.IsPreview)
+            {
+                // 打印机的 Graphics（Mono）按 1/100 英寸画框线，文字却按点定位，限在框内的文字就落到框外而不见；
+                // 打印时以点为单位，边距（1/100 英寸）换算成点
+                g.PageUnit = GraphicsUnit.Point;
+                m = Rectangle.Round(new RectangleF(m.X * 0.72f, m.Y * 0.72f, m.Width * 0.72f, m.Height * 0.72f));
+            }
             using (Font fTitle = new Font("宋体", 16F, FontStyle.Bold))
             using (Font fText = new Font("宋体", 10F))
             using (Pen pen = new Pen(Color.Black))

@@ -5,7 +5,8 @@
 // machine, and this program, listening as that proxy, answers in the platforms' formats from what
 // it was sent: dishes/categories uploaded or mapped are kept in memory and listed back, image
 // uploads get a hash of the bytes sent, menu uploads are stored and accepted ("OK"). The vendor
-// cloud holds no licence for this shop, so its licence-bound answers refuse ("0").
+// cloud holds no licence for this shop, so its licence-bound answers refuse ("0"); it has no adverts,
+// and the pictures it is asked for (adverts, the shop's mini-program code) are a blank placeholder.
 // Every request is appended, one JSON line each, to the log file (method, host, path, query, body)
 // so that what the POS sent (signatures included) can be checked. The platforms' side (Meituan
 // dishes, Eleme categories and items) is written after each request to the state file, and read
@@ -147,6 +148,10 @@ class Platforms
             return "1错误：未支付";
         if (path.EndsWith("/BarcodePay/AliPayBarCode/0"))
             return "2错误：未支付";
+        // Adverts ("link↑...↑Base64 picture") and the shop's mini-program code (a Base64 picture):
+        // no advert service here, so no links and a blank 1x1 PNG, and the same blank PNG as the code.
+        if (path.EndsWith("/GuangGao_img/0") || path.EndsWith("/XCXQRCodeCreate/0"))
+            return "iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAIAAACQd1PeAAAADElEQVR42mP4//8/AAX+Av4zEpUUAAAAAElFTkSuQmCC";
         status = 404;
         return "";
     }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using GPCY_Library.Enmu;
@@ -21,13 +22,7 @@ namespace TortaVo.Tests
         public void SignInReachesTheCloudAndIsRefusedSoThePosStaysUnlicensed()
         {
             Db.Ready();
-            string root = Path.GetDirectoryName(Path.GetDirectoryName(Path.GetDirectoryName(Here())));
             string dir = Path.Combine(Path.GetTempPath(), "cloud_" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            Process mcs = Process.Start(new ProcessStartInfo("mcs", "-out:cloud.exe \"" + Path.Combine(root, "stubs", "tools", "Cloud.csx") + "\" \"" + Path.Combine(root, "stubs", "GPCY_Library.cs") + "\"") { WorkingDirectory = dir, UseShellExecute = false });
-            mcs.WaitForExit();
-            Assert.Equal(0, mcs.ExitCode);
-
             List<string> said = new List<string>();
             Process cloud = null;
             Main m = null;
@@ -35,11 +30,7 @@ namespace TortaVo.Tests
             string vpn = ParamInfo.VPN_ID;
             try
             {
-                cloud = Process.Start(new ProcessStartInfo("mono", "cloud.exe " + System.Configuration.ConfigurationManager.AppSettings["APP_PORT"]) { WorkingDirectory = dir, UseShellExecute = false, RedirectStandardOutput = true });
-                cloud.OutputDataReceived += (s, e) => { if (e.Data != null) lock (said) said.Add(e.Data); };
-                cloud.BeginOutputReadLine();
-                Wait(() => said.Count > 0, 5000);
-
+                cloud = Cloud(dir, said);
                 ParamInfo.LOGIN_GUBUM = 0;     // the state before any sign-in
                 m = new Main();
                 ParamInfo.VPN_ID = "tcloud";    // the shop's cloud account (the fresh database has none)
@@ -68,6 +59,93 @@ namespace TortaVo.Tests
                 ParamInfo.VPN_ID = vpn;
                 try { Directory.Delete(dir, true); } catch (IOException) { }
             }
+        }
+
+        /// <summary>Issue 17: the online start (PING_YN "1", as Program.Main sets it when both vendor names
+        /// answer) with both stand-ins running: Main_Load's sign-in is refused, its adverts and the 云端管理
+        /// page's mini-program code come from Platforms.csx (the proxy) as a blank picture.</summary>
+        [Fact]
+        public void OnlineStartLoadsMainUnlicensedAndTheCloudPageShowsItsPicture()
+        {
+            Db.Fresh();
+            new DBUpdate().checkDB();
+            string dir = Path.Combine(Path.GetTempPath(), "cloud_" + Guid.NewGuid().ToString("N"));
+            List<string> said = new List<string>();
+            Process cloud = null;
+            Main m = new Main();
+            m.FormClosed -= (FormClosedEventHandler)Delegate.CreateDelegate(typeof(FormClosedEventHandler), m, "Main_FormClosed");   // it ends the process
+            int gubum = ParamInfo.LOGIN_GUBUM;
+            string ping = ParamInfo.PING_YN, vpn = ParamInfo.VPN_ID, pw = ParamInfo.VPN_PW;
+            Timer login = new Timer { Interval = 50 };
+            login.Tick += delegate   // the login dialog that the refusal opens, answered once
+            {
+                Login l = Application.OpenForms.OfType<Login>().FirstOrDefault(f => f.Visible);
+                if (l == null) return;
+                login.Stop();
+                Ui.Field<TextBox>(l, "txtPW").Text = "0000";
+                Ui.Call(l, "btnOK_Click", null, EventArgs.Empty);
+            };
+            List<string> thrown = new List<string>();   // errors the forms leave unhandled (Mono would exit on them)
+            System.Threading.ThreadExceptionEventHandler caught = (s, e) => thrown.Add(e.Exception.Message);
+            Application.ThreadException += caught;
+            try
+            {
+                using (new ReportsTests.Platforms())
+                {
+                    cloud = Cloud(dir, said);
+                    ParamInfo.LOGIN_GUBUM = 0;
+                    ParamInfo.PING_YN = "1";
+                    ParamInfo.VPN_ID = "tcloud";   // the shop's cloud account, so Main_Load signs in
+                    ParamInfo.VPN_PW = "1";
+                    login.Start();
+                    Assert.Empty(Ui.Messages(() => { m.Show(); Wait(() => !login.Enabled, 10000); }));
+                    Assert.Empty(thrown);
+                    lock (said) Assert.Contains("sign-in of TCLOUD refused", said);
+                    Assert.True(m.Visible);
+                    Assert.Equal("因未申请网络认证，不能享受网络服务功能！", Ui.Field<Label>(m, "lbMsg").Text);
+                    Assert.Equal(0, ParamInfo.LOGIN_GUBUM);
+                    Assert.Empty(Ui.Messages(() => Ui.Call(m, "SetMenuInfo", "07")));   // the 云端管理 page
+                    Assert.NotNull(Ui.Field<Control>(m, "pnlSysMenu").Controls["pictureBox1"]);
+                }
+            }
+            finally
+            {
+                Application.ThreadException -= caught;
+                login.Dispose();
+                Ui.Field<Timer>(m, "timerLogin1").Enabled = false;
+                Ui.Field<Timer>(m, "timer1").Enabled = false;
+                TCPClient c = Ui.Field<TCPClient>(m, "tcpClient");
+                if (c != null) c.Dispose();
+                SocketManager sm = Ui.Field<SocketManager>(m, "socketManager");
+                if (sm != null)   // the LAN server login started: its loop is parked once its socket is closed
+                {
+                    sm.SetState += st => { System.Threading.Thread.CurrentThread.IsBackground = true; System.Threading.Thread.Sleep(-1); };
+                    Ui.Field<System.Net.Sockets.Socket>(sm, "serverSocket").Close();
+                }
+                m.Dispose();
+                if (cloud != null) { cloud.Kill(); cloud.WaitForExit(); }
+                ParamInfo.LOGIN_GUBUM = gubum;
+                ParamInfo.PING_YN = ping;
+                ParamInfo.VPN_ID = vpn;
+                ParamInfo.VPN_PW = pw;
+                try { Directory.Delete(dir, true); } catch (IOException) { }
+            }
+        }
+
+        /// <summary>The licence server stand-in (stubs/tools/Cloud.csx), built in dir and started on
+        /// APP_PORT; the lines it prints go to said.</summary>
+        static Process Cloud(string dir, List<string> said)
+        {
+            string root = Path.GetDirectoryName(Path.GetDirectoryName(Path.GetDirectoryName(Here())));
+            Directory.CreateDirectory(dir);
+            Process mcs = Process.Start(new ProcessStartInfo("mcs", "-out:cloud.exe \"" + Path.Combine(root, "stubs", "tools", "Cloud.csx") + "\" \"" + Path.Combine(root, "stubs", "GPCY_Library.cs") + "\"") { WorkingDirectory = dir, UseShellExecute = false });
+            mcs.WaitForExit();
+            Assert.Equal(0, mcs.ExitCode);
+            Process cloud = Process.Start(new ProcessStartInfo("mono", "cloud.exe " + System.Configuration.ConfigurationManager.AppSettings["APP_PORT"]) { WorkingDirectory = dir, UseShellExecute = false, RedirectStandardOutput = true });
+            cloud.OutputDataReceived += (s, e) => { if (e.Data != null) lock (said) said.Add(e.Data); };
+            cloud.BeginOutputReadLine();
+            for (int i = 0; i < 250 && said.Count == 0; i++) System.Threading.Thread.Sleep(20);   // its first line: listening
+            return cloud;
         }
 
         static void Wait(Func<bool> done, int ms)

@@ -7,6 +7,12 @@ namespace TortaVo.Common.Function
 {
     public class DBUpdate
     {
+        /// <summary>
+        /// A dish class added later gets the rate of each scheme that has per-class rates (the
+        /// checkouts read those from TBDiscountRange). Made again by each 1.0.7.6 upgrade (here and in
+        /// DBUpdateUp), as a rebuild of TBDiscountType (rename, copy, drop) leaves it reading the dropped copy.
+        /// </summary>
+        public const string DiscountTrigger = "DROP TRIGGER IF EXISTS TBMenuClassDiscount;CREATE TRIGGER TBMenuClassDiscount AFTER INSERT ON TBMenuClass BEGIN INSERT OR REPLACE INTO TBDiscountRange (DiscountID,ClassID,DiscountValue) SELECT DiscountID,NEW.ClassID,DiscountValue FROM TBDiscountType WHERE DiscountID IN (SELECT DiscountID FROM TBDiscountRange); END;";
 
 
 
@@ -323,10 +329,7 @@ namespace TortaVo.Common.Function
             TortaVo.Common.Function.ConfigurationDispose.UpdateAppConfig("VERSION", "1.0.7.6");
 
             string g = "update TBSystemConfig set SysVersion='1.0.7.6';";
-            // A dish class added later gets the rate of each scheme that has per-class rates (the
-            // checkouts read those from TBDiscountRange). Made again on every run, as a rebuild of
-            // TBDiscountType (rename, copy, drop) leaves it reading the dropped copy.
-            g = g + "DROP TRIGGER IF EXISTS TBMenuClassDiscount;CREATE TRIGGER TBMenuClassDiscount AFTER INSERT ON TBMenuClass BEGIN INSERT OR REPLACE INTO TBDiscountRange (DiscountID,ClassID,DiscountValue) SELECT DiscountID,NEW.ClassID,DiscountValue FROM TBDiscountType WHERE DiscountID IN (SELECT DiscountID FROM TBDiscountRange); END;";
+            g = g + DiscountTrigger;
 
             DataTable dtNew = SqlHelper.ExecuteTables("select * from TBMenuClass where ClassID=3");
             if (dtNew.Rows.Count > 0)

@@ -509,10 +509,7 @@ namespace TortaVo.Common.Function
             // The version stamp is written first in the batch but only takes effect when the whole
             // batch runs at the end of the method.
             string strSql = "update TBSystemConfig set SysVersion='1.0.7.6';";
-            // A dish class added later gets the rate of each scheme that has per-class rates (the
-            // checkouts read those from TBDiscountRange). Made again on every run, as a rebuild of
-            // TBDiscountType (rename, copy, drop) leaves it reading the dropped copy.
-            strSql += "DROP TRIGGER IF EXISTS TBMenuClassDiscount;CREATE TRIGGER TBMenuClassDiscount AFTER INSERT ON TBMenuClass BEGIN INSERT OR REPLACE INTO TBDiscountRange (DiscountID,ClassID,DiscountValue) SELECT DiscountID,NEW.ClassID,DiscountValue FROM TBDiscountType WHERE DiscountID IN (SELECT DiscountID FROM TBDiscountRange); END;";
+            strSql += DBUpdate.DiscountTrigger;
             // Renumbers an existing class 3 to max(ClassID)+1 so ClassID 3 can hold the
             // raw-material class; for example, with a highest ClassID of 12 the old class 3
             // becomes 13 along with every list that references it.

@@ -169,6 +169,29 @@ namespace TortaVo.Tests
         }
 
         [Fact]
+        public void QuickServiceTableWritesOffTheOddAmountAndItsBillPrintsNoVoucher()
+        {
+            Fresh();
+            X("INSERT OR REPLACE INTO TBTableType (TypeID,TypeName0,TypeName1,BaseConsume,Service,OpenType) VALUES (3,'快餐','快餐',0,0,1)");
+            X("UPDATE TBTableList SET TableType=3 WHERE TableID='06'");
+            string[] before = Pdfs();
+            Main main = Open(new Main(), false);
+            Ui.Call(main, "GetUserInfo");
+            Drive(() => Ui.Call(main, "SelectTable", "06"), Answer("AddConsumB", f =>
+            {
+                Order(f, "GBJD", "1");
+                Click(f, "chkSY_Click"); // 抹零结账
+                Set(f, "txtJEDJ", "20");
+                Click(f, "btnOKDJ_Click");
+                f.Close();
+            }));
+            Assert.Equal("2|1|20|结账抹零", Row("IsSettle,SettleType,ReceivedCash,Memos", "TBCheckIn"));
+            string bill = Printed(before, "实收 现 金：20.0\n备注：结账抹零");
+            Assert.Contains("宫保鸡丁", bill);
+            Assert.DoesNotContain("支付：", bill);
+        }
+
+        [Fact]
         public void TouchCashierMainTOpensLoggedInAndStaysUp()
         {
             Fresh();

@@ -681,7 +681,10 @@ namespace TortaVo.Common.Controls
             }
             else
             {
-                AddAmountLine(lines, payName + "支付：", Dec(paid));
+                if (payType != 2) // 抹零结账：实收现金和备注就是全部，没有代金券支付
+                {
+                    AddAmountLine(lines, payName + "支付：", Dec(paid));
+                }
                 AddAmountLine(lines, "实收 现 金：", Math.Max(0, Dec(cash)));
             }
             if (isMember)

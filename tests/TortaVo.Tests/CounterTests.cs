@@ -151,12 +151,8 @@ namespace TortaVo.Tests
         [Fact]
         public void QuickServiceTablePaysCashOnItsOrderScreenAndPrintsOnlyTheBill()
         {
-            Fresh();
-            X("INSERT OR REPLACE INTO TBTableType (TypeID,TypeName0,TypeName1,BaseConsume,Service,OpenType) VALUES (3,'快餐','快餐',0,0,1)");
-            X("UPDATE TBTableList SET TableType=3 WHERE TableID='06'");
             string[] before = Pdfs();
-            Main main = Open(new Main(), false);
-            Ui.Call(main, "GetUserInfo");
+            Main main = QuickServiceTable06();
             Drive(() => Ui.Call(main, "SelectTable", "06"), Answer("AddConsumB", f =>
             {
                 Order(f, "GBJD", "2");
@@ -171,12 +167,8 @@ namespace TortaVo.Tests
         [Fact]
         public void QuickServiceTableWritesOffTheOddAmountAndItsBillPrintsNoVoucher()
         {
-            Fresh();
-            X("INSERT OR REPLACE INTO TBTableType (TypeID,TypeName0,TypeName1,BaseConsume,Service,OpenType) VALUES (3,'快餐','快餐',0,0,1)");
-            X("UPDATE TBTableList SET TableType=3 WHERE TableID='06'");
             string[] before = Pdfs();
-            Main main = Open(new Main(), false);
-            Ui.Call(main, "GetUserInfo");
+            Main main = QuickServiceTable06();
             Drive(() => Ui.Call(main, "SelectTable", "06"), Answer("AddConsumB", f =>
             {
                 Order(f, "GBJD", "1");
@@ -432,6 +424,17 @@ namespace TortaVo.Tests
         {
             ComboBox c = Ui.Field<ComboBox>(f, "cmbDisCount");
             c.SelectedIndex = c.Items.Cast<DataRowView>().ToList().FindIndex(r => r["DiscountID"].ToString() == id);
+        }
+
+        /// <summary>Table 06 made a quick-service table (its click opens AddConsumB); the main screen, logged in.</summary>
+        Main QuickServiceTable06()
+        {
+            Fresh();
+            X("INSERT OR REPLACE INTO TBTableType (TypeID,TypeName0,TypeName1,BaseConsume,Service,OpenType) VALUES (3,'快餐','快餐',0,0,1)");
+            X("UPDATE TBTableList SET TableType=3 WHERE TableID='06'");
+            Main main = Open(new Main(), false);
+            Ui.Call(main, "GetUserInfo");
+            return main;
         }
 
         /// <summary>Order form: an item by its code, its quantity, then the add button.</summary>

@@ -9,6 +9,7 @@ using System.Windows.Forms;
 using TortaVo.Common.Function;
 using TortaVo.OBRILIO;
 using Xunit;
+using static TortaVo.Tests.Ui;
 
 namespace TortaVo.Tests
 {
@@ -450,76 +451,6 @@ namespace TortaVo.Tests
             Set(f, "txtNum", count);
             Click(f, "btnOK_Click");
             if (save) Click(f, "btnAddConsum_Click");
-        }
-
-        static KeyValuePair<string, Action<Form>> Answer(string form, Action<Form> act) { return new KeyValuePair<string, Action<Form>>(form, act); }
-
-        static List<string> said;
-
-        /// <summary>Runs the action; each form it opens whose type is named is answered once by its action,
-        /// message boxes are read and confirmed (their texts returned), any other dialog fails the test.</summary>
-        static List<string> Drive(Action action, params KeyValuePair<string, Action<Form>>[] answers)
-        {
-            if (said != null) { action(); return said; } // already driven by an outer call
-            HashSet<Form> done = new HashSet<Form>();
-            Exception error = null;
-            Timer timer = new Timer { Interval = 50 };
-            timer.Tick += delegate
-            {
-                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Visible && done.Add(f)).ToList())
-                {
-                    if (f.GetType().Name == "MessageBoxForm")
-                    {
-                        said.Add((string)f.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(f));
-                        Button yes = f.Controls.OfType<Button>().FirstOrDefault(b => b.DialogResult == DialogResult.Yes || b.DialogResult == DialogResult.OK);
-                        if (yes != null) yes.PerformClick(); else f.Close();
-                    }
-                    else if (f.Modal && !answers.Any(a => a.Key == f.GetType().Name))
-                    {
-                        error = error ?? new Exception("unexpected dialog " + f.GetType().Name);
-                        f.Close();
-                    }
-                    foreach (var a in answers.Where(a => a.Key == f.GetType().Name))
-                    {
-                        // run from the message loop, not inside the tick, so the dialogs it opens are answered too
-                        f.BeginInvoke((Action)delegate
-                        {
-                            try { a.Value(f); }
-                            catch (Exception e) { error = error ?? e; if (!f.IsDisposed) f.Close(); }
-                        });
-                    }
-                }
-            };
-            List<string> texts = said = new List<string>();
-            timer.Start();
-            try { action(); }
-            finally { timer.Stop(); timer.Dispose(); said = null; }
-            if (error != null) throw new Exception("answering a dialog failed", error);
-            return texts;
-        }
-
-        static string Run(string file, string args)
-        {
-            using (Process p = Process.Start(new ProcessStartInfo(file, args) { UseShellExecute = false, RedirectStandardOutput = true }))
-                return p.StandardOutput.ReadToEnd();
-        }
-
-        static string[] Pdfs()
-        {
-            string dir = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF");
-            return Directory.Exists(dir) ? Directory.GetFiles(dir) : new string[0];
-        }
-
-        /// <summary>Waits (at most 10 s) for a new PDF printout holding the text; returns its text.</summary>
-        static string Printed(string[] before, string text)
-        {
-            for (int i = 0; i < 100; i++, System.Threading.Thread.Sleep(100))
-                foreach (string file in Pdfs().Except(before))
-                {
-                    string s = Run("pdftotext", "\"" + file + "\" -");
-                    if (s.Contains(text)) return s;
-                }
-            return "(no printout with " + text + ")";
         }
 
         /// <summary>The highest CUPS job number so far.</summary>

@@ -29,8 +29,8 @@ namespace TortaVo.Tests
                 File.WriteAllText(Path.Combine(dir, "pos.cs"), "class P { static void Main(string[] a) { System.IO.File.WriteAllText(System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, \"started.txt\"), string.Join(\" \", a)); } }");
                 Run("mcs", "-out:CanYin.exe pos.cs", dir);
                 Run("mcs", "-out:updatehost.exe \"" + Path.Combine(root, "stubs", "tools", "UpdateHost.csx") + "\"", dir);
-                host = Process.Start(new ProcessStartInfo("mono", "updatehost.exe host") { WorkingDirectory = dir, UseShellExecute = false });
-                System.Threading.Thread.Sleep(1000);
+                host = Process.Start(new ProcessStartInfo("mono", "updatehost.exe host") { WorkingDirectory = dir, UseShellExecute = false, RedirectStandardOutput = true });
+                host.StandardOutput.ReadLine();   // "serving DIR": it listens
                 string version = Settings(dir);
 
                 // the host has the same version: nothing to ask, the POS starts as it is
@@ -60,11 +60,7 @@ namespace TortaVo.Tests
             File.Delete(started);
             using (Process p = Process.Start(new ProcessStartInfo("mono", "GPCY_Up.exe") { WorkingDirectory = dir, UseShellExecute = false }))
             {
-                if (answerYes)
-                {
-                    System.Threading.Thread.Sleep(4000);
-                    Run("xdotool", "key Return", dir);   // the question's default button is Yes
-                }
+                if (answerYes) Run("timeout", "50 xdotool search --sync --onlyvisible --name ^Yes$ mousemove --window %1 5 5 click 1", dir);   // once the question is up
                 Assert.True(p.WaitForExit(60000));
             }
             for (int i = 0; i < 100 && !File.Exists(started); i++) System.Threading.Thread.Sleep(100);

@@ -7,6 +7,7 @@ using TortaVo.Common.Function;
 using TortaVo.IXVELIN.BaseInfo;
 using TortaVo.OBRILIO;
 using Xunit;
+using static TortaVo.Tests.Ui;
 
 namespace TortaVo.Tests
 {
@@ -380,7 +381,5 @@ namespace TortaVo.Tests
         static T Open<T>(T f) where T : Form { f.Show(); Application.DoEvents(); return f; }
         static void Click(Form f, string handler) { Ui.Call(f, handler, null, EventArgs.Empty); }
         static DataGridView Grid(Form f, string name) { return Ui.Field<DataGridView>(f, name); }
-        static void X(string sql) { SqlHelper.ExecuteNonQuery(sql); }
-        static string Q(string sql) { object o = SqlHelper.ExecuteScalar(sql); return o == null ? "" : o.ToString(); }
     }
 }

@@ -341,12 +341,6 @@ namespace TortaVo.Tests
 
         // ---- helpers ----
 
-        static string Q(string sql) { object o = SqlHelper.ExecuteScalar(sql); return o == null ? "" : o.ToString(); }
-        static string Row(string cols, string from) { return Q("SELECT " + cols.Replace(",", "||'|'||") + " FROM " + from); }
-        static void X(string sql) { SqlHelper.ExecuteNonQuery(sql); }
-        static void Set(object f, string name, string text) { Ui.Field<Control>(f, name).Text = text; }
-        static void Click(object f, string handler, object sender = null) { Drive(() => Ui.Call(f, handler, sender, EventArgs.Empty)); }
-        static string Texts(object f, params string[] names) { return string.Join("|", names.Select(n => Ui.Field<Control>(f, n).Text)); }
         static int Lines(MainC m) { return Ui.Field<ListView>(m, "gvConsum").Items.Count; }
 
         T Open<T>(T f, bool show = true) where T : Form

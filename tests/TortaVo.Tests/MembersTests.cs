@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using TortaVo.Common.Function;
 using TortaVo.IXVELIN.Menbers;
 using Xunit;
+using static TortaVo.Tests.Ui;
 
 namespace TortaVo.Tests
 {
@@ -404,6 +405,5 @@ namespace TortaVo.Tests
         static Control C(Form f, string name) { return Ui.Field<Control>(f, name); }
         static DataGridView Grid(Form f, string name) { return Ui.Field<DataGridView>(f, name); }
         static void Sql(string sql) { SqlHelper.ExecuteNonQuery(sql); }
-        static string Q(string sql) { object o = SqlHelper.ExecuteScalar(sql); return o == null ? "" : o.ToString(); }
     }
 }

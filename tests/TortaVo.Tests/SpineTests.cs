@@ -9,6 +9,7 @@ using System.Xml;
 using TortaVo.Common.Function;
 using TortaVo.OBRILIO;
 using Xunit;
+using static TortaVo.Tests.Ui;
 
 namespace TortaVo.Tests
 {
@@ -138,7 +139,6 @@ namespace TortaVo.Tests
             m.Dispose();
         }
 
-        static string Q(string sql) { object o = SqlHelper.ExecuteScalar(sql); return o == null ? "" : o.ToString(); }
 
         /// <summary>Runs the action; the form of the named type is answered once by act (from the
         /// message loop), message boxes are read and closed; returns their texts.</summary>

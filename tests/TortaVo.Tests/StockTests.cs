@@ -12,6 +12,7 @@ using TortaVo.IXVELIN.Kaoqin;
 using TortaVo.IXVELIN.StockInfo;
 using TortaVo.OBRILIO;
 using Xunit;
+using static TortaVo.Tests.Ui;
 using Timer = System.Windows.Forms.Timer;
 
 namespace TortaVo.Tests
@@ -510,8 +511,6 @@ namespace TortaVo.Tests
         static void Fill(Form f, params string[] pairs) { Set(f, pairs); Click(f, "btnSave_Click"); }
         static void Set(Form f, params string[] pairs) { for (int i = 0; i < pairs.Length; i += 2) Ui.Field<Control>(f, pairs[i]).Text = pairs[i + 1]; }
         static DataGridView Grid(Form f, string name) { return Ui.Field<DataGridView>(f, name); }
-        static void X(string sql) { SqlHelper.ExecuteNonQuery(sql); }
-        static string Q(string sql) { object o = SqlHelper.ExecuteScalar(sql); return o == null ? "" : o.ToString(); }
 
         static void Pick(DataGridView g, int row)
         {

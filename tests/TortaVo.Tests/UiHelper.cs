@@ -5,11 +5,12 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using TortaVo.Common.Function;
 
 namespace TortaVo.Tests
 {
     /// <summary>Drives the program's forms from a test: private members by name, and the message
-    /// boxes the code shows, which are read and closed so the call goes on.</summary>
+    /// boxes the code shows, which are read and closed so the call goes on; and reads and writes the database.</summary>
     static class Ui
     {
         const BindingFlags All = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
@@ -108,6 +109,13 @@ namespace TortaVo.Tests
             if (error != null) throw new Exception("answering a dialog failed", error);
             return texts;
         }
+
+        public static string Q(string sql) { object o = SqlHelper.ExecuteScalar(sql); return o == null ? "" : o.ToString(); }
+        public static string Row(string cols, string from) { return Q("SELECT " + cols.Replace(",", "||'|'||") + " FROM " + from); }
+        public static void X(string sql) { SqlHelper.ExecuteNonQuery(sql); }
+        public static void Set(object f, string name, string text) { Ui.Field<Control>(f, name).Text = text; }
+        public static void Click(object f, string handler, object sender = null) { Drive(() => Ui.Call(f, handler, sender, EventArgs.Empty)); }
+        public static string Texts(object f, params string[] names) { return string.Join("|", names.Select(n => Ui.Field<Control>(f, n).Text)); }
 
         public static string Run(string file, string args)
         {

@@ -874,10 +874,9 @@ namespace TortaVo.Common.Function
                 for (int i = 0; i < dtNew.Rows.Count; i++)
                 {
                     // One spec row is created per menu item, with SpeckID 1 and an empty name. The
-                    // SPrice value is written into both SPrice and MPrice, and MPrice from
-                    // TBMenuList is not copied.
+                    // prices and stock are copied from TBMenuList.
                     g = g + "insert into TBMenuSpeck (MenuID,SpeckID,SpeckName,SPrice,CPrice,MPrice,Stock)values('" + dtNew.Rows[i]["MenuID"].ToString() + "','1','','" + dtNew.Rows[i]["SPrice"].ToString()
-                        + "','" + dtNew.Rows[i]["CPrice"].ToString() + "','" + dtNew.Rows[i]["SPrice"].ToString() + "','" + dtNew.Rows[i]["Stock"].ToString() + "');";
+                        + "','" + dtNew.Rows[i]["CPrice"].ToString() + "','" + dtNew.Rows[i]["MPrice"].ToString() + "','" + dtNew.Rows[i]["Stock"].ToString() + "');";
                 }
 
                 g = g + "alter table TBMenuList RENAME TO TBMenuList_1;";

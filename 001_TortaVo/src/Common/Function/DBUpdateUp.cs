@@ -545,6 +545,7 @@ namespace TortaVo.Common.Function
             // A zero-row query is still enough here, because the returned DataTable carries the
             // table's columns, so column presence can be checked without reading data.
             dt = SqlHelper.ExecuteTables("select * from TBMenuSpeck limit 0,1");
+            bool mergeStock = !dt.Columns.Contains("AlarmStock");
             if (!dt.Columns.Contains("AlarmStock"))
             {
                 strSql += "ALTER TABLE TBMenuSpeck ADD COLUMN AlarmStock int;";
@@ -575,7 +576,7 @@ namespace TortaVo.Common.Function
             // the spec's value; rows are matched by menuid against MenuID concatenated with
             // SpeckID.
             dt = SqlHelper.ExecuteTables("select * from TBPlaceGoods");
-            for (int i = 0; i < dt.Rows.Count; i++)
+            for (int i = 0; mergeStock && i < dt.Rows.Count; i++)
             {
                 // Stock and AlarmStock are pasted into the SQL as they are, so an empty or null
                 // value in either produces a broken statement and the whole batch fails.
@@ -1035,9 +1036,9 @@ namespace TortaVo.Common.Function
                 dt = SqlHelperUp.ExecuteTables(CommandType.Text, "select MenuID,SPrice,CPrice,MPrice,Stock from TBMenuList");
                 for (int i = 0; i < dt.Rows.Count; i++)
                 {
-                    // Each menu item gets a single spec with ID 1; MPrice is taken from SPrice,
-                    // not from the item's own MPrice.
-                    strSql += "insert into TBMenuSpeck (MenuID,SpeckID,SpeckName,SPrice,CPrice,MPrice,Stock)values('" + dt.Rows[i]["MenuID"].ToString() + "','1','','" + dt.Rows[i]["SPrice"].ToString() + "','" + dt.Rows[i]["CPrice"].ToString() + "','" + dt.Rows[i]["SPrice"].ToString() + "','" + dt.Rows[i]["Stock"].ToString() + "');";
+                    // Each menu item gets a single spec with ID 1; MPrice is taken from the
+                    // item's own MPrice.
+                    strSql += "insert into TBMenuSpeck (MenuID,SpeckID,SpeckName,SPrice,CPrice,MPrice,Stock)values('" + dt.Rows[i]["MenuID"].ToString() + "','1','','" + dt.Rows[i]["SPrice"].ToString() + "','" + dt.Rows[i]["CPrice"].ToString() + "','" + dt.Rows[i]["MPrice"].ToString() + "','" + dt.Rows[i]["Stock"].ToString() + "');";
                 }
                 //2、物理表TBMenuList中修改菜品ID为数字，去除口味规格字段
                 strSql += "alter table TBMenuList RENAME TO TBMenuList_1;";

@@ -13,14 +13,20 @@ namespace TortaVo.Common.Function
         public LogHelper1()
         {
             // Every file in the relative "logo" folder is treated as a dated log, and a missing
-            // folder makes Directory.GetFiles throw.
+            // folder leaves nothing to prune.
+            if (!Directory.Exists("logo"))
+            {
+                return;
+            }
             string[] file = Directory.GetFiles("logo");
             for (int i = 0; i < file.Length; i++)
             {
                 // The first ten characters after "logo\" must parse as a date, as in
-                // "2024-03-05.txt"; any other file name throws and stops the pruning. Files older
+                // "2024-03-05.txt"; any other file name is skipped. Files older
                 // than ten days are deleted.
-                if (Convert.ToDateTime(file[i].Replace("logo\\", "").Substring(0, 10)) < System.DateTime.Now.AddDays(-10))
+                string name = file[i].Replace("logo\\", "");
+                DateTime day;
+                if (name.Length >= 10 && DateTime.TryParse(name.Substring(0, 10), out day) && day < System.DateTime.Now.AddDays(-10))
                 {
                     File.Delete(file[i]);
                 }
@@ -105,7 +111,7 @@ namespace TortaVo.Common.Function
             {
                 List<string> str = new List<string>(File.ReadAllLines("logo.txt"));
                 str.RemoveAt(0);
-                File.WriteAllLines("文件名", str.ToArray());
+                File.WriteAllLines("logo.txt", str.ToArray());
             }
 
             text += "\r\n";

@@ -208,6 +208,8 @@ namespace TortaVo.Common.Function
                             StringBuilder temp = new StringBuilder(64);
 
                             status = URF.rf_read(_icdev, i * 4 + j, temp);
+                            if (status != 0)
+                                throw new URFException(status);
 
                             // Whole blocks are appended, so length 20 can return up to 32
                             // characters.
@@ -223,8 +225,10 @@ namespace TortaVo.Common.Function
             }
             catch (URFException ex)
             {
-                // On a reader error, whatever was read before it is still returned.
+                // On a reader error, whatever was read before it is dropped: the caller gets an
+                // empty string, as for no card.
                 ErrorManager.CheckError(ex.ErrorCode);
+                sb.Length = 0;
             }
             catch (ArgumentException)
             {

@@ -531,7 +531,7 @@ namespace TortaVo.Common.Function
                     // r1 carries the group being built. Each finished group is added only when the
                     // name changes, and the last one is added after the loop.
                     System.Data.DataRow r1 = dt.NewRow(); ;
-                    string nm = "";
+                    decimal amt = 0;
                     for (int i = 0; i < dtnew.Rows.Count; i++) {//合并
                         if (i == 0) {
                             r1 = dt.NewRow();
@@ -547,29 +547,11 @@ namespace TortaVo.Common.Function
                                 r1[1] = dtnew.Rows[i][1].ToString().Split('×')[1];
                             }
                             r1[2] = dtnew.Rows[i][1].ToString().Split('×')[0];
-                            // nm keeps the price text of the group's first row, or "0" when that
-                            // row's amount is zero. A "0" makes the whole merged line print "0.0"
-                            // whatever the quantity.
-                            nm = dtnew.Rows[i][1].ToString().Split('×')[0];
-                            if (Convert.ToDecimal(dtnew.Rows[i][2]) == 0) {
-                                nm = "0";
-                            }
+                            // amt sums the group's amount column; it is the printed amount.
+                            amt = Convert.ToDecimal(dtnew.Rows[i][2]);
                         } else {
                             if (r1[0].ToString() != dtnew.Rows[i][0].ToString()) {
-                                if (nm == "0") {
-                                    s = "0.0";
-                                } else {
-                                    // A price such as "12(会员价)" is cut at the first '(' so only
-                                    // the leading number is multiplied. Example: "12(10)" with
-                                    // quantity 3 gives 36.0. Without the cut, Convert.ToDecimal
-                                    // would throw on the bracket.
-                                    if (r1[2].ToString().IndexOf('(') > -1)
-                                        s = (Convert.ToDecimal(r1[2].ToString().Substring(0, r1[2].ToString().IndexOf('('))) * Convert.ToDecimal(r1[1])).ToString("0.0");
-                                    else
-                                        s = (Convert.ToDecimal(r1[2]) * Convert.ToDecimal(r1[1])).ToString("0.0");
-                                }
-
-
+                                s = amt.ToString("0.0");
                                 // Column 1 is rebuilt into "price×quantity" form with the summed
                                 // quantity, and column 2 becomes the one-decimal amount. This
                                 // matches the layout the unmerged path already expects.
@@ -586,14 +568,12 @@ namespace TortaVo.Common.Function
                                 }
 
                                 r1[2] = dtnew.Rows[i][1].ToString().Split('×')[0];
-                                nm = dtnew.Rows[i][1].ToString().Split('×')[0];
-                                if (Convert.ToDecimal(dtnew.Rows[i][2]) == 0) {
-                                    nm = "0";
-                                }
+                                amt = Convert.ToDecimal(dtnew.Rows[i][2]);
                             } else {
-                                // For a row with the same name, only the quantity is accumulated,
-                                // with its sign taken from the amount column. The first row's
-                                // price stays as the group price.
+                                // For a row with the same name, the quantity is accumulated,
+                                // with its sign taken from the amount column, and the amount is
+                                // summed. The first row's price text stays as the shown price.
+                                amt += Convert.ToDecimal(dtnew.Rows[i][2]);
                                 if (Convert.ToDecimal(dtnew.Rows[i][2]) < 0) {
                                     r1[1] = Convert.ToDecimal(r1[1]) + Convert.ToDecimal(dtnew.Rows[i][1].ToString().Split('×')[1]) * -1;
                                 } else {
@@ -605,14 +585,7 @@ namespace TortaVo.Common.Function
                     // With no input rows nothing is added, so an empty dt stays empty and only the
                     // headers print.
                     if (dtnew.Rows.Count > 0) {
-                        if (nm == "0") {
-                            s = "0.0";
-                        } else {
-                            if (r1[2].ToString().IndexOf('(') > -1)
-                                s = (Convert.ToDecimal(r1[2].ToString().Substring(0, r1[2].ToString().IndexOf('('))) * Convert.ToDecimal(r1[1])).ToString("0.0");
-                            else
-                                s = (Convert.ToDecimal(r1[2]) * Convert.ToDecimal(r1[1])).ToString("0.0");
-                        }
+                        s = amt.ToString("0.0");
                         r1[1] = r1[2].ToString() + "×" + r1[1].ToString();
                         r1[2] = s;
                         dt.Rows.Add(r1);
@@ -794,7 +767,7 @@ namespace TortaVo.Common.Function
                     dtnew.AcceptChanges();
                     dt.Rows.Clear();
                     System.Data.DataRow r1 = dt.NewRow(); ;
-                    string nm = "";
+                    decimal amt = 0;
                     for (int i = 0; i < dtnew.Rows.Count; i++) {//合并
                         if (i == 0) {
                             r1 = dt.NewRow();
@@ -806,20 +779,10 @@ namespace TortaVo.Common.Function
                                 r1[1] = dtnew.Rows[i][1].ToString().Split('×')[1];
                             }
                             r1[2] = dtnew.Rows[i][1].ToString().Split('×')[0];
-                            nm = dtnew.Rows[i][1].ToString().Split('×')[0];
-                            if (Convert.ToDecimal(dtnew.Rows[i][2]) == 0) {
-                                nm = "0";
-                            }
+                            amt = Convert.ToDecimal(dtnew.Rows[i][2]);
                         } else {
                             if (r1[0].ToString() != dtnew.Rows[i][0].ToString()) {
-                                if (nm == "0") {
-                                    s = "0.0";
-                                } else {
-                                    if (r1[2].ToString().IndexOf('(') > -1)
-                                        s = (Convert.ToDecimal(r1[2].ToString().Substring(0, r1[2].ToString().IndexOf('('))) * Convert.ToDecimal(r1[1])).ToString("0.0");
-                                    else
-                                        s = (Convert.ToDecimal(r1[2]) * Convert.ToDecimal(r1[1])).ToString("0.0");
-                                }
+                                s = amt.ToString("0.0");
 
                                 r1[1] = r1[2].ToString() + "×" + r1[1].ToString();
                                 r1[2] = s;
@@ -833,12 +796,9 @@ namespace TortaVo.Common.Function
                                     r1[1] = dtnew.Rows[i][1].ToString().Split('×')[1];
                                 }
                                 r1[2] = dtnew.Rows[i][1].ToString().Split('×')[0];
-                                
-                                nm = dtnew.Rows[i][1].ToString().Split('×')[0];
-                                if (Convert.ToDecimal(dtnew.Rows[i][2]) == 0) {
-                                    nm = "0";
-                                }
+                                amt = Convert.ToDecimal(dtnew.Rows[i][2]);
                             } else {
+                                amt += Convert.ToDecimal(dtnew.Rows[i][2]);
                                 if (Convert.ToDecimal(dtnew.Rows[i][2]) < 0) {
                                     r1[1] = Convert.ToDecimal(r1[1]) + Convert.ToDecimal(dtnew.Rows[i][1].ToString().Split('×')[1]) * -1;
                                 } else {
@@ -848,14 +808,7 @@ namespace TortaVo.Common.Function
                         }
                     }
                     if (dtnew.Rows.Count > 0) {
-                        if (nm == "0") {
-                            s = "0.0";
-                        } else {
-                            if (r1[2].ToString().IndexOf('(') > -1)
-                                s = (Convert.ToDecimal(r1[2].ToString().Substring(0, r1[2].ToString().IndexOf('('))) * Convert.ToDecimal(r1[1])).ToString("0.0");
-                            else
-                                s = (Convert.ToDecimal(r1[2]) * Convert.ToDecimal(r1[1])).ToString("0.0");
-                        }
+                        s = amt.ToString("0.0");
                         r1[1] = r1[2].ToString() + "×" + r1[1].ToString();
                         r1[2] = s;
                         dt.Rows.Add(r1);
@@ -1034,11 +987,11 @@ namespace TortaVo.Common.Function
                 pen = new Pen(Color.Black, 1);
                 g.DrawLine(pen, new Point(5, (int)yPos), new Point(pw, (int)yPos));
                 yPos += titleFont.GetHeight(g);
-                // These strings pass through DateTime.ToString as format strings, so the only date
-                // parts filled in are those in the operation-time line's pattern.
-                g.DrawString(DateTime.Now.ToString("商户名称：" + ParamInfo.SHOP_NM), titleFont, brush, x, yPos, new StringFormat());
+                // Only the operation-time line passes through DateTime.ToString as a format
+                // string, so its pattern holds the only date parts filled in.
+                g.DrawString("商户名称：" + ParamInfo.SHOP_NM, titleFont, brush, x, yPos, new StringFormat());
                 yPos += titleFont.GetHeight(g);
-                g.DrawString(DateTime.Now.ToString("操作人员：" + ParamInfo.USER_NAME), titleFont, brush, x, yPos, new StringFormat());
+                g.DrawString("操作人员：" + ParamInfo.USER_NAME, titleFont, brush, x, yPos, new StringFormat());
                 yPos += titleFont.GetHeight(g);
                 g.DrawString(DateTime.Now.ToString("操作时间：yyyy-MM-dd HH:mm"), titleFont, brush, x, yPos, new StringFormat());
                 e.HasMorePages = false;
@@ -1128,9 +1081,9 @@ namespace TortaVo.Common.Function
                 pen = new Pen(Color.Black, 1);
                 g.DrawLine(pen, new Point(5, (int)yPos), new Point(pw, (int)yPos));
                 yPos += titleFont.GetHeight(g);
-                g.DrawString(DateTime.Now.ToString("商户名称：" + ParamInfo.SHOP_NM), titleFont, brush, x, yPos, new StringFormat());
+                g.DrawString("商户名称：" + ParamInfo.SHOP_NM, titleFont, brush, x, yPos, new StringFormat());
                 yPos += titleFont.GetHeight(g);
-                g.DrawString(DateTime.Now.ToString("操作人员：" + ParamInfo.USER_NAME), titleFont, brush, x, yPos, new StringFormat());
+                g.DrawString("操作人员：" + ParamInfo.USER_NAME, titleFont, brush, x, yPos, new StringFormat());
                 yPos += titleFont.GetHeight(g);
                 g.DrawString(DateTime.Now.ToString("操作时间：yyyy-MM-dd HH:mm"), titleFont, brush, x, yPos, new StringFormat());
 
@@ -1353,12 +1306,12 @@ namespace TortaVo.Common.Function
                 streamDis.Close();
 
                 Image img = null;
-                using (MemoryStream ms = new MemoryStream(input))
+                MemoryStream ms = new MemoryStream();
                 {
-                    // The stream already holds input from its constructor. This write sits at
-                    // position 0 and overwrites the same bytes, so the stream content stays the
-                    // same.
+                    // The stream stays open with the returned image, because GDI+ needs its
+                    // source stream while the image is in use.
                     ms.Write(input, 0, input.Length);
+                    ms.Position = 0;
                     img = Image.FromStream(ms, true);
                 }
                 return img;

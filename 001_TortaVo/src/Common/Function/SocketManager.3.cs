@@ -178,6 +178,7 @@ namespace TortaVo.Common.Function
                 // Old archived rows for these bills are cleared outside the transaction, so the
                 // archive insert below cannot duplicate them. A rollback does not restore them.
                 SqlHelper.ExecuteNonQuery(str1);
+                bool committed = false;
                 using (GPConnection cn = new GPConnection())
                 {
                     using (GPTransaction ts = new GPTransaction(cn))
@@ -767,7 +768,7 @@ namespace TortaVo.Common.Function
                                         {
                                             if (j == dtTemp.Rows.Count - 1)
                                             {
-                                                if (Convert.ToDateTime(t.ToString("yyyy-MM-dd ") + dtTemp.Rows[j]["StartTime"].ToString().Substring(0, 2) + ":" + dtTemp.Rows[j]["StartTime"].ToString().Substring(2, 2) + ":00") <= t)
+                                                if (Convert.ToDateTime(t.ToString("yyyy-MM-dd ") + dtTemp.Rows[j]["StartTime"].ToString().Substring(0, 2) + ":" + dtTemp.Rows[j]["StartTime"].ToString().Substring(2, 2) + ":00") <= t || t < Convert.ToDateTime(t.ToString("yyyy-MM-dd ") + dtTemp.Rows[0]["StartTime"].ToString().Substring(0, 2) + ":" + dtTemp.Rows[0]["StartTime"].ToString().Substring(2, 2) + ":00"))
                                                 {
                                                     if (t < Convert.ToDateTime(t.AddDays(1).ToString("yyyy-MM-dd ") + dtTemp.Rows[0]["StartTime"].ToString().Substring(0, 2) + ":" + dtTemp.Rows[0]["StartTime"].ToString().Substring(2, 2) + ":00"))
                                                     {
@@ -874,7 +875,7 @@ namespace TortaVo.Common.Function
                                         {
                                             if (j == dtTemp.Rows.Count - 1)
                                             {
-                                                if (Convert.ToDateTime(t.ToString("yyyy-MM-dd ") + dtTemp.Rows[j]["StartTime"].ToString().Substring(0, 2) + ":" + dtTemp.Rows[j]["StartTime"].ToString().Substring(2, 2) + ":00") <= t)
+                                                if (Convert.ToDateTime(t.ToString("yyyy-MM-dd ") + dtTemp.Rows[j]["StartTime"].ToString().Substring(0, 2) + ":" + dtTemp.Rows[j]["StartTime"].ToString().Substring(2, 2) + ":00") <= t || t < Convert.ToDateTime(t.ToString("yyyy-MM-dd ") + dtTemp.Rows[0]["StartTime"].ToString().Substring(0, 2) + ":" + dtTemp.Rows[0]["StartTime"].ToString().Substring(2, 2) + ":00"))
                                                 {
                                                     if (t < Convert.ToDateTime(t.AddDays(1).ToString("yyyy-MM-dd ") + dtTemp.Rows[0]["StartTime"].ToString().Substring(0, 2) + ":" + dtTemp.Rows[0]["StartTime"].ToString().Substring(2, 2) + ":00"))
                                                     {
@@ -954,6 +955,7 @@ namespace TortaVo.Common.Function
                             // card write and coupon call come after it, so their outcome does not
                             // undo the checkout.
                             ts.Commit();
+                            committed = true;
 
                             // The cloud service and the card are told about balances only when
                             // stored value or points were used in payment.
@@ -995,10 +997,13 @@ namespace TortaVo.Common.Function
                         }
                         catch (Exception e)
                         {
-                            // Any failure in the transaction undoes every insert and update. The
+                            // A failure before the commit undoes every insert and update. The
                             // rethrow reaches the outer catch, which returns the message text.
-                            ts.Rollback();
-                            throw e;
+                            if (!committed)
+                            {
+                                ts.Rollback();
+                                throw e;
+                            }
                         }
                     }
                 }

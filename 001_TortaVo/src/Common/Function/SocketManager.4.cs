@@ -149,6 +149,11 @@ namespace TortaVo.Common.Function
             
             if (sprice != null)
             {
+                object openCount = SqlHelper.ExecuteScalar("SELECT SUM(Counts) from TBConsumList where MenuID='" + menuinfo[0].Replace("'", "''") + "' and CountFlag=1 and InputID in (select InputID from TBTableList where TableID='" + str[0].Replace("'", "''") + "')");
+                if (openCount == null || openCount is System.DBNull || Convert.ToDouble(openCount) < num)
+                {
+                    return "赠菜数量有误，赠菜失败";
+                }
                 strCom = "UPDATE TBTableList SET Amount=Amount-" + Convert.ToString(Convert.ToDouble(sprice) * Convert.ToDouble(menuinfo[1])) + " WHERE TableID='" + str[0].Replace("'", "''") + "'";
                 SqlHelper.ExecuteNonQuery(strCom);                
                 while (true)
@@ -302,7 +307,7 @@ namespace TortaVo.Common.Function
                             for (int i = 0; i < drModeMenu.Length; i++)
                             {
                                 newCount++;
-                                InsertConsum(tran, drModeMenu[i], InputID, newCount, dt, 1, str[1], 0);
+                                InsertConsum(tran, drModeMenu[i], InputID, newCount, dt, -1, str[1], 0);
                                 
                                 strCom = "SELECT A.SubMenuID SubMenuID,A.Nums Nums,B.MenuName0 MenuName,B.PlaceID PlaceID,B.IsStock IsStock,B.UnitName0 UnitName FROM TBMenuCompose A INNER JOIN ViewMenuList AS B ON A.SubMenuID = B.MenuID " +
                                          "WHERE A.MenuID='" + drModeMenu[i]["MenuID"].ToString() + "'";

@@ -82,6 +82,7 @@ namespace TortaVo.Common.Function
                 {
                     using (GPTransaction transaction = new GPTransaction(conn))
                     {
+                        bool committed = false;
                         try
                         {
                             GPParameter[] parm = new GPParameter[48];
@@ -167,7 +168,7 @@ namespace TortaVo.Common.Function
                                 {
                                     if (i == dtOrder.Rows.Count - 1)
                                     {
-                                        if (Convert.ToDateTime(dtServer.ToString("yyyy-MM-dd ") + dtOrder.Rows[i]["StartTime"].ToString().Substring(0, 2) + ":" + dtOrder.Rows[i]["StartTime"].ToString().Substring(2, 2) + ":00") <= dtServer && dtServer < Convert.ToDateTime(dtServer.AddDays(1).ToString("yyyy-MM-dd ") + dtOrder.Rows[0]["StartTime"].ToString().Substring(0, 2) + ":" + dtOrder.Rows[0]["StartTime"].ToString().Substring(2, 2) + ":00"))
+                                        if (Convert.ToDateTime(dtServer.ToString("yyyy-MM-dd ") + dtOrder.Rows[i]["StartTime"].ToString().Substring(0, 2) + ":" + dtOrder.Rows[i]["StartTime"].ToString().Substring(2, 2) + ":00") <= dtServer && dtServer < Convert.ToDateTime(dtServer.AddDays(1).ToString("yyyy-MM-dd ") + dtOrder.Rows[0]["StartTime"].ToString().Substring(0, 2) + ":" + dtOrder.Rows[0]["StartTime"].ToString().Substring(2, 2) + ":00") || dtServer < Convert.ToDateTime(dtServer.ToString("yyyy-MM-dd ") + dtOrder.Rows[0]["StartTime"].ToString().Substring(0, 2) + ":" + dtOrder.Rows[0]["StartTime"].ToString().Substring(2, 2) + ":00"))
                                         {
                                             parm[10] = new GPParameter("@StrOrderID", dtOrder.Rows[i]["OrderID"].ToString());
                                         }
@@ -537,6 +538,7 @@ namespace TortaVo.Common.Function
                             }
 
                             transaction.Commit();
+                            committed = true;
 
                             if (memberTable.Rows.Count > 0 && payArray[9] == "1")
                             {
@@ -579,8 +581,11 @@ namespace TortaVo.Common.Function
                         }
                         catch (Exception ex)
                         {
-                            transaction.Rollback();
-                            throw ex;
+                            if (!committed)
+                            {
+                                transaction.Rollback();
+                                throw ex;
+                            }
                         }
                     }
                 }
@@ -588,6 +593,7 @@ namespace TortaVo.Common.Function
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message);
+                return "结账失败，" + ex.Message;
             }
             return "1" + OutInputID;
         }

@@ -129,8 +129,8 @@ namespace TortaVo.Common.Function
                 DataRow[] drsNew = dtTemp.Select("InFlag=1");
                 for (int i = 0; i < drsNew.Length; i++)
                 {
-                    // Only MenuType 0 rows are inserted here. In this loop, scYN 3 has no branch
-                    // of its own and goes to InsertEndConsum.
+                    // Only MenuType 0 rows are inserted here, with the same scYN rules as the set
+                    // meals above.
                     if (drsNew[i]["MenuType"].ToString().Trim() == "0")
                     {
                         orderNum = orderNum + 1; //递增顺序号orderNum
@@ -144,6 +144,18 @@ namespace TortaVo.Common.Function
                             else
                             {
                                 InsertConsum(dbTrans, drsNew[i], inputID, orderNum, inTime, 1, uid, 0);
+                            }
+
+                        }
+                        else if (scYN == 3)
+                        {
+                            if (drsNew[i]["BuyFlag"].ToString().Trim() == "3")
+                            {
+                                InsertConsum(dbTrans, drsNew[i], inputID, orderNum, inTime, 0, uid, 0);
+                            }
+                            else
+                            {
+                                InsertConsum(dbTrans, drsNew[i], inputID, orderNum, inTime, -1, uid, 0);
                             }
 
                         }

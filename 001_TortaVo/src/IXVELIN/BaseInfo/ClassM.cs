@@ -209,6 +209,9 @@ namespace TortaVo.IXVELIN.BaseInfo
 					return ;
 				}
 
+				if(gvClass.CurrentRow.Cells["Flag"].Value.ToString()=="0")
+					return;
+
 				ClassS frm0=new ClassS(id0_,gvClass.CurrentRow.Cells["ClassID"].Value.ToString());
 				if(frm0.ShowDialog()!=DialogResult.No)
 				{
@@ -230,6 +233,9 @@ namespace TortaVo.IXVELIN.BaseInfo
 					ShowMsg("请选择要进行删除的商品分类信息！");
 					return ;
 				}
+
+				if(gvClass.CurrentRow.Cells["Flag"].Value.ToString()=="0")
+					return;
 
 				if(MessageBox.Show("您确定要删除当前商品分类信息吗？","提示",MessageBoxButtons.YesNo,MessageBoxIcon.Question)==System.Windows.Forms.DialogResult.Yes)
 				{

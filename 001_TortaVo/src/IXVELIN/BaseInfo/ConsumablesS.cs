@@ -389,8 +389,18 @@ namespace TortaVo.IXVELIN.BaseInfo
                     strCom = "INSERT INTO TBMenuSpeck (MenuID,SpeckID,SpeckName,SPrice,CPrice,MPrice,Stock,IsSale,AlarmStock)";
                     strCom += "VALUES(@MenuID,@SpeckID,@SpeckName,@SPrice,@CPrice,@MPrice,@Stock,@IsSale,@AlarmStock)";
                     // The two inserts are separate statements. If the second fails, the list row
-                    // stays without its size row, and the error is only shown to the user.
-                    SqlHelper.ExecuteNonQuery(strCom, sqlPara);
+                    // is removed again, and the error is shown to the user.
+                    try
+                    {
+                        SqlHelper.ExecuteNonQuery(strCom, sqlPara);
+                    }
+                    catch
+                    {
+                        sqlPara = new GPParameter[1];
+                        sqlPara[0] = new GPParameter("@MenuID", txtID.Text.Trim());
+                        SqlHelper.ExecuteNonQuery("DELETE FROM TBMenuList WHERE MenuID=@MenuID", sqlPara);
+                        throw;
+                    }
 
                     ShowMsg("消耗品信息新建成功！");
                     // After a create, the form stays open. Because id_ is still empty it reloads
@@ -483,6 +493,7 @@ namespace TortaVo.IXVELIN.BaseInfo
             array = System.Text.Encoding.GetEncoding(936).GetBytes(c);
             // The first two bytes of the character under the system default encoding are combined
             // into one integer, high byte first, so the result depends on the machine's code page.
+            if (array.Length < 2) return "*";
             int i = array[0] * 256 + array[1];
             // These exact codes are checked before the range table, so they take precedence over
             // whatever letter their range would give.

@@ -111,8 +111,9 @@ namespace TortaVo.IXVELIN.BaseInfo
                                 // selected; otherwise the stored day index could fall outside
                                 // whatever list was there before. The last day comes from the
                                 // first of the next month minus one day, in the current year, so
-                                // February gives 29 days in a leap year and 28 otherwise.
-                                for (int i = 1; i <= Convert.ToDateTime(DateTime.Now.Year.ToString() + "-" + this.cmbMonth0.SelectedItem + "-1").AddMonths(1).AddDays(-1.0).Day; i++)
+                                // February gives 29 days in a leap year and 28 otherwise; the list
+                                // is extended to the stored day if that is later.
+                                for (int i = 1; i <= Math.Max(Convert.ToDateTime(DateTime.Now.Year.ToString() + "-" + this.cmbMonth0.SelectedItem + "-1").AddMonths(1).AddDays(-1.0).Day, Convert.ToInt32(dataTable.Rows[0]["StrDate"].ToString().Substring(2, 2))); i++)
                                 {
                                     this.cmbDay0.Items.Add(i.ToString());
                                 }
@@ -123,7 +124,7 @@ namespace TortaVo.IXVELIN.BaseInfo
                                 // stored day wins.
                                 this.cmbMonth1.SelectedIndex = Convert.ToInt32(dataTable.Rows[0]["EndDate"].ToString().Substring(0, 2)) - 1;
                                 this.cmbDay1.Items.Clear();
-                                for (int j = 1; j <= Convert.ToDateTime(DateTime.Now.Year.ToString() + "-" + this.cmbMonth1.SelectedItem + "-1").AddMonths(1).AddDays(-1.0).Day; j++)
+                                for (int j = 1; j <= Math.Max(Convert.ToDateTime(DateTime.Now.Year.ToString() + "-" + this.cmbMonth1.SelectedItem + "-1").AddMonths(1).AddDays(-1.0).Day, Convert.ToInt32(dataTable.Rows[0]["EndDate"].ToString().Substring(2, 2))); j++)
                                 {
                                     this.cmbDay1.Items.Add(j.ToString());
                                 }

@@ -116,7 +116,7 @@ namespace TortaVo.IXVELIN.BaseInfo
                     if (dt.Rows.Count > 0)
                     {
                         this.strCom = "SELECT MenuID,MenuName0,MenuName1,QueryID,(SELECT ClassName" + ParamInfo.LANGUAGE_FLAG + " FROM TBMenuClass WHERE ClassID=TBMenuList.ClassID) ClassName,(SELECT UnitName" + ParamInfo.LANGUAGE_FLAG + " FROM TBUnit WHERE UnitID=TBMenuList.UnitID) UnitName,Rate,IsSale,IsCompo,IsStock,IsDiscount,IsStop,IsService,IsShowClient,RemarkName" + ParamInfo.LANGUAGE_FLAG +
-                       " RemarkName FROM TBMenuList WHERE ";
+                       " RemarkName FROM TBMenuList WHERE (";
                         for (int i = 0; i < dt.Rows.Count; i++)
                         {
                             this.strCom = this.strCom + " ClassID=" + dt.Rows[i]["ClassID"].ToString() + " OR ";
@@ -124,7 +124,7 @@ namespace TortaVo.IXVELIN.BaseInfo
 
                         // This drops the trailing "OR " (3 characters). For example, " ClassID=7
                         // OR  ClassID=9 OR " becomes " ClassID=7 OR  ClassID=9 ".
-                        this.strCom = this.strCom.Substring(0, this.strCom.Length - 3);
+                        this.strCom = this.strCom.Substring(0, this.strCom.Length - 3) + ")";
                         this.strCom = this.strCom + " AND (MenuID LIKE '%" + keyword + "%' OR QueryID LIKE '%" + keyword + "%') AND  ClassID>3 order by ClassID,OrderID";
                     }
                     else
@@ -670,8 +670,8 @@ namespace TortaVo.IXVELIN.BaseInfo
                 ClassID = tvClass.SelectedNode.Tag.ToString();
                 ClassName = tvClass.SelectedNode.Text.ToString();
             }
-            // Only items filed directly under this class are counted.
-            if (Convert.ToInt32(SqlHelper.ExecuteScalar("select count(*) from TBMenuList where ClassID=" + ClassID)) > 0)
+            // Items filed under this class or any of its child classes are counted.
+            if (Convert.ToInt32(SqlHelper.ExecuteScalar("select count(*) from TBMenuList where ClassID=" + ClassID + " or ClassID in (select ClassID from TBMenuClass where ParentID=" + ClassID + ")")) > 0)
             {
                 MessageBox.Show("当前商品类下面有菜品信息，不能删除此商品类！");
                 return;

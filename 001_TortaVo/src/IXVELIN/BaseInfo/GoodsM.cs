@@ -114,15 +114,15 @@ namespace TortaVo.IXVELIN.BaseInfo
                         strCom = "SELECT MenuID,MenuName0,MenuName1,QueryID,(SELECT ClassName" + ParamInfo.LANGUAGE_FLAG
                             + " FROM TBMenuClass WHERE ClassID=TBMenuList.ClassID) ClassName,(SELECT UnitName" + ParamInfo.LANGUAGE_FLAG
                              + " FROM TBUnit WHERE UnitID=TBMenuList.UnitID) UnitName,Rate,IsSale,IsCompo,IsStock,IsDiscount,IsStop,IsService,IsShowClient,RemarkName" + ParamInfo.LANGUAGE_FLAG
-                            + " RemarkName,IsChainMenu FROM TBMenuList WHERE ";
+                            + " RemarkName,IsChainMenu FROM TBMenuList WHERE (";
                         for (int i = 0; i < dtMenyList.Rows.Count; i++)
                         {
                             strCom += " ClassID=" + dtMenyList.Rows[i]["ClassID"].ToString() + " OR ";
                         }
                         // Drops the trailing "OR " (3 characters) left by the loop, keeping the
-                        // space before the AND that is appended next.
+                        // space before the closing parenthesis that is appended next.
                         strCom = strCom.Substring(0, strCom.Length - 3);
-                        strCom += " AND (MenuID LIKE '%" + findText + "%' OR QueryID LIKE '%" + findText + "%') AND  ClassID>3 order by  (SELECT OrderID FROM TBMenuClass WHERE ClassID=TBMenuList.ClassID),OrderID";
+                        strCom += ") AND (MenuID LIKE '%" + findText + "%' OR QueryID LIKE '%" + findText + "%') AND  ClassID>3 order by  (SELECT OrderID FROM TBMenuClass WHERE ClassID=TBMenuList.ClassID),OrderID";
                     }
                     else
                     {
@@ -708,7 +708,7 @@ namespace TortaVo.IXVELIN.BaseInfo
                     flgName = tvClass.SelectedNode.Text.ToString();
                 }
             }
-            if (Convert.ToInt32(SqlHelper.ExecuteScalar("select count(*) from TBMenuList where ClassID=" + flg)) > 0)
+            if (Convert.ToInt32(SqlHelper.ExecuteScalar("select count(*) from TBMenuList where ClassID IN (select ClassID from TBMenuClass where ClassID=" + flg + " or ParentID=" + flg + ")")) > 0)
             {
                 MessageBox.Show("当前商品类下面有菜品信息，不能删除此商品类！");
                 return;

@@ -282,12 +282,19 @@ namespace TortaVo.IXVELIN.BaseInfo
                     }
                     if (ParamInfo.LOGIN_GUBUM == 3 )
                     {
-                        // Load is synchronous. If the download throws, control jumps to the catch
-                        // and Time1/Time2 below keep their designer values.
-                        pbMenuPic.Load(ParamInfo.HTTPS
-                        + System.Configuration.ConfigurationSettings.AppSettings.Get("MSW_IP").ToString()
-                        + "/Shops/Zalnotia/GetGoodsImage/0?sid=" + ParamInfo.SHOP_ID
-                        + "&gid=" + dtMenu.Rows[0]["MenuID"].ToString());
+                        // Load is synchronous. If the download throws, the placeholder picture is
+                        // shown and loading continues with Time1/Time2 below.
+                        try
+                        {
+                            pbMenuPic.Load(ParamInfo.HTTPS
+                            + System.Configuration.ConfigurationSettings.AppSettings.Get("MSW_IP").ToString()
+                            + "/Shops/Zalnotia/GetGoodsImage/0?sid=" + ParamInfo.SHOP_ID
+                            + "&gid=" + dtMenu.Rows[0]["MenuID"].ToString());
+                        }
+                        catch (Exception)
+                        {
+                            pbMenuPic.Image = TortaVo.Properties.Resources.NoPic;
+                        }
                     }
                     else
                     {
@@ -629,8 +636,9 @@ namespace TortaVo.IXVELIN.BaseInfo
                     SqlHelper.ExecuteNonQuery(strCom, param1);
 
 
-                    // Resetting the preview does not affect the upload below, which reads the file
-                    // named in ofd rather than the picture box.
+                    // Resetting the preview does not affect the upload below, which uses the
+                    // picture kept in menuImg.
+                    System.Drawing.Image menuImg = pbMenuPic.Image;
                     pbMenuPic.Image = TortaVo.Properties.Resources.NoPic;
                     // Only cloud shops (LOGIN_GUBUM 3) sync. flg is 1 for a new item here and 2
                     // for an update below.
@@ -712,17 +720,20 @@ namespace TortaVo.IXVELIN.BaseInfo
                         string rtn = bsForm.LoadingYun(nvc, ParamInfo.HTTPS
                             + System.Configuration.ConfigurationSettings.AppSettings.Get("MSW_IP").ToString()
                             + "/Shops/Zalnotia/SetMenuInfo/0");
-                        // The image is uploaded only when LoadingYun returns an empty string and a
-                        // local file was chosen. The file is sent as-is, without resizing.
-                        if (rtn == "" && ofd.FileName.Trim() != "")
+                        // The image is uploaded only when LoadingYun returns an empty string and
+                        // isImg is 1. It goes as a Base64 string of the resized image.
+                        if (rtn == "" && isImg == 1)
                         {
                             WebClient webClient = new WebClient();
                             webClient.Headers.Add("Content-Type", "application/x-www-form-urlencoded");
-                            byte[] responseData = webClient.UploadFile(ParamInfo.HTTPS
+                            byte[] imgByte = MakeThumbnailImage(menuImg);
+                            string _uploadImg = Convert.ToBase64String(imgByte, 0, imgByte.Length);
+                            string responseData = webClient.UploadString(ParamInfo.HTTPS
                             + System.Configuration.ConfigurationSettings.AppSettings.Get("MSW_IP").ToString() + "/Shops/Zalnotia/UploadMenuImage/0?shopID="
-                                + ParamInfo.VPN_ID + "&MenuID=" + txtID.Text, "POST", ofd.FileName);
+                                + ParamInfo.VPN_ID + "&MenuID=" + txtID.Text, "POST", _uploadImg);
                         }
                     }
+                    isImg = 0;
                     bsForm.loading.HideOpaqueLayer();
                     bsForm.ShowMsg("商品信息新建成功！");
                     // A new item keeps the form open for the next entry. Editing closes it.
@@ -856,8 +867,7 @@ namespace TortaVo.IXVELIN.BaseInfo
                             + System.Configuration.ConfigurationSettings.AppSettings.Get("MSW_IP").ToString()
                             + "/Shops/Zalnotia/SetMenuInfo/0");
                         // The image is sent only when LoadingYun returns an empty string and isImg
-                        // is 1. It goes as a Base64 string of the resized image, unlike the raw
-                        // file upload used for new items.
+                        // is 1. It goes as a Base64 string of the resized image, as for new items.
                         if (rtn == "" && isImg == 1)
                         {
                             WebClient webClient = new WebClient();

@@ -451,6 +451,21 @@ namespace TortaVo.IXVELIN.BaseInfo
                
                 DataTable dt;
                 DataRow dr;
+                // These defaults apply to a new department: no printing and no delivery
+                // station. When editing, they are replaced by the stored values.
+                string p0 = "不打印";
+                string p1 = "0";
+                if (id_ != "")
+                {
+                    // Read fresh from the table rather than from the combos, so the stored
+                    // choice is reselected after the lists are rebuilt.
+                    DataTable t = SqlHelper.ExecuteTables("select * from tbPlace where PlaceID='" + id_.Replace("'", "''") + "'");
+                    if (t.Rows.Count > 0)
+                    {
+                        p0 = t.Rows[0]["Print0"].ToString();
+                        p1 = t.Rows[0]["DeliveryID"].ToString().Trim();
+                    }
+                }
                 if (cmbFront.SelectedIndex == 0)
                 {
                     strCom = "SELECT PrintID,PrintName FROM TBPrint WHERE PrintID=''";
@@ -469,6 +484,7 @@ namespace TortaVo.IXVELIN.BaseInfo
                     cmbPrint0.DataSource = dt;
                     cmbPrint0.DisplayMember = "PrintName";
                     cmbPrint0.ValueMember = "PrintID";
+                    cmbPrint0.Text = p0;
 
                     strCom = "SELECT DeliveryID,Name" + ParamInfo.LANGUAGE_FLAG + " Names FROM TBDelivery";
                     dt = SqlHelper.ExecuteTables(strCom);
@@ -479,25 +495,10 @@ namespace TortaVo.IXVELIN.BaseInfo
                     cmbPrint1.DataSource = dt;
                     cmbPrint1.DisplayMember = "Names";
                     cmbPrint1.ValueMember = "DeliveryID";
-                    cmbPrint1.SelectedValue = "0";
+                    cmbPrint1.SelectedValue = p1;
                 }
                 else
                 {
-                        // These defaults apply to a new department: no printing and no delivery
-                        // station. When editing, they are replaced by the stored values.
-                        string p0 = "不打印";
-                        string p1 = "0";
-                        if (id_ != "")
-                        {
-                            // Read fresh from the table rather than from the combos, so the stored
-                            // choice is reselected after the lists are rebuilt.
-                            DataTable t = SqlHelper.ExecuteTables("select * from tbPlace where PlaceID='" + id_.Replace("'", "''") + "'");
-                            if (t.Rows.Count > 0)
-                            {
-                                p0 = t.Rows[0]["Print0"].ToString();
-                                p1 = t.Rows[0]["DeliveryID"].ToString().Trim();
-                            }
-                        }
                         strCom = "SELECT PrintID,PrintName FROM TBPrint where PrintID=''";
                         dt = SqlHelper.ExecuteTables(strCom);
                         dr = dt.NewRow();

@@ -202,7 +202,16 @@ namespace TortaVo.IXVELIN.BaseInfo
                         };
                     strCom = "INSERT INTO TBMenuSpeck (MenuID,SpeckID,SpeckName,SPrice,CPrice,MPrice,Stock,IsSale,AlarmStock)";
                     strCom += "VALUES(@MenuID,@SpeckID,@SpeckName,@SPrice,@CPrice,@MPrice,@Stock,@IsSale,@AlarmStock)";
-                    SqlHelper.ExecuteNonQuery(strCom, param);
+                    try
+                    {
+                        SqlHelper.ExecuteNonQuery(strCom, param);
+                    }
+                    catch
+                    {
+                        // Remove the list row again so an item never exists without its spec row.
+                        SqlHelper.ExecuteNonQuery("DELETE FROM TBMenuList WHERE MenuID=@MenuID", new GPParameter[] { new GPParameter("@MenuID", txtID.Text.Trim()) });
+                        throw;
+                    }
                     ShowMsg("原材料信息新建成功！");
                     // id_ is still empty here, so this clears the form for the next new entry.
                     GetRaw();
@@ -444,6 +453,7 @@ namespace TortaVo.IXVELIN.BaseInfo
             byte[] array = new byte[2];
             array = System.Text.Encoding.GetEncoding(936).GetBytes(c);
             // The two bytes form one number: first byte times 256, plus the second byte.
+            if (array.Length < 2) return "*";
             int i = array[0] * 256 + array[1];
             // These exact codes are checked before the range table so they do not fall into the
             // letter the ranges would give them.

@@ -191,12 +191,12 @@ namespace TortaVo.IXVELIN.BaseInfo
 					txtNum.Text="1";
 				}
 				int n=-1;
-				for (int i=0;i<gvSubMenu.Rows.Count;i++)
+				for (int i=0;i<dtSub.Rows.Count;i++)
 				{
 					// Looks for the picked dish among the dishes already in the set, so that
 					// adding the same dish again raises its quantity instead of creating a second
 					// row. Each SubMenuID therefore appears at most once in dtSub.
-					if (gvSubMenu.Rows[i].Cells["SubMenuID"].Value.ToString().Trim()==gvShow.CurrentRow.Cells["MenuID0"].Value.ToString())
+					if (dtSub.Rows[i]["SubMenuID"].ToString().Trim()==gvShow.CurrentRow.Cells["MenuID0"].Value.ToString())
 					{
 						n=i;
 						break;

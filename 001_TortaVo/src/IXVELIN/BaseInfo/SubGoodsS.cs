@@ -110,10 +110,10 @@ namespace TortaVo.IXVELIN.BaseInfo
                     // both added and shown.
                     txtNum.Text = "1";
                 }
-                // The filter string puts GoodsID in without quotes, so it only matches when the
-                // code parses as a literal that compares equal to the stored value; a row that
-                // already exists has its quantity increased rather than being added again.
-                DataRow []dr = dtGoods.Select("GoodsID=" + gvShow.CurrentRow.Cells["MenuID0"].Value.ToString());
+                // The filter string puts GoodsID in quotes, so it matches the stored code as
+                // text; a row that already exists has its quantity increased rather than being
+                // added again.
+                DataRow []dr = dtGoods.Select("GoodsID='" + gvShow.CurrentRow.Cells["MenuID0"].Value.ToString().Replace("'", "''") + "'");
                 if (dr.Length > 0)
                 {
                     // Quantities add up, for example 2 already present plus 1.5 entered gives 3.5.
@@ -182,8 +182,8 @@ namespace TortaVo.IXVELIN.BaseInfo
                 {
                     return;
                 }
-                // Only the first match is removed; GoodsID is unquoted here, as in AddGoods.
-                DataRow[] dr = dtGoods.Select("GoodsID=" + gvSubMenu.CurrentRow.Cells["GoodsID"].Value.ToString());
+                // Only the first match is removed; GoodsID is quoted here, as in AddGoods.
+                DataRow[] dr = dtGoods.Select("GoodsID='" + gvSubMenu.CurrentRow.Cells["GoodsID"].Value.ToString().Replace("'", "''") + "'");
                 if (dr.Length > 0)
                 {
                     dtGoods.Rows.Remove(dr[0]);

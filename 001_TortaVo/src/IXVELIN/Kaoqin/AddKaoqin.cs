@@ -304,6 +304,15 @@ namespace TortaVo.IXVELIN.Kaoqin
                         }
                         else if (gubum == "1")
                         {
+                            if (dt.Rows[0]["StartTime"].ToString() == "")
+                            {
+                                SqlHelper.ExecuteNonQuery("update TBKaoqinList set StartTime='" +
+                                                          Dates.Value.ToString("yyyyMMdd") + Times.Value.ToString("HHmmss") +
+                                                          "' where UserID='" + id + "' and Dates='" +
+                                                          Dates.Value.ToString("yyyyMMdd") + "'");
+                            }
+                            else
+                            {
                                 t1 = dt.Rows[0]["StartTime"].ToString().Substring(0, 4);
                                 t2 = dt.Rows[0]["StartTime"].ToString().Substring(4, 2);
                                 t3 = dt.Rows[0]["StartTime"].ToString().Substring(6, 2);
@@ -323,6 +332,7 @@ namespace TortaVo.IXVELIN.Kaoqin
                                                           "' where UserID='" + id + "' and Dates='" +
                                                           Dates.Value.ToString("yyyyMMdd") + "'");
                                 }
+                            }
                         }
                         else if (gubum == "2")
                         {
@@ -458,6 +468,15 @@ namespace TortaVo.IXVELIN.Kaoqin
                         }
                         else if (gubum == "1")
                         {
+                            if (dt.Rows[0]["StartTime"].ToString() == "")
+                            {
+                                SqlHelper.ExecuteNonQuery("update TBKaoqinList set StartTime='" +
+                                                          Dates.Value.ToString("yyyyMMdd") + Times.Value.ToString("HHmmss") +
+                                                          "' where UserID='" + id + "' and Dates='" +
+                                                          Dates.Value.ToString("yyyyMMdd") + "'");
+                            }
+                            else
+                            {
                                 t1 = dt.Rows[0]["StartTime"].ToString().Substring(0, 4);
                                 t2 = dt.Rows[0]["StartTime"].ToString().Substring(4, 2);
                                 t3 = dt.Rows[0]["StartTime"].ToString().Substring(6, 2);
@@ -477,6 +496,7 @@ namespace TortaVo.IXVELIN.Kaoqin
                                                           "' where UserID='" + id + "' and Dates='" +
                                                           Dates.Value.ToString("yyyyMMdd") + "'");
                                 }
+                            }
                         }
                         else if (gubum == "2")
                         {

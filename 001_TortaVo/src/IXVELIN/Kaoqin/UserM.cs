@@ -234,7 +234,7 @@ namespace TortaVo.IXVELIN.Kaoqin
                             btnDel.Enabled = false;
 
                             loading.ShowOpaqueLayer(this,  "请稍候，信息同步考勤机中。。。");
-                            backgroundWorker1.RunWorkerAsync();
+                            backgroundWorker1.RunWorkerAsync(gvUser.CurrentRow.Cells["UserID"].Value.ToString());
                         }
 
                         catch (Exception ex)
@@ -272,28 +272,42 @@ namespace TortaVo.IXVELIN.Kaoqin
         private void backgroundWorker1_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
         {
 
-            // When the connection fails, DoWork returns early, but RunWorkerCompleted still runs
-            // and deletes the database row.
+            // When the connection fails, DoWork returns early and RunWorkerCompleted leaves the
+            // database row in place.
             if (!axCZKEM1.Connect_Net(System.Configuration.ConfigurationSettings.AppSettings.Get("KAOQIN_IP").ToString(), Convert.ToInt32("4370")))
             {
                 MessageBox.Show("考勤机设备连接失败！");
+                e.Result = false;
                 return;
             }
-            this.Cursor = Cursors.WaitCursor;
+            this.Invoke((MethodInvoker)delegate { this.Cursor = Cursors.WaitCursor; });
             //删除考勤机指纹资料
-            if (axCZKEM1.SSR_DeleteEnrollData(iMachineNumber, gvUser.CurrentRow.Cells["UserID"].Value.ToString(), 12))//the 12 parameter(数据区) means delete all fingerprint templates to the parameter(the data number) User
+            // A user the device does not hold (UserS saves him even when the device write fails)
+            // also gives false here; his database row is still deleted.
+            if (axCZKEM1.SSR_DeleteEnrollData(iMachineNumber, e.Argument.ToString(), 12))//the 12 parameter(数据区) means delete all fingerprint templates to the parameter(the data number) User
             {
                 axCZKEM1.RefreshData(iMachineNumber);//the data in the device should be refreshed
             }
+            e.Result = true;
 
-            this.Cursor = Cursors.Default;
+            this.Invoke((MethodInvoker)delegate { this.Cursor = Cursors.Default; });
         }
 
         private void backgroundWorker1_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
             // CurrentRow is read again here, so the row selected when the work finishes is the one
             // deleted.
-            strCom = @"DELETE FROM TBUserInfo WHERE UserID='" + gvUser.CurrentRow.Cells["UserID"].Value.ToString().Replace("'", "''") + "'";
+            if (e.Error != null || !(e.Result is bool) || !(bool)e.Result)
+            {
+                loading.HideOpaqueLayer();
+                axCZKEM1.Disconnect();
+                this.Cursor = Cursors.Default;
+                ShowMsg("考勤机同步失败！");
+                btnDel.Enabled = true;
+                return;
+            }
+            strCom = @"DELETE FROM TBUserInfo WHERE UserID='" + gvUser.CurrentRow.Cells["UserID"].Value.ToString().Replace("'", "''") + "';";
+            strCom += @"DELETE FROM TBUserPower WHERE UserID='" + gvUser.CurrentRow.Cells["UserID"].Value.ToString().Replace("'", "''") + "'";
             SqlHelper.ExecuteNonQuery(strCom);
 
             GetUserInfo();

@@ -146,9 +146,10 @@ namespace TortaVo.IXVELIN.Menbers
                     }
                     catch (Exception ex)
                     {
-                        // A connection exception only shows this message; the local log and card
-                        // change below still run.
+                        // A connection exception shows this message and stops the change before
+                        // anything local is written.
                         MessageBox.Show("服务器连接失败，请与开发商联系， 电话："+ System.Configuration.ConfigurationSettings.AppSettings.Get("SEVICE_TEL").ToString());
+                        return;
                     }
                 }
 

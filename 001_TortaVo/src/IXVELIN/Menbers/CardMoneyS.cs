@@ -183,6 +183,9 @@ namespace TortaVo.IXVELIN.Menbers
             }
             //新建单据编号
             string strOrderIDNew = "";
+            M1Card mcOld = null;
+            string cardOld = "";
+            bool saved = false;
             try
             {
                 //会员卡
@@ -284,6 +287,9 @@ namespace TortaVo.IXVELIN.Menbers
                         ShowMsg("写入会员卡发生错误，请核实会员卡设备操作正确！");
                         return;
                     }
+                    mcOld = mc;
+                    cardOld = txtCardID.Text + "|" + Convert.ToDecimal(dt3.Rows[0]["Amount"].ToString()).ToString()
+                            + "|" + dt3.Rows[0]["Point"].ToString();
                 }
                 //新单号
                 strCom = @"SELECT MAX(OrderID) OrderID FROM TBCardBusiness WHERE UPPER(MenberID)='"
@@ -425,6 +431,7 @@ namespace TortaVo.IXVELIN.Menbers
                     {
                         MessageBox.Show("服务器连接失败，请与开发商联系， 电话："
                             + System.Configuration.ConfigurationSettings.AppSettings.Get("SEVICE_TEL").ToString());
+                        return;
                     }
                 }
 
@@ -439,6 +446,7 @@ namespace TortaVo.IXVELIN.Menbers
                 SqlHelper.ExecuteNonQuery(strCom, new GPParameter[] {
                     new GPParameter("@Amount", parameter[17].getVal().ToString()),
                     new GPParameter("@MenberID", menberID_) });
+                saved = true;
                 //打印
                 if (chkPrint.Checked)
                 {
@@ -471,6 +479,13 @@ namespace TortaVo.IXVELIN.Menbers
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message, "系统错误", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+            finally
+            {
+                if (mcOld != null && !saved)
+                {
+                    mcOld.Write(cardOld);
+                }
             }
         }
 

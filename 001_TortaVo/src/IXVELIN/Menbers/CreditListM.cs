@@ -187,6 +187,7 @@ namespace TortaVo.IXVELIN.Menbers
                     }
                     else
                     {
+                        this.gvCompany.CurrentCell = this.gvCompany.Rows[rowIdx].Cells["CompanyName"];
                         this.gvCompany.Rows[rowIdx].Selected = true;
                         this.txtCompanyName.Tag = this.gvCompany.SelectedRows[0].Cells["CompanyID"].Value.ToString();
                         this.txtCompanyName.Text = this.gvCompany.SelectedRows[0].Cells["CompanyName"].Value.ToString();

@@ -175,13 +175,13 @@ namespace TortaVo.IXVELIN.Menbers
             }
             else if (lbls.Name == "lbMonth2")
             {
-                dtDate1.Value = Convert.ToDateTime(DateTime.Now.ToString("yyyy-MM-01 01:00:00"));
+                dtDate1.Value = Convert.ToDateTime(DateTime.Now.ToString("yyyy-MM-01 00:00:00"));
                 dtDate2.Value = Convert.ToDateTime(DateTime.Now.ToString("yyyy-MM-dd 23:00:00"));
                 GetConsumMain();
             }
             else if (lbls.Name == "lbMonth3")
             {
-                dtDate1.Value = Convert.ToDateTime(DateTime.Now.AddMonths(-1).ToString("yyyy-MM-01 01:00:00"));
+                dtDate1.Value = Convert.ToDateTime(DateTime.Now.AddMonths(-1).ToString("yyyy-MM-01 00:00:00"));
                 // The 1st of this month at 23:00, minus one day, gives 23:00 on the last day of
                 // the previous month, whatever that month's length.
                 dtDate2.Value = Convert.ToDateTime(DateTime.Now.ToString("yyyy-MM-01 23:00:00")).AddDays(-1);

@@ -113,7 +113,7 @@ namespace TortaVo.IXVELIN.Menbers
                     MessageBox.Show("请输入要上传的会员编号或卡号或手机号！");
                     return;
                 }
-                DataTable dt = Stand.SqlHelper.ExecuteTables("select * from TBMenberInfo where MenberID='"+txtId.Text.Replace("'", "''")+"'");
+                DataTable dt = Stand.SqlHelper.ExecuteTables("select * from TBMenberInfo where MenberID='"+txtId.Text.Replace("'", "''")+"' or CardID='"+txtId.Text.Replace("'", "''")+"' or phone='"+txtId.Text.Replace("'", "''")+"'");
                 if (dt.Rows.Count == 0)
                 {
                     MessageBox.Show("输入的会员编号不正确！"); 

@@ -80,7 +80,7 @@ namespace TortaVo.IXVELIN.Menbers
                     strCom = strCom + "(SELECT ItemText" + ParamInfo.LANGUAGE_FLAG + " FROM TBComboList WHERE ListName='Sex' AND ItemValue=TBMenberInfo.Sex) Sex,CardID,";
                     strCom = strCom + "CASE IsDiscount WHEN 0 THEN '不是打折卡' when 10 then '按会员价打折' ELSE (SELECT DiscountName" + ParamInfo.LANGUAGE_FLAG + " FROM TBDiscountType WHERE DiscountID=IsDiscount) END IsDiscount,";
                     strCom = strCom + "Birthday,phone,CASE IsPoint WHEN 0 THEN '不是积分卡' ELSE convert(varchar,IsPoint) END IsPoint,IsDeposit,(SELECT ItemText" + ParamInfo.LANGUAGE_FLAG + " FROM TBComboList WHERE ListName='UseYn' AND ItemValue=TBMenberInfo.IsUse) IsUse,";
-                    strCom = strCom + "CASE EndDate WHEN '00000000' THEN '未设期限' ELSE EndDate END EndDate,SUBSTR(InDate,1,10) InDate,";
+                    strCom = strCom + "CASE EndDate WHEN '00000000' THEN '未设期限' ELSE EndDate END EndDate,SUBSTRING(InDate,1,10) InDate,";
                     strCom = strCom + "(SELECT UserName" + ParamInfo.LANGUAGE_FLAG + " FROM TBUserInfo WHERE UserID=TBMenberInfo.InUser) InUser FROM TBMenberInfo WHERE (phone LIKE '%" + txtID.Text.Replace("'", "''") + "%' OR CardID LIKE '%" + txtID.Text.Replace("'", "''") + "%') ";
                     if (cmbType.SelectedValue.ToString() != "0")
                     {

@@ -631,7 +631,14 @@ namespace TortaVo.IXVELIN.Menbers
 				}
 				else
 				{					
-					SaveMenberInfo();
+					try
+					{
+						SaveMenberInfo();
+					}
+					catch (System.Exception ex)
+					{
+						MessageBox.Show(ex.Message,"系统错误",MessageBoxButtons.OK,MessageBoxIcon.Error);
+					}
 				}
 			}
 		}
@@ -642,7 +649,14 @@ namespace TortaVo.IXVELIN.Menbers
 			{				
 				// Enter on the expiry date is the last step of the keyboard flow and saves the
 				// member.
-				SaveMenberInfo();				
+				try
+				{
+					SaveMenberInfo();
+				}
+				catch (System.Exception ex)
+				{
+					MessageBox.Show(ex.Message,"系统错误",MessageBoxButtons.OK,MessageBoxIcon.Error);
+				}
 			}
 		}
 
@@ -812,6 +826,7 @@ namespace TortaVo.IXVELIN.Menbers
                         catch (Exception ex)
                         {
                             MessageBox.Show("服务器连接失败，请与开发商联系， 电话：" + System.Configuration.ConfigurationSettings.AppSettings.Get("SEVICE_TEL").ToString());
+                            return;
                         }
 
 					}
@@ -944,6 +959,7 @@ namespace TortaVo.IXVELIN.Menbers
                         catch (Exception ex)
                         {
                             MessageBox.Show("服务器连接失败，请与开发商联系， 电话：" + System.Configuration.ConfigurationSettings.AppSettings.Get("SEVICE_TEL").ToString());
+                            return;
                         }
 
 					}
@@ -1040,6 +1056,7 @@ namespace TortaVo.IXVELIN.Menbers
         {
             if (strFlg == 0) return;
             if (TortaVo.Common.Function.ParamInfo.WRITECARDID != "0") return;
+            if (!txtCardID.Enabled) return;
             // When WRITECARDID is "0", the card number follows the phone number as it is typed.
             txtCardID.Text = txtphone.Text;
         }

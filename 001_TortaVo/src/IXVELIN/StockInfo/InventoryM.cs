@@ -321,6 +321,7 @@ namespace TortaVo.IXVELIN.StockInfo
                     {
                         return;
                     }
+                    GetManifestList();
                     #endregion
 
                     #region 删除盘点单

@@ -44,7 +44,7 @@ namespace TortaVo.IXVELIN.StockInfo
                     lbMsg.Text = "因未申请网络认证，不能使用此功能！";
                     lbMsg.Visible = true;
                 }
-                else
+                else if (id_.Trim() == "")
                 {
                     strDate.Value = DateTime.Now;
                 }
@@ -240,6 +240,7 @@ namespace TortaVo.IXVELIN.StockInfo
                 }
                 else
                 {
+                    this.gvGoods0.CurrentCell = this.gvGoods0.Rows[0].Cells["MenuID"];
                     this.gvGoods0.Rows[0].Selected = true;
                     this.txtSPrice.Text = this.gvGoods0.Rows[0].Cells["CPrice"].Value.ToString();
                 }
@@ -310,6 +311,7 @@ namespace TortaVo.IXVELIN.StockInfo
                 }
                 if (id_.Trim() == "")
                 {
+                    this.CreateManifestID();
                     GPParameter[] GpParm =  {
 												new GPParameter("@ManifestID",this.txtManifestID.Text)
                                                 ,new GPParameter("@SupplierID",this.cmbSupplier.SelectedValue.ToString())
@@ -411,7 +413,7 @@ namespace TortaVo.IXVELIN.StockInfo
                         {
                             if (Convert.ToDecimal(dt[0]["SPrice"].ToString()) == Convert.ToDecimal(this.gvGoods1.Rows[i].Cells["CPrice0"].Value.ToString())
                               && Convert.ToDecimal(dt[0]["Amount"].ToString()) == Convert.ToDecimal(this.gvGoods1.Rows[i].Cells["Amount"].Value.ToString())
-                              && Convert.ToDecimal(dt[0]["Price"].ToString()) == Convert.ToDecimal(this.gvGoods1.Rows[i].Cells["CPrice0"].Value.ToString()) * Convert.ToDecimal(this.gvGoods1.Rows[i].Cells["Amount"].Value.ToString()))
+                              && Convert.ToDecimal(dt[0]["Price"].ToString()) == Convert.ToDecimal(this.gvGoods1.Rows[i].Cells["Price"].Value.ToString()))
                             {
                                 //不更新信息
                             }

@@ -844,6 +844,7 @@ namespace TortaVo.IXVELIN.StockInfo
                 }
                 else
                 {
+                    gvGoods0.CurrentCell = gvGoods0.Rows[0].Cells["MenuID"];
                     gvGoods0.Rows[0].Selected = true;
                     txtSPrice.Text = gvGoods0.Rows[0].Cells["CPrice"].Value.ToString();
                 }
@@ -929,6 +930,7 @@ namespace TortaVo.IXVELIN.StockInfo
                 if (id_.Trim() == "")
                 {
                     // 写入TBManifest
+                    CreateManifestID();
                     gpp = new GPParameter[11];
                     gpp[0] = new GPParameter("@ManifestID", txtManifestID.Text);
                     gpp[1] = new GPParameter("@SupplierID", cmbSupplier.SelectedValue.ToString());
@@ -969,9 +971,9 @@ namespace TortaVo.IXVELIN.StockInfo
 
                     txtManifestID.Text = txtManifestID.Text.Substring(0, 10) +
                                     Convert.ToInt32(Convert.ToInt32(txtManifestID.Text.Substring(10, 3)) + 1).ToString("000");
-                    // The next slip number was formed by adding one to the three digits after the
-                    // ten-character prefix, e.g. 007 becomes 008, without querying the table
-                    // again. The grid and totals are then reset for a fresh slip.
+                    // The next slip number shown is formed by adding one to the three digits after
+                    // the ten-character prefix, e.g. 007 becomes 008; the save takes a fresh one
+                    // from the table. The grid and totals are then reset for a fresh slip.
                     gvGoods1.Rows.Clear();
                     txtAmount.Text = "1";
                     txtSPrice.Text = "0";

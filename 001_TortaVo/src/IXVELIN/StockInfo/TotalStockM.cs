@@ -90,11 +90,13 @@ namespace TortaVo.IXVELIN.StockInfo
                 string pandian = " (select sum(Amount) from TBManifestList where TBManifestList.MenuID=ViewMenuList.MenuID and substr(ManifestID,1,10)='PD" + today + "' and ManifestID in (select ManifestID from TBManifest where OutDepot='00')) pandian, ";
                 
                 // BuyTime is stored with dashes, so they are stripped to compare against the
-                // yyyyMMdd string. Only BuyFlag 1, 3 and 5 count as sales here.
-                string shuliang = "(SELECT CAST(SUM(Counts) AS decimal(18, 1))*-1 FROM TBEndConsumList WHERE "
+                // yyyyMMdd string. Quantities are counted as the sales statistics count them:
+                // returns (BuyFlag 2, CountFlag -1) take back what their order line added, and
+                // gifts (BuyFlag 3, CountFlag 0) count in full, as both moved the stock.
+                string shuliang = "(SELECT CAST(SUM(Counts*case CountFlag when 0 then 1 else CountFlag end) AS decimal(18, 1))*-1 FROM TBEndConsumList WHERE "
                                 + " TBEndConsumList.MenuID=ViewMenuList.MenuID and " 
                                 + " PlaceID='00' and "
-                                + " REPLACE(SUBSTR(BuyTime,1, 10), '-', '')='" + today + "' AND (BuyFlag=1 OR BuyFlag=3 OR BuyFlag=5)) shuliang, ";
+                                + " REPLACE(SUBSTR(BuyTime,1, 10), '-', '')='" + today + "' AND (BuyFlag=1 OR BuyFlag=2 OR BuyFlag=3 OR BuyFlag=5 OR BuyFlag=12 OR BuyFlag=52)) shuliang, ";
                 // The amount keeps the sign given by CountFlag, so returned lines reduce the
                 // total.
                 string jine = "(SELECT CAST(SUM(ZPrice * Counts*CountFlag) AS decimal(18, 1)) FROM TBEndConsumList WHERE " 

@@ -227,8 +227,8 @@ namespace TortaVo.IXVELIN.Systems
                     for (int i = 0; i < this.gvMenu.Rows.Count; i++)
                     {
                         arrParam = new GPParameter[3];
-                        // Same split rule as the language rows: a ListName holding '_' gives the
-                        // wrong ListName and ItemValue, and an id with no '_' throws on index 1.
+                        // The id is split on '_': a ListName holding '_' gives the wrong ListName
+                        // and ItemValue, and an id with no '_' throws on index 1.
                         arrParam[0] = new GPParameter("@ListName", this.gvMenu.Rows[i].Cells["id"].Value.ToString().Split('_')[0]);
                         arrParam[1] = new GPParameter("@ItemValue", this.gvMenu.Rows[i].Cells["id"].Value.ToString().Split('_')[1]);
                         arrParam[2] = new GPParameter("@ItemText1", this.gvMenu.Rows[i].Cells["MsgW"].Value.ToString());
@@ -255,15 +255,12 @@ namespace TortaVo.IXVELIN.Systems
                 //系统语言
                 for (int i = 0; i < this.gvMenu.Rows.Count; i++)
                 {
-                    arrParam = new GPParameter[5];
-                    // The id is split on '_', so a FormID, ControlType or ControlName that itself
-                    // holds '_' shifts the parts and the UPDATE targets the wrong row or none.
-                    arrParam[0] = new GPParameter("@FormID", this.gvMenu.Rows[i].Cells["id"].Value.ToString().Split('_')[0]);
-                    arrParam[1] = new GPParameter("@ControlType", this.gvMenu.Rows[i].Cells["id"].Value.ToString().Split('_')[1]);
-                    arrParam[2] = new GPParameter("@ControlName", this.gvMenu.Rows[i].Cells["id"].Value.ToString().Split('_')[2]);
-                    arrParam[3] = new GPParameter("@ColName", this.gvMenu.Rows[i].Cells["id"].Value.ToString().Split('_')[3]);
-                    arrParam[4] = new GPParameter("@ControlText", this.gvMenu.Rows[i].Cells["MsgW"].Value.ToString());
-                    strCom = "UPDATE TBLanguage SET ControlText=@ControlText WHERE FormID=@FormID AND ControlType=@ControlType AND ControlName=@ControlName AND ColName=@ColName";
+                    arrParam = new GPParameter[2];
+                    // The id is matched whole against the same concatenation it was built from,
+                    // so a FormID, ControlType or ControlName that holds '_' still finds its row.
+                    arrParam[0] = new GPParameter("@ID", this.gvMenu.Rows[i].Cells["id"].Value.ToString());
+                    arrParam[1] = new GPParameter("@ControlText", this.gvMenu.Rows[i].Cells["MsgW"].Value.ToString());
+                    strCom = "UPDATE TBLanguage SET ControlText=@ControlText WHERE FormID||'_'||ControlType||'_'||ControlName||'_'||ColName=@ID";
                     SqlHelper.ExecuteNonQuery(strCom, arrParam);
                 }
                 ShowMsg("系统语言修改成功！");

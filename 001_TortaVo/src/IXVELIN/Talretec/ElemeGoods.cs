@@ -189,10 +189,13 @@ namespace TortaVo.IXVELIN.Talretec
                 }
                 else
                 {
-                    // Drops the last character of the first spec's extendCode and treats the rest
-                    // as a local MenuID. For example, "1025a" gives "1025". A one-character code
-                    // gives "", and the item is listed as unpaired.
-                    sEname =((JObject)arr[0])["extendCode"].ToString().Substring(0,((JObject)arr[0])["extendCode"].ToString().Length - 1);
+                    // UpdateElemeGoods writes extendCode as MenuID + SpeckID and weight as SpeckID,
+                    // so the weight is cut off the end and the rest is the local MenuID. For
+                    // example, "102534" with weight 34 gives "1025". A code that does not end in
+                    // the weight loses its last character only. A code equal to the weight gives
+                    // "", and the item is listed as unpaired.
+                    string code = ((JObject)arr[0])["extendCode"].ToString(), weight = ((JObject)arr[0])["weight"].ToString();
+                    sEname = code.Substring(0, code.Length - (code.EndsWith(weight) ? weight.Length : 1));
                     if (sEname == "")
                     {
                         DataRow row1 = tbMeituan.NewRow();
@@ -283,7 +286,8 @@ namespace TortaVo.IXVELIN.Talretec
                 }
                 else
                 {
-                    sEname = ((JObject)arr[0])["extendCode"].ToString().Substring(0, ((JObject)arr[0])["extendCode"].ToString().Length - 1);
+                    string code = ((JObject)arr[0])["extendCode"].ToString(), weight = ((JObject)arr[0])["weight"].ToString();
+                    sEname = code.Substring(0, code.Length - (code.EndsWith(weight) ? weight.Length : 1));
                     if (sEname == "")
                     {
                         DataRow row1 = tbMeituan.NewRow();
@@ -336,20 +340,21 @@ namespace TortaVo.IXVELIN.Talretec
             // mapping is confirmed.
             tbMeituan.Rows.Add(row1);
 
-            // Indexes tbZalnotia by grid row position. This holds only while the grid shows rows in
-            // table order.
-            tbZalnotia.Rows[gvZalnotia.CurrentRow.Index]["MenuID11"] = "";
-            tbZalnotia.Rows[gvZalnotia.CurrentRow.Index]["MenuID12"] = "";
+            ((DataRowView)gvZalnotia.CurrentRow.DataBoundItem).Row["MenuID11"] = "";
+            ((DataRowView)gvZalnotia.CurrentRow.DataBoundItem).Row["MenuID12"] = "";
         }
 
         private void btnAdd_Click(object sender, EventArgs e)
         {
             if (gvMeituan.CurrentRow == null) return;
+            if (gvZalnotia.CurrentRow == null) return;
+            // A local dish that is already paired must be unpaired before it takes another item.
+            if (gvZalnotia.CurrentRow.Cells["MenuID11"].Value.ToString().Trim() != "") return;
             // Pending creation rows have no platform id, so they cannot be paired to a local dish.
             if (gvMeituan.Rows[gvMeituan.CurrentRow.Index].Cells["MenuID21"].Value.ToString().Trim() == "") return;
 
-            tbZalnotia.Rows[gvZalnotia.CurrentRow.Index]["MenuID11"] = gvMeituan.CurrentRow.Cells["MenuID21"].Value.ToString();
-            tbZalnotia.Rows[gvZalnotia.CurrentRow.Index]["MenuID12"] = gvMeituan.CurrentRow.Cells["MenuID22"].Value.ToString();
+            ((DataRowView)gvZalnotia.CurrentRow.DataBoundItem).Row["MenuID11"] = gvMeituan.CurrentRow.Cells["MenuID21"].Value.ToString();
+            ((DataRowView)gvZalnotia.CurrentRow.DataBoundItem).Row["MenuID12"] = gvMeituan.CurrentRow.Cells["MenuID22"].Value.ToString();
 
             ((DataRowView)gvMeituan.CurrentRow.DataBoundItem).Delete();
         }
@@ -357,7 +362,7 @@ namespace TortaVo.IXVELIN.Talretec
         private void btnDel_Click(object sender, EventArgs e)
         {
             if (gvZalnotia.CurrentRow == null) return;
-            if (tbZalnotia.Rows[gvZalnotia.CurrentRow.Index]["MenuID11"].ToString().Trim() == "") return;
+            if (((DataRowView)gvZalnotia.CurrentRow.DataBoundItem).Row["MenuID11"].ToString().Trim() == "") return;
 
             // Moves the pairing back to the right grid with both ids, so it counts as an unpaired
             // platform item in btnOK_Click.
@@ -368,8 +373,8 @@ namespace TortaVo.IXVELIN.Talretec
             row1["MenuID22"] = gvZalnotia.CurrentRow.Cells["MenuID12"].Value.ToString();
             tbMeituan.Rows.Add(row1);
 
-            tbZalnotia.Rows[gvZalnotia.CurrentRow.Index]["MenuID11"] = "";
-            tbZalnotia.Rows[gvZalnotia.CurrentRow.Index]["MenuID12"] = "";
+            ((DataRowView)gvZalnotia.CurrentRow.DataBoundItem).Row["MenuID11"] = "";
+            ((DataRowView)gvZalnotia.CurrentRow.DataBoundItem).Row["MenuID12"] = "";
         }
 
         private void cmbClassH_SelectedIndexChanged(object sender, EventArgs e)

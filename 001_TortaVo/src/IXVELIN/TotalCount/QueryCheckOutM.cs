@@ -187,50 +187,49 @@ namespace TortaVo.IXVELIN.TotalCount
             if (label.Name == "lbToDay")
             {
                 dtDate1.Value = Convert.ToDateTime(DateTime.Now.ToString("yyyy-MM-dd 00:00:00"));
-                // With the query's :59 padding, this end bound becomes 23:00:59.
-                dtDate2.Value = Convert.ToDateTime(DateTime.Now.ToString("yyyy-MM-dd 23:00:00"));
+                // With the query's :59 padding, this end bound becomes 23:59:59.
+                dtDate2.Value = Convert.ToDateTime(DateTime.Now.ToString("yyyy-MM-dd 23:59:00"));
                 GetConsumMain();
             }
             else if (label.Name == "lbYesterday")
             {
                 dtDate1.Value = Convert.ToDateTime(DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd 00:00:00"));
-                dtDate2.Value = Convert.ToDateTime(DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd 23:00:00"));
+                dtDate2.Value = Convert.ToDateTime(DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd 23:59:00"));
                 GetConsumMain();
             }
             else if (label.Name == "lbQianDay")
             {
                 dtDate1.Value = Convert.ToDateTime(DateTime.Now.AddDays(-2).ToString("yyyy-MM-dd 00:00:00"));
-                dtDate2.Value = Convert.ToDateTime(DateTime.Now.AddDays(-2).ToString("yyyy-MM-dd 23:00:00"));
+                dtDate2.Value = Convert.ToDateTime(DateTime.Now.AddDays(-2).ToString("yyyy-MM-dd 23:59:00"));
                 GetConsumMain();
             }
             else if (label.Name == "lbWeek1")
             {
                 dtDate1.Value = Convert.ToDateTime(DateTime.Now.AddDays(-7).ToString("yyyy-MM-dd 00:00:00"));
                 // The range covers eight calendar days. On the 10th it runs from the 3rd 00:00 to
-                // the 10th 23:00.
-                dtDate2.Value = Convert.ToDateTime(DateTime.Now.ToString("yyyy-MM-dd 23:00:00"));
+                // the 10th 23:59.
+                dtDate2.Value = Convert.ToDateTime(DateTime.Now.ToString("yyyy-MM-dd 23:59:00"));
                 GetConsumMain();
             }
             else if (label.Name == "lbMonth1")
             {
                 dtDate1.Value = Convert.ToDateTime(DateTime.Now.AddMonths(-1).ToString("yyyy-MM-dd 00:00:00"));
-                dtDate2.Value = Convert.ToDateTime(DateTime.Now.ToString("yyyy-MM-dd 23:00:00"));
+                dtDate2.Value = Convert.ToDateTime(DateTime.Now.ToString("yyyy-MM-dd 23:59:00"));
                 GetConsumMain();
             }
             else if (label.Name == "lbMonth2")
             {
-                // This month's range starts on the 1st at 01:00, not midnight.
-                dtDate1.Value = Convert.ToDateTime(DateTime.Now.ToString("yyyy-MM-01 01:00:00"));
-                dtDate2.Value = Convert.ToDateTime(DateTime.Now.ToString("yyyy-MM-dd 23:00:00"));
+                dtDate1.Value = Convert.ToDateTime(DateTime.Now.ToString("yyyy-MM-01 00:00:00"));
+                dtDate2.Value = Convert.ToDateTime(DateTime.Now.ToString("yyyy-MM-dd 23:59:00"));
                 GetConsumMain();
             }
             else if (label.Name == "lbMonth3")
             {
-                dtDate1.Value = Convert.ToDateTime(DateTime.Now.AddMonths(-1).ToString("yyyy-MM-01 01:00:00"));
-                // On 15 March the range is 1 Feb 01:00 to the last day of February at 23:00. The
+                dtDate1.Value = Convert.ToDateTime(DateTime.Now.AddMonths(-1).ToString("yyyy-MM-01 00:00:00"));
+                // On 15 March the range is 1 Feb 00:00 to the last day of February at 23:59. The
                 // day-01 date is built first and then stepped back one day, so month length never
                 // matters.
-                dtDate2.Value = Convert.ToDateTime(DateTime.Now.ToString("yyyy-MM-01 23:00:00")).AddDays(-1);
+                dtDate2.Value = Convert.ToDateTime(DateTime.Now.ToString("yyyy-MM-01 23:59:00")).AddDays(-1);
                 GetConsumMain();
             }
             // The panel closes and the items refresh even if the clicked label matched no preset.

@@ -236,53 +236,53 @@ namespace TortaVo.IXVELIN.TotalCount
             {
                 //今天
                 dtDate1.Value = Convert.ToDateTime(DateTime.Now.ToString("yyyy-MM-dd 00:00:00"));
-                // Quick ranges end at 23:00, and with the query's :59 end bound they include times
-                // up to 23:00:59 only.
-                dtDate2.Value = Convert.ToDateTime(DateTime.Now.ToString("yyyy-MM-dd 23:00:00"));
+                // Quick ranges end at 23:59, and with the query's :59 end bound they include times
+                // up to 23:59:59.
+                dtDate2.Value = Convert.ToDateTime(DateTime.Now.ToString("yyyy-MM-dd 23:59:00"));
                 GetConsumList();
             }
             else if (lbNow.Name == "lbYesterday")
             {
                 //昨天
                 dtDate1.Value = Convert.ToDateTime(DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd 00:00:00"));
-                dtDate2.Value = Convert.ToDateTime(DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd 23:00:00"));
+                dtDate2.Value = Convert.ToDateTime(DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd 23:59:00"));
                 GetConsumList();
             }
             else if (lbNow.Name == "lbQianDay")
             {
                 //前天
                 dtDate1.Value = Convert.ToDateTime(DateTime.Now.AddDays(-2).ToString("yyyy-MM-dd 00:00:00"));
-                dtDate2.Value = Convert.ToDateTime(DateTime.Now.AddDays(-2).ToString("yyyy-MM-dd 23:00:00"));
+                dtDate2.Value = Convert.ToDateTime(DateTime.Now.AddDays(-2).ToString("yyyy-MM-dd 23:59:00"));
                 GetConsumList();
             }
             else if (lbNow.Name == "lbWeek1")
             {
                 //最近1周
                 dtDate1.Value = Convert.ToDateTime(DateTime.Now.AddDays(-7).ToString("yyyy-MM-dd 00:00:00"));
-                dtDate2.Value = Convert.ToDateTime(DateTime.Now.ToString("yyyy-MM-dd 23:00:00"));
+                dtDate2.Value = Convert.ToDateTime(DateTime.Now.ToString("yyyy-MM-dd 23:59:00"));
                 GetConsumList();
             }
             else if (lbNow.Name == "lbMonth1")
             {
                 //最近一月
                 dtDate1.Value = Convert.ToDateTime(DateTime.Now.AddMonths(-1).ToString("yyyy-MM-dd 00:00:00"));
-                dtDate2.Value = Convert.ToDateTime(DateTime.Now.ToString("yyyy-MM-dd 23:00:00"));
+                dtDate2.Value = Convert.ToDateTime(DateTime.Now.ToString("yyyy-MM-dd 23:59:00"));
                 GetConsumList();
             }
             else if (lbNow.Name == "lbMonth2")
             {
                 //本月
-                dtDate1.Value = Convert.ToDateTime(DateTime.Now.ToString("yyyy-MM-01 01:00:00"));
-                dtDate2.Value = Convert.ToDateTime(DateTime.Now.ToString("yyyy-MM-dd 23:00:00"));
+                dtDate1.Value = Convert.ToDateTime(DateTime.Now.ToString("yyyy-MM-01 00:00:00"));
+                dtDate2.Value = Convert.ToDateTime(DateTime.Now.ToString("yyyy-MM-dd 23:59:00"));
                 GetConsumList();
             }
             else if (lbNow.Name == "lbMonth3")
             {
                 //上月
-                dtDate1.Value = Convert.ToDateTime(DateTime.Now.AddMonths(-1).ToString("yyyy-MM-01 01:00:00"));
+                dtDate1.Value = Convert.ToDateTime(DateTime.Now.AddMonths(-1).ToString("yyyy-MM-01 00:00:00"));
                 // The first of this month minus one day gives the last day of last month, e.g. on
-                // 15 March the range ends on the last day of February at 23:00.
-                dtDate2.Value = Convert.ToDateTime(DateTime.Now.ToString("yyyy-MM-01 23:00:00")).AddDays(-1);
+                // 15 March the range ends on the last day of February at 23:59.
+                dtDate2.Value = Convert.ToDateTime(DateTime.Now.ToString("yyyy-MM-01 23:59:00")).AddDays(-1);
                 GetConsumList();
             }
 

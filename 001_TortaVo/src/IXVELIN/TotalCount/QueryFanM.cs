@@ -961,46 +961,45 @@ namespace TortaVo.IXVELIN.TotalCount
             if (lb.Name == "lbToDay")
             {
                 dtDate1.Value = Convert.ToDateTime(DateTime.Now.ToString("yyyy-MM-dd 00:00:00"));
-                dtDate2.Value = Convert.ToDateTime(DateTime.Now.ToString("yyyy-MM-dd 23:00:00"));
+                dtDate2.Value = Convert.ToDateTime(DateTime.Now.ToString("yyyy-MM-dd 23:59:00"));
                 GetConsumMain();
             }
             else if (lb.Name == "lbYesterday")
             {
                 dtDate1.Value = Convert.ToDateTime(DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd 00:00:00"));
-                dtDate2.Value = Convert.ToDateTime(DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd 23:00:00"));
+                dtDate2.Value = Convert.ToDateTime(DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd 23:59:00"));
                 GetConsumMain();
             }
             else if (lb.Name == "lbQianDay")
             {
                 dtDate1.Value = Convert.ToDateTime(DateTime.Now.AddDays(-2).ToString("yyyy-MM-dd 00:00:00"));
-                dtDate2.Value = Convert.ToDateTime(DateTime.Now.AddDays(-2).ToString("yyyy-MM-dd 23:00:00"));
+                dtDate2.Value = Convert.ToDateTime(DateTime.Now.AddDays(-2).ToString("yyyy-MM-dd 23:59:00"));
                 GetConsumMain();
             }
             else if (lb.Name == "lbWeek1")
             {
                 dtDate1.Value = Convert.ToDateTime(DateTime.Now.AddDays(-7).ToString("yyyy-MM-dd 00:00:00"));
-                dtDate2.Value = Convert.ToDateTime(DateTime.Now.ToString("yyyy-MM-dd 23:00:00"));
+                dtDate2.Value = Convert.ToDateTime(DateTime.Now.ToString("yyyy-MM-dd 23:59:00"));
                 GetConsumMain();
             }
             else if (lb.Name == "lbMonth1")
             {
                 dtDate1.Value = Convert.ToDateTime(DateTime.Now.AddMonths(-1).ToString("yyyy-MM-dd 00:00:00"));
-                dtDate2.Value = Convert.ToDateTime(DateTime.Now.ToString("yyyy-MM-dd 23:00:00"));
+                dtDate2.Value = Convert.ToDateTime(DateTime.Now.ToString("yyyy-MM-dd 23:59:00"));
                 GetConsumMain();
             }
             else if (lb.Name == "lbMonth2")
             {
-                // This month starts on day 1 at 01:00, not at midnight.
-                dtDate1.Value = Convert.ToDateTime(DateTime.Now.ToString("yyyy-MM-01 01:00:00"));
-                dtDate2.Value = Convert.ToDateTime(DateTime.Now.ToString("yyyy-MM-dd 23:00:00"));
+                dtDate1.Value = Convert.ToDateTime(DateTime.Now.ToString("yyyy-MM-01 00:00:00"));
+                dtDate2.Value = Convert.ToDateTime(DateTime.Now.ToString("yyyy-MM-dd 23:59:00"));
                 GetConsumMain();
             }
             else if (lb.Name == "lbMonth3")
             {
-                // Previous month: from day 1 at 01:00 to its last day at 23:00. The end is day 1
-                // of this month at 23:00 minus one day, so it works for months of 28 to 31 days.
-                dtDate1.Value = Convert.ToDateTime(DateTime.Now.AddMonths(-1).ToString("yyyy-MM-01 01:00:00"));
-                dtDate2.Value = Convert.ToDateTime(DateTime.Now.ToString("yyyy-MM-01 23:00:00")).AddDays(-1);
+                // Previous month: from day 1 at 00:00 to its last day at 23:59. The end is day 1
+                // of this month at 23:59 minus one day, so it works for months of 28 to 31 days.
+                dtDate1.Value = Convert.ToDateTime(DateTime.Now.AddMonths(-1).ToString("yyyy-MM-01 00:00:00"));
+                dtDate2.Value = Convert.ToDateTime(DateTime.Now.ToString("yyyy-MM-01 23:59:00")).AddDays(-1);
                 GetConsumMain();
             }
             // Closes the preset panel and reloads the items for whatever row is now current in the

@@ -231,8 +231,8 @@ namespace TortaVo.IXVELIN.TotalCount
         }
 
         /// <summary>
-        /// The preset ends are set to 23:00. With the :59 padding in the query, this keeps bills up
-        /// to 23:00:59 of the end day.
+        /// The preset ends are set to 23:59. With the :59 padding in the query, this keeps bills up
+        /// to 23:59:59 of the end day.
         /// </summary>
         private void label_Click(object sender, EventArgs e)
         {
@@ -240,46 +240,45 @@ namespace TortaVo.IXVELIN.TotalCount
             if (lbTemp.Name == "lbToDay")
             {
                 dtDate1.Value = Convert.ToDateTime(DateTime.Now.ToString("yyyy-MM-dd 00:00:00"));
-                dtDate2.Value = Convert.ToDateTime(DateTime.Now.ToString("yyyy-MM-dd 23:00:00"));
+                dtDate2.Value = Convert.ToDateTime(DateTime.Now.ToString("yyyy-MM-dd 23:59:00"));
                 GetConsumMain();
             }
             else if (lbTemp.Name == "lbYesterday")
             {
                 dtDate1.Value =  Convert.ToDateTime(DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd 00:00:00"));
-                dtDate2.Value =  Convert.ToDateTime(DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd 23:00:00"));
+                dtDate2.Value =  Convert.ToDateTime(DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd 23:59:00"));
                 GetConsumMain();
             }
             else if (lbTemp.Name == "lbQianDay")
             {
                 dtDate1.Value =  Convert.ToDateTime(DateTime.Now.AddDays(-2).ToString("yyyy-MM-dd 00:00:00"));
-                dtDate2.Value = Convert.ToDateTime(DateTime.Now.AddDays(-2).ToString("yyyy-MM-dd 23:00:00"));
+                dtDate2.Value = Convert.ToDateTime(DateTime.Now.AddDays(-2).ToString("yyyy-MM-dd 23:59:00"));
                 GetConsumMain();
             }
             else if (lbTemp.Name == "lbWeek1")
             {
                 dtDate1.Value =  Convert.ToDateTime(DateTime.Now.AddDays(-7).ToString("yyyy-MM-dd 00:00:00"));
-                dtDate2.Value =  Convert.ToDateTime(DateTime.Now.ToString("yyyy-MM-dd 23:00:00"));
+                dtDate2.Value =  Convert.ToDateTime(DateTime.Now.ToString("yyyy-MM-dd 23:59:00"));
                 GetConsumMain();
             }
             else if (lbTemp.Name == "lbMonth1")
             {
                 dtDate1.Value = Convert.ToDateTime(DateTime.Now.AddMonths(-1).ToString("yyyy-MM-dd 00:00:00"));
-                dtDate2.Value = Convert.ToDateTime(DateTime.Now.ToString("yyyy-MM-dd 23:00:00"));
+                dtDate2.Value = Convert.ToDateTime(DateTime.Now.ToString("yyyy-MM-dd 23:59:00"));
                 GetConsumMain();
             }
             else if (lbTemp.Name == "lbMonth2")
             {
-                // The current month starts at 01:00 on the first.
-                dtDate1.Value = Convert.ToDateTime(DateTime.Now.ToString("yyyy-MM-01 01:00:00"));
-                dtDate2.Value = Convert.ToDateTime(DateTime.Now.ToString("yyyy-MM-dd 23:00:00"));
+                dtDate1.Value = Convert.ToDateTime(DateTime.Now.ToString("yyyy-MM-01 00:00:00"));
+                dtDate2.Value = Convert.ToDateTime(DateTime.Now.ToString("yyyy-MM-dd 23:59:00"));
                 GetConsumMain();
             }
             else if (lbTemp.Name == "lbMonth3")
             {
-                dtDate1.Value = Convert.ToDateTime(DateTime.Now.AddMonths(-1).ToString("yyyy-MM-01 01:00:00"));
-                // The end is the first of the current month at 23:00, minus one day. In March this
-                // gives the last day of February at 23:00.
-                dtDate2.Value =  Convert.ToDateTime(DateTime.Now.ToString("yyyy-MM-01 23:00:00")).AddDays(-1);
+                dtDate1.Value = Convert.ToDateTime(DateTime.Now.AddMonths(-1).ToString("yyyy-MM-01 00:00:00"));
+                // The end is the first of the current month at 23:59, minus one day. In March this
+                // gives the last day of February at 23:59.
+                dtDate2.Value =  Convert.ToDateTime(DateTime.Now.ToString("yyyy-MM-01 23:59:00")).AddDays(-1);
                 GetConsumMain();
             }
             // The panel closes after any choice, and the dish grid is reloaded for whichever row

@@ -497,11 +497,11 @@ namespace TortaVo.IXVELIN.TotalCount
                     strCom = "(SELECT UserID,(SELECT UserName" + ParamInfo.LANGUAGE_FLAG + " FROM TBUserInfo WHERE UserID=TBWaiterBonus.UserID) WaiterName" +
                         ",CAST(Service AS decimal(18, 1)) Service,InputID" +
                         ",(SELECT TableID FROM TBCheckIn WHERE InputID=TBWaiterBonus.InputID) TableID" +
-                        ",(SELECT SUBSTR(EndTime,1,10) FROM TBCheckIn WHERE InputID=TBWaiterBonus.InputID) Dates" +
+                        ",(SELECT SUBSTRING(EndTime,1,10) FROM TBCheckIn WHERE InputID=TBWaiterBonus.InputID) Dates" +
                         " FROM TBWaiterBonus WHERE InputID IN (SELECT InputID FROM TBEndConsumList WHERE " +
-                        " REPLACE(REPLACE(SUBSTR(BuyTime,1,13), '-', ''), ' ', '')>='" + dtDate1.Value.ToString("yyyyMMddHH") + "'" +
+                        " REPLACE(REPLACE(SUBSTRING(BuyTime,1,13), '-', ''), ' ', '')>='" + dtDate1.Value.ToString("yyyyMMddHH") + "'" +
                         " AND " +
-                        " REPLACE(REPLACE(SUBSTR(BuyTime,1,13), '-', ''), ' ', '')<='" + dtDate2.Value.ToString("yyyyMMddHH") + "')";
+                        " REPLACE(REPLACE(SUBSTRING(BuyTime,1,13), '-', ''), ' ', '')<='" + dtDate2.Value.ToString("yyyyMMddHH") + "')";
 
                     // Index 0 is the "全部" row inserted at load time, whose value is "0". Any
                     // higher index filters on the chosen UserID. "All" still limits results to
@@ -520,8 +520,8 @@ namespace TortaVo.IXVELIN.TotalCount
                     strCom += " (SELECT InUser UserID,(SELECT UserName" + ParamInfo.LANGUAGE_FLAG + " FROM TBUserInfo WHERE UserID=TBEndConsumList.InUser) WaiterName" +
                          ",SUM(Rate*CountFlag) Service,InputID" +
                             ",(SELECT TableID FROM TBCheckIn WHERE InputID=TBEndConsumList.InputID) TableID" +
-                        ",max(BuyTime) Dates FROM TBEndConsumList where REPLACE(REPLACE(SUBSTR(BuyTime,1,13), '-', ''), ' ', '')>='" + dtDate1.Value.ToString("yyyyMMddHH") + "'" +
-                        " AND " + " REPLACE(REPLACE(SUBSTR(BuyTime,1,13), '-', ''), ' ', '')<='" + dtDate2.Value.ToString("yyyyMMddHH") + "' ";
+                        ",max(BuyTime) Dates FROM TBEndConsumList where REPLACE(REPLACE(SUBSTRING(BuyTime,1,13), '-', ''), ' ', '')>='" + dtDate1.Value.ToString("yyyyMMddHH") + "'" +
+                        " AND " + " REPLACE(REPLACE(SUBSTRING(BuyTime,1,13), '-', ''), ' ', '')<='" + dtDate2.Value.ToString("yyyyMMddHH") + "' ";
                     if (this.cmbType.SelectedIndex > 0)
                     {
                         strCom = strCom + " AND InUser='" + this.cmbType.SelectedValue.ToString().Replace("'", "''") + "' ";
@@ -728,15 +728,15 @@ namespace TortaVo.IXVELIN.TotalCount
             }
             else if (label.Name == "lbMonth2")
             {
-                // This month starts at 01:00 on the 1st, so with hour-level comparison anything
-                // bought in the 00 hour of the 1st is not included.
-                this.dtDate1.Value = Convert.ToDateTime(System.DateTime.Now.ToString("yyyy-MM-01 01:00:00"));
+                // This month starts at midnight on the 1st, so with hour-level comparison anything
+                // bought in the 00 hour of the 1st is included.
+                this.dtDate1.Value = Convert.ToDateTime(System.DateTime.Now.ToString("yyyy-MM-01 00:00:00"));
                 this.dtDate2.Value = Convert.ToDateTime(System.DateTime.Now.ToString("yyyy-MM-dd 23:00:00"));
                 this.GetConsumList();
             }
             else if (label.Name == "lbMonth3")
             {
-                this.dtDate1.Value = Convert.ToDateTime(System.DateTime.Now.AddMonths(-1).ToString("yyyy-MM-01 01:00:00"));
+                this.dtDate1.Value = Convert.ToDateTime(System.DateTime.Now.AddMonths(-1).ToString("yyyy-MM-01 00:00:00"));
                 // Last month ends at 23:00 on the 1st of this month minus one day, which is 23:00
                 // on the last day of last month. For example, in March this gives February 28 or
                 // 29.
@@ -793,9 +793,9 @@ namespace TortaVo.IXVELIN.TotalCount
                                 {
                                 }
                                 else {
-                                    // The cast expects a string value, and WaiterName is a text
+                                    // The value is drawn as text, and WaiterName is a text
                                     // column from the query or from the subtotal and total labels.
-                                    e.Graphics.DrawString((string)e.Value, e.CellStyle.Font,
+                                    e.Graphics.DrawString(e.Value.ToString(), e.CellStyle.Font,
                                             Brushes.Black, e.CellBounds.X + 2, (float)(e.CellBounds.Y + 5), StringFormat.GenericDefault);
                                 }
                             }

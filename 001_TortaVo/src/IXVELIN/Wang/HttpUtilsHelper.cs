@@ -70,37 +70,41 @@ namespace TortaVo.IXVELIN.Wang
             // Rows[0] is read without a check, so a MenuID with no row in TBMenuList throws here
             // instead of returning an error text.
             DataTable dataTable = SqlHelper.ExecuteTables("select MenuImage,IsMCount,(select ClassName0 from TBMenuClass where ClassID=TBMenuList.ClassID) ClassName,MenuName0,MenuID,OrderID,(select UnitName0 from TBUnit where UnitID=TBMenuList.UnitID) UnitName from TBMenuList where MenuID='" + (mid ?? "").Replace("'", "''") + "'");
-            // The stored photo is stretched to 480x480 and sent as Base64 inside the JSON string.
-            string lsBase64 = Convert.ToBase64String(MakeThumbnailImage(convertImg((byte[])dataTable.Rows[0]["MenuImage"])));
             String timestamp = GetTimeStamp();
-            // The signed string is the action, the token, each parameter as key=value in
-            // alphabetical key order, the timestamp and the secret. String values appear in quotes
-            // exactly as they are written into the body, so any change to a body value must be
-            // made here too.
-            String signature = sha1s("eleme.file.uploadImage" + ParamInfo.ELEME_TOKEN + "app_key=\"" + ParamInfo.ELEME_KEY + "\"image=\"" + lsBase64 + "\"timestamp=" + timestamp + ParamInfo.ELEME_SECRET).ToUpper();
-            String Json = "{";
-            Json = Json + "\"token\":\"" + ParamInfo.ELEME_TOKEN + "\",";
-            Json = Json + "\"nop\":\"1.0.0\",";
-            Json = Json + "\"metas\":{";
-            Json = Json + "\"app_key\":\"" + ParamInfo.ELEME_KEY + "\",";
-            Json = Json + "\"timestamp\":" + timestamp + "";
-            Json = Json + " },";
-            Json = Json + "\"params\":{";
-            Json = Json + "\"image\":\"" + lsBase64 + "\"";
-            Json = Json + " },";
-            Json = Json + "\"action\":\"eleme.file.uploadImage\",";
-            Json = Json + "\"id\":\"" + Guid.NewGuid().ToString() + "\",";
-            Json = Json + "\"signature\":\"" + signature + "\"";
-            Json = Json + " }";
-            // The image is uploaded first because the item update below needs the returned image
-            // hash. If the upload reports an error, t_ms stays empty and the item is updated with
-            // an empty imageHash.
-            string result = Wang.HttpUtilsHelper.HttpPost("https://open-api.shop.ele.me/api/v1", Json);
-            JObject resultJson = JObject.Parse(result);
             String t_ms = "";
-            if (resultJson["error"].ToString() == "")
+            // A dish with no stored photo uploads none and is updated with an empty imageHash.
+            if (dataTable.Rows[0]["MenuImage"] != DBNull.Value)
             {
-                t_ms = resultJson["result"].ToString();
+                // The stored photo is stretched to 480x480 and sent as Base64 inside the JSON string.
+                string lsBase64 = Convert.ToBase64String(MakeThumbnailImage(convertImg((byte[])dataTable.Rows[0]["MenuImage"])));
+                // The signed string is the action, the token, each parameter as key=value in
+                // alphabetical key order, the timestamp and the secret. String values appear in quotes
+                // exactly as they are written into the body, so any change to a body value must be
+                // made here too.
+                String signature = sha1s("eleme.file.uploadImage" + ParamInfo.ELEME_TOKEN + "app_key=\"" + ParamInfo.ELEME_KEY + "\"image=\"" + lsBase64 + "\"timestamp=" + timestamp + ParamInfo.ELEME_SECRET).ToUpper();
+                String Json = "{";
+                Json = Json + "\"token\":\"" + ParamInfo.ELEME_TOKEN + "\",";
+                Json = Json + "\"nop\":\"1.0.0\",";
+                Json = Json + "\"metas\":{";
+                Json = Json + "\"app_key\":\"" + ParamInfo.ELEME_KEY + "\",";
+                Json = Json + "\"timestamp\":" + timestamp + "";
+                Json = Json + " },";
+                Json = Json + "\"params\":{";
+                Json = Json + "\"image\":\"" + lsBase64 + "\"";
+                Json = Json + " },";
+                Json = Json + "\"action\":\"eleme.file.uploadImage\",";
+                Json = Json + "\"id\":\"" + Guid.NewGuid().ToString() + "\",";
+                Json = Json + "\"signature\":\"" + signature + "\"";
+                Json = Json + " }";
+                // The image is uploaded first because the item update below needs the returned image
+                // hash. If the upload reports an error, t_ms stays empty and the item is updated with
+                // an empty imageHash.
+                string result = Wang.HttpUtilsHelper.HttpPost("https://open-api.shop.ele.me/api/v1", Json);
+                JObject resultJson = JObject.Parse(result);
+                if (resultJson["error"].ToString() == "")
+                {
+                    t_ms = resultJson["result"].ToString();
+                }
             }
 
             // A fresh timestamp is taken because the upload round trip may have taken time, and
@@ -509,10 +513,10 @@ namespace TortaVo.IXVELIN.Wang
                 }
                 else
                 {
-                    // Dropping the last character undoes the mid + SpeckID layout written by
-                    // UpdateElemeGoods. This only recovers mid when SpeckID is a single character.
-                    // Example: mid "M12" with SpeckID "3" gives "M123", which becomes "M12".
-                    if (((JObject)specs[0])["extendCode"].ToString().Substring(0,((JObject)specs[0])["extendCode"].ToString().Length-1) == mid)
+                    // UpdateElemeGoods writes extendCode as mid + SpeckID and weight as SpeckID, so
+                    // the code is compared with mid followed by the spec's weight.
+                    // Example: mid "M12" with SpeckID "34" gives "M1234", matched as "M12" + "34".
+                    if (((JObject)specs[0])["extendCode"].ToString() == mid + ((JObject)specs[0])["weight"].ToString())
                     {
                         rt = daa;
                         break;

@@ -176,8 +176,8 @@ namespace TortaVo.IXVELIN.Wang
                 dr["MenuID21"] = "";
                 dr["MenuID22"] = "";
                 this.tbMeituan.Rows.Add(dr);
-                this.tbHaocanyin.Rows[this.gvHaocanyin.CurrentRow.Index]["MenuID11"] = "";
-                this.tbHaocanyin.Rows[this.gvHaocanyin.CurrentRow.Index]["MenuID12"] = "";
+                ((DataRowView)this.gvHaocanyin.CurrentRow.DataBoundItem).Row["MenuID11"] = "";
+                ((DataRowView)this.gvHaocanyin.CurrentRow.DataBoundItem).Row["MenuID12"] = "";
             }
         }
 
@@ -189,7 +189,7 @@ namespace TortaVo.IXVELIN.Wang
             }
             else
             {
-                if (this.tbHaocanyin.Rows[this.gvHaocanyin.CurrentRow.Index]["MenuID11"].ToString().Trim() == "")
+                if (((DataRowView)this.gvHaocanyin.CurrentRow.DataBoundItem).Row["MenuID11"].ToString().Trim() == "")
                     return;
                 DataRow dr = this.tbMeituan.NewRow();
                 dr["MenuName2"] = this.gvHaocanyin.CurrentRow.Cells["MenuName"].Value.ToString();
@@ -197,14 +197,14 @@ namespace TortaVo.IXVELIN.Wang
                 dr["MenuID21"] = this.gvHaocanyin.CurrentRow.Cells["MenuID11"].Value.ToString();
                 dr["MenuID22"] = this.gvHaocanyin.CurrentRow.Cells["MenuID12"].Value.ToString();
                 this.tbMeituan.Rows.Add(dr);
-                this.tbHaocanyin.Rows[this.gvHaocanyin.CurrentRow.Index]["MenuID11"] = "";
-                this.tbHaocanyin.Rows[this.gvHaocanyin.CurrentRow.Index]["MenuID12"] = "";
+                ((DataRowView)this.gvHaocanyin.CurrentRow.DataBoundItem).Row["MenuID11"] = "";
+                ((DataRowView)this.gvHaocanyin.CurrentRow.DataBoundItem).Row["MenuID12"] = "";
             }
         }
 
         private void btnAdd_Click(object sender, EventArgs e)
         {
-            if (this.gvMeituan.CurrentRow == null)
+            if (this.gvMeituan.CurrentRow == null || this.gvHaocanyin.CurrentRow == null)
             {
                 return;
             }
@@ -212,8 +212,11 @@ namespace TortaVo.IXVELIN.Wang
             {
                 if (this.gvMeituan.Rows[this.gvMeituan.CurrentRow.Index].Cells["MenuID21"].Value.ToString().Trim() == "")
                     return;
-                this.tbHaocanyin.Rows[this.gvHaocanyin.CurrentRow.Index]["MenuID11"] = this.gvMeituan.CurrentRow.Cells["MenuID21"].Value.ToString();
-                this.tbHaocanyin.Rows[this.gvHaocanyin.CurrentRow.Index]["MenuID12"] = this.gvMeituan.CurrentRow.Cells["MenuID22"].Value.ToString();
+                //已有映射的菜品须先取消映射
+                if (this.gvHaocanyin.CurrentRow.Cells["MenuID11"].Value.ToString().Trim() != "")
+                    return;
+                ((DataRowView)this.gvHaocanyin.CurrentRow.DataBoundItem).Row["MenuID11"] = this.gvMeituan.CurrentRow.Cells["MenuID21"].Value.ToString();
+                ((DataRowView)this.gvHaocanyin.CurrentRow.DataBoundItem).Row["MenuID12"] = this.gvMeituan.CurrentRow.Cells["MenuID22"].Value.ToString();
                 ((DataRowView)this.gvMeituan.CurrentRow.DataBoundItem).Delete();
             }
         }
@@ -323,29 +326,32 @@ namespace TortaVo.IXVELIN.Wang
             string pan = "";
             string dishList = "";
             DataTable dt = SqlHelper.ExecuteTables("select MenuImage,IsMCount,(select ClassName0 from TBMenuClass where ClassID=TBMenuList.ClassID) ClassName,MenuName0,MenuID,OrderID,(select UnitName0 from TBUnit where UnitID=TBMenuList.UnitID) UnitName from TBMenuList where MenuID='" + mid.Replace("'", "''") + "'");
-            //先保存图片
-            FileStream fs = new FileStream(Application.StartupPath + "\\TempImage\\" + ParamInfo.VPN_ID +
-                dt.Rows[0]["MenuID"].ToString() + ".jpg", FileMode.OpenOrCreate, FileAccess.Write);
-            fs.Write((Byte[])dt.Rows[0]["MenuImage"], 0, ((Byte[])dt.Rows[0]["MenuImage"]).Length);
-            fs.Close();
-
-            string pic = ParamInfo.VPN_ID + dt.Rows[0]["MenuID"].ToString() + ".jpg";
-
-            pan = this.sha1s(ParamInfo.MEITUAN_KEY + "appAuthToken" + ParamInfo.MEITUAN_WAIMAI + "charsetUTF-8ePoiId" +
-                ParamInfo.VPN_ID + "imageName" + ParamInfo.VPN_ID + pic + "timestamp" + timeStamp).ToLower();
-
-            //开始上传图片
-            string url = "http://api.open.cater.meituan.com/waimai/image/upload?appAuthToken=" + ParamInfo.MEITUAN_WAIMAI +
-                "&timestamp=" + timeStamp + "&charset=UTF-8&sign=" + pan +
-                "&ePoiId=bdf&imageName=" + ParamInfo.VPN_ID + pic;
-            //上传
-            WebClient client = new WebClient();
-            client.Headers.Add("Content-Type", "application/octet-stream");
-            Byte[] bytes = client.UploadFile(url, "POST", Application.StartupPath + "\\TempImage\\" + ParamInfo.VPN_ID +
-                dt.Rows[0]["MenuID"].ToString() + ".jpg");
             string content = "";
-            content = Encoding.UTF8.GetString(bytes);
-            content = content.Substring(content.IndexOf(":\"") + 2).Replace("\"}", "");
+            if (dt.Rows[0]["MenuImage"] != DBNull.Value)
+            {
+                //先保存图片
+                FileStream fs = new FileStream(Application.StartupPath + "\\TempImage\\" + ParamInfo.VPN_ID +
+                    dt.Rows[0]["MenuID"].ToString() + ".jpg", FileMode.OpenOrCreate, FileAccess.Write);
+                fs.Write((Byte[])dt.Rows[0]["MenuImage"], 0, ((Byte[])dt.Rows[0]["MenuImage"]).Length);
+                fs.Close();
+
+                string pic = ParamInfo.VPN_ID + dt.Rows[0]["MenuID"].ToString() + ".jpg";
+
+                pan = this.sha1s(ParamInfo.MEITUAN_KEY + "appAuthToken" + ParamInfo.MEITUAN_WAIMAI + "charsetUTF-8ePoiId" +
+                    ParamInfo.VPN_ID + "imageName" + ParamInfo.VPN_ID + pic + "timestamp" + timeStamp).ToLower();
+
+                //开始上传图片
+                string url = "http://api.open.cater.meituan.com/waimai/image/upload?appAuthToken=" + ParamInfo.MEITUAN_WAIMAI +
+                    "&timestamp=" + timeStamp + "&charset=UTF-8&sign=" + pan +
+                    "&ePoiId=" + ParamInfo.VPN_ID + "&imageName=" + ParamInfo.VPN_ID + pic;
+                //上传
+                WebClient client = new WebClient();
+                client.Headers.Add("Content-Type", "application/octet-stream");
+                Byte[] bytes = client.UploadFile(url, "POST", Application.StartupPath + "\\TempImage\\" + ParamInfo.VPN_ID +
+                    dt.Rows[0]["MenuID"].ToString() + ".jpg");
+                content = Encoding.UTF8.GetString(bytes);
+                content = content.Substring(content.IndexOf(":\"") + 2).Replace("\"}", "");
+            }
 
             //构造参数
             dishList = "[\n";

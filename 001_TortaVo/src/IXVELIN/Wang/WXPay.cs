@@ -123,7 +123,7 @@ namespace TortaVo.IXVELIN.Wang {
                     if (result.Trim() == "SUCCESS") {
                         MessageBox.Show("申请转帐成功，请留意查看微信管理员的微信");
                     } else if (result.Trim() == "ERROR") {
-                        MessageBox.Show("申请转帐成功，请留意查看微信管理员的微信1");
+                        MessageBox.Show("申请转帐失败，请与开发商联系， 电话：" + ConfigurationSettings.AppSettings.Get("SEVICE_TEL").ToString());
                     } else {
                         MessageBox.Show("申请转帐失败，请与开发商联系， 电话：" + ConfigurationSettings.AppSettings.Get("SEVICE_TEL").ToString());
                     }

@@ -56,6 +56,7 @@ namespace TortaVo.OBRILIO
                 {
                     using (GPTransaction tran = new GPTransaction(conn))//开启事务
                     {
+                        bool committed = false;
                         try
                         {
                             decimal IsService = 0;//随意菜合计
@@ -129,7 +130,7 @@ namespace TortaVo.OBRILIO
                                 {
                                     if (a == dt.Rows.Count - 1)
                                     {
-                                        if (Convert.ToDateTime(strTime.ToString("yyyy-MM-dd ") + dt.Rows[a]["StartTime"].ToString().Substring(0, 2) + ":" + dt.Rows[a]["StartTime"].ToString().Substring(2, 2) + ":00") <= strTime)
+                                        if (Convert.ToDateTime(strTime.ToString("yyyy-MM-dd ") + dt.Rows[a]["StartTime"].ToString().Substring(0, 2) + ":" + dt.Rows[a]["StartTime"].ToString().Substring(2, 2) + ":00") <= strTime || strTime < Convert.ToDateTime(strTime.ToString("yyyy-MM-dd ") + dt.Rows[0]["StartTime"].ToString().Substring(0, 2) + ":" + dt.Rows[0]["StartTime"].ToString().Substring(2, 2) + ":00"))
                                         {
                                             if (strTime < Convert.ToDateTime(strTime.AddDays(1).ToString("yyyy-MM-dd ") + dt.Rows[0]["StartTime"].ToString().Substring(0, 2) + ":" + dt.Rows[0]["StartTime"].ToString().Substring(2, 2) + ":00"))
                                             {
@@ -472,6 +473,7 @@ namespace TortaVo.OBRILIO
                             strCom = "UPDATE TBTableList SET TableState=2,Amount=Amount+" + txtPriceY.Text + ",CheckInTime='" + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "' WHERE TableID=@TableID";
                             SqlHelper.ExecuteNonQuery(tran, strCom, param);
                             tran.Commit();
+                            committed = true;
                             if ((flg == 3 || flg == 4) && data != "")
                             {
                                 NameValueCollection map = new NameValueCollection();
@@ -532,8 +534,12 @@ namespace TortaVo.OBRILIO
                         }
                         catch (Exception ex)
                         {
-                            tran.Rollback();
-                            throw ex;
+                            if (!committed)
+                            {
+                                tran.Rollback();
+                                throw ex;
+                            }
+                            MessageBox.Show(ex.Message);
                         }
                     }
                 }

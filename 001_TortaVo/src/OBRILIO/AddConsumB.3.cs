@@ -218,6 +218,7 @@ namespace TortaVo.OBRILIO
                         {
                             dbTrans.Rollback();
                             MessageBox.Show(ex.Message);
+                            return;
                         }
                     }
                 }
@@ -558,9 +559,11 @@ namespace TortaVo.OBRILIO
 
         private void txtPriceF_TextChanged(object sender, EventArgs e)
         {
-            // Change is received minus due, to one decimal, e.g. 100 - 86.5 gives 13.5. Both boxes
-            // must hold numbers or Convert throws.
-            txtPriceL.Text = Convert.ToDecimal(Convert.ToDecimal(this.txtPriceF.Text) - Convert.ToDecimal(this.txtPriceY.Text)).ToString("0.0");
+            // Change is received minus due, to one decimal, e.g. 100 - 86.5 gives 13.5. It is
+            // updated only when both boxes hold numbers.
+            decimal priceF, priceY;
+            if (decimal.TryParse(this.txtPriceF.Text, out priceF) && decimal.TryParse(this.txtPriceY.Text, out priceY))
+                txtPriceL.Text = (priceF - priceY).ToString("0.0");
             // The customer display is updated only when one is configured and strFlag is 0.
             if (TortaVo.Common.Function.ParamInfo.KEXIAN != "0" && strFlag==0)
             {

@@ -516,6 +516,7 @@ namespace TortaVo.OBRILIO
                         DataTable dtDIS = SqlHelper.ExecuteTables(strCom);
                         if (dtDIS.Rows.Count > 0)
                         {
+                            bool isValid = true;
                             //优惠类型(0总折，1周折，2期间折,...)
                             if (dtDIS.Rows[0]["DiscountFlag"].ToString() == "0")
                             {
@@ -524,26 +525,25 @@ namespace TortaVo.OBRILIO
                             else if (dtDIS.Rows[0]["DiscountFlag"].ToString() == "1")
                             {
                                 // 周折
-                                if (dtDIS.Rows[0][DateTime.Now.DayOfWeek.ToString()].ToString() == "0") return;
+                                if (dtDIS.Rows[0][DateTime.Now.DayOfWeek.ToString()].ToString() == "0") isValid = false;
                             }
                             else if (dtDIS.Rows[0]["DiscountFlag"].ToString() == "2")
                             {
                                 // 期间折
                                 if (Convert.ToInt32(DateTime.Now.ToString("MMdd")) < Convert.ToInt32(dtDIS.Rows[0]["StrDate"].ToString()) ||
                                    Convert.ToInt32(DateTime.Now.ToString("MMdd")) > Convert.ToInt32(dtDIS.Rows[0]["EndDate"].ToString()))
-                                    return;
+                                    isValid = false;
                             }
                             else
                             {
-                                // Unknown discount kinds also leave the undiscounted totals and
-                                // skip rounding.
-                                return;
+                                // Unknown discount kinds also leave the undiscounted totals.
+                                isValid = false;
                             }
                             //优惠类型为(0总折，1周折，2期间折)
                             strCom = "SELECT ClassID,DiscountValue FROM TBDiscountRange WHERE DiscountID=" + discountID.ToString();
                             DataTable dtDIS1 = SqlHelper.ExecuteTables(strCom);
                             DataRow[] drDis;
-                            for (int i = 0; i < gvConsum.Rows.Count; i++)
+                            for (int i = 0; isValid && i < gvConsum.Rows.Count; i++)
                             {
                                 //优惠菜品，菜品价格为折扣价
                                 if (gvConsum.Rows[i].Cells["IsDiscount"].Value.ToString() == "1")

@@ -1424,6 +1424,7 @@ namespace TortaVo.OBRILIO
         private string state_ = "";
         private int strFlag = 0;
         private int cMenuFlag = 0;
+        private bool saveFailed = false;
         
         #endregion
         #region 构造函数
@@ -1559,6 +1560,10 @@ namespace TortaVo.OBRILIO
                 }
 
                 gvConsum.DataSource = dtConsum;
+                foreach (DataGridViewColumn col in gvConsum.Columns)
+                {
+                    col.SortMode = DataGridViewColumnSortMode.NotSortable;
+                }
 
                 decimal Price = new decimal(0);
                 for (int i = 0; i < dtConsum.Rows.Count; i++)
@@ -3158,12 +3163,14 @@ namespace TortaVo.OBRILIO
                         txtNoP.Select(0, txtNoP.Text.Length);
                         return;
                     }
+                    txtPrice.Text = Convert.ToDecimal(Convert.ToDecimal(txtPrice.Text) - Convert.ToDecimal(gvConsum.SelectedRows[0].Cells["SPrice"].Value.ToString()) * Convert.ToDecimal(gvConsum.SelectedRows[0].Cells["Counts"].Value.ToString())).ToString("0.0");
                     if (gvConsum.SelectedRows[0].Cells["BuyFlag"].Value.ToString() == "1")
                     {
                         dtConsum.Rows[gvConsum.SelectedRows[0].Index]["BuyFlag"] = "14";
                         dtConsum.Rows[gvConsum.SelectedRows[0].Index]["InFlag"] = "3";
                         dtConsum.Rows[gvConsum.SelectedRows[0].Index]["TargetID"] = inputIDT.ToString();
                         dtConsum.Rows[gvConsum.SelectedRows[0].Index]["BuyFlagName"] = "预转";
+                        dtConsum.Rows[gvConsum.SelectedRows[0].Index]["Price"] = "0";
                     }
                     else if (gvConsum.SelectedRows[0].Cells["BuyFlag"].Value.ToString() == "5")
                     {
@@ -3171,6 +3178,7 @@ namespace TortaVo.OBRILIO
                         dtConsum.Rows[gvConsum.SelectedRows[0].Index]["InFlag"] = "3";
                         dtConsum.Rows[gvConsum.SelectedRows[0].Index]["TargetID"] = inputIDT.ToString();
                         dtConsum.Rows[gvConsum.SelectedRows[0].Index]["BuyFlagName"] = "预转";
+                        dtConsum.Rows[gvConsum.SelectedRows[0].Index]["Price"] = "0";
                     }
                 }
                 pnlNum.Visible = false;
@@ -3193,6 +3201,7 @@ namespace TortaVo.OBRILIO
             #region  新增消费
             try
             {
+                saveFailed = false;
                 inTime = gf.GetServerTime();
                 inputID = "";
                 orderNum = 0;
@@ -3267,6 +3276,7 @@ namespace TortaVo.OBRILIO
             }
             catch (Exception ex)
             {
+                saveFailed = true;
                 MessageBox.Show(ex.Message);
             }
             #endregion
@@ -3309,7 +3319,7 @@ namespace TortaVo.OBRILIO
 
                                 if (orderNoBefore != "")
                                 {
-                                    SqlHelper.ExecuteNonQuery(dbTrans, "update TBConsumList set BuyFlag=3,CountFlag=0,Memos=@Memos,UpState=0 where InputID=@InputID and OrderNo=" + dtConsumList.Rows[0]["OrderNo"].ToString(), GetMemoParams(memos, inputID));
+                                    SqlHelper.ExecuteNonQuery(dbTrans, "update TBConsumList set BuyFlag=3,CountFlag=0,Memos=@Memos,UpState=0 where InputID=@InputID and OrderNo=" + drsTemp[0]["OrderNo"].ToString(), GetMemoParams(memos, inputID));
 
                                 }
                                 else
@@ -3325,7 +3335,7 @@ namespace TortaVo.OBRILIO
 
                                 if (orderNoBefore != "")
                                 {
-                                    SqlHelper.ExecuteNonQuery(dbTrans, "update TBConsumList set Counts='" + counts + "',BuyFlag=3,CountFlag=0,Memos=@Memos,UpState=0 where InputID=@InputID and OrderNo=" + dtConsumList.Rows[0]["OrderNo"].ToString(), GetMemoParams(memos, inputID));
+                                    SqlHelper.ExecuteNonQuery(dbTrans, "update TBConsumList set Counts='" + counts + "',BuyFlag=3,CountFlag=0,Memos=@Memos,UpState=0 where InputID=@InputID and OrderNo=" + drsTemp[0]["OrderNo"].ToString(), GetMemoParams(memos, inputID));
 
                                 }
                                 else
@@ -3681,6 +3691,10 @@ namespace TortaVo.OBRILIO
                 return;
             }
             AddConsums();
+            if (saveFailed)
+            {
+                return;
+            }
             DialogResult = DialogResult.No;
             this.Close();
 
@@ -3720,7 +3734,7 @@ namespace TortaVo.OBRILIO
                     txtNum.Select(0, txtNum.Text.Length);
                     return true;
                 case Keys.F4:
-                    this.CheckAddConsum();
+                    btnOK_Click(btnOK, EventArgs.Empty);
                     return true;
                 case Keys.F5:
                     if (ParamInfo.CHENG_PORT == "0")
@@ -3744,8 +3758,7 @@ namespace TortaVo.OBRILIO
                     }
                     return true;
                 case Keys.F6:
-                    DialogResult = DialogResult.No;
-                    this.Close();
+                    imageButton1_Click(imageButton1, EventArgs.Empty);
                     return true;
                 case Keys.F9:
                     this.AddConsums();

@@ -1319,9 +1319,9 @@ namespace TortaVo.OBRILIO
                 {
                     return;
                 }
-                // Double-clicks on columns 2 and 4 are ignored. Any other cell removes the whole
+                // Double-clicks on columns 1 and 3 are ignored. Any other cell removes the whole
                 // dish row.
-                if (e.ColumnIndex == 2 || e.ColumnIndex == 4)
+                if (e.ColumnIndex == 1 || e.ColumnIndex == 3)
                 {
                     return;
                 }
@@ -1371,7 +1371,6 @@ namespace TortaVo.OBRILIO
                     drm["ClassID"] = ss[3];
                     TB_MENU.Rows.Add(drm);
                 }
-                txtCounts.Text = "";
                 txtCounts.Focus();
             }
             catch (Exception ee)

@@ -285,7 +285,7 @@ namespace TortaVo.OBRILIO
                             // to the first period's start. The right-hand bound is always a day
                             // ahead, so the effective test is start <= now. The loop does not
                             // break, so the latest period whose start has passed wins. Before the
-                            // first start, the default "1" set above is kept.
+                            // first start, the last period, begun the day before, is taken.
                             for (int i = 0; i < dt1.Rows.Count; i++)
                             {
                                 if (i == dt1.Rows.Count - 1)
@@ -294,6 +294,9 @@ namespace TortaVo.OBRILIO
                                         + dt1.Rows[i]["StartTime"].ToString().Substring(0, 2) + ":"
                                         + dt1.Rows[i]["StartTime"].ToString().Substring(2, 2) + ":00") <= dt
                                         && dt < Convert.ToDateTime(dt.AddDays(1).ToString("yyyy-MM-dd ")
+                                        + dt1.Rows[0]["StartTime"].ToString().Substring(0, 2) + ":"
+                                        + dt1.Rows[0]["StartTime"].ToString().Substring(2, 2) + ":00")
+                                        || dt < Convert.ToDateTime(dt.ToString("yyyy-MM-dd ")
                                         + dt1.Rows[0]["StartTime"].ToString().Substring(0, 2) + ":"
                                         + dt1.Rows[0]["StartTime"].ToString().Substring(2, 2) + ":00"))
                                     {
@@ -458,6 +461,7 @@ namespace TortaVo.OBRILIO
                     catch (Exception err)
                     {
                         dbTrans.Rollback();
+                        DialogResult = DialogResult.None;
                         throw err;
                     }
                 }

@@ -25,6 +25,7 @@ namespace TortaVo.OBRILIO
                 {
                     return;
                 }
+                txtCompanyGZ.Tag = "";
                 // Blank or whitespace-only input hides the list instead of querying with an empty
                 // pattern, which would match every active company.
                 if (txtCompanyGZ.Text.Trim() == "")

@@ -204,20 +204,24 @@ namespace TortaVo.OBRILIO
                             else
                             {
                                 // When more than one row matches, the last match overwrites the
-                                // earlier ones. When none matches, the "1" set above stays.
+                                // earlier ones.
                                 for (int i = 0; i < dataTable1.Rows.Count; i++)
                                 {
                                     if (i == (dataTable1.Rows.Count - 1))
                                     {
                                         // Last shift: from its start today up to the first shift's
                                         // start tomorrow. For shifts at 0800 and 1600, this window
-                                        // runs from 1600 today to 0800 tomorrow.
+                                        // runs from 1600 today to 0800 tomorrow. A close before
+                                        // the first shift's start today also falls in it.
                                         if ((Convert.ToDateTime(date.ToString("yyyy-MM-dd ") +
                                             dataTable1.Rows[i]["StartTime"].ToString().Substring(0, 2) + ":" +
                                             dataTable1.Rows[i]["StartTime"].ToString().Substring(2, 2) + ":00") <= date &&
                                             (date < Convert.ToDateTime(date.AddDays(1).ToString("yyyy-MM-dd ") +
                                             dataTable1.Rows[0]["StartTime"].ToString().Substring(0, 2) + ":" +
-                                            dataTable1.Rows[0]["StartTime"].ToString().Substring(2, 2) + ":00"))))
+                                            dataTable1.Rows[0]["StartTime"].ToString().Substring(2, 2) + ":00"))) ||
+                                            date < Convert.ToDateTime(date.ToString("yyyy-MM-dd ") +
+                                            dataTable1.Rows[0]["StartTime"].ToString().Substring(0, 2) + ":" +
+                                            dataTable1.Rows[0]["StartTime"].ToString().Substring(2, 2) + ":00"))
                                         {
                                             param[10] = new GPParameter("@StrOrderID", dataTable1.Rows[i]["OrderID"].ToString());
                                         }
@@ -381,7 +385,10 @@ namespace TortaVo.OBRILIO
                                             dataTable1.Rows[i]["StartTime"].ToString().Substring(2, 2) + ":00") <= date &&
                                             (date < Convert.ToDateTime(date.AddDays(1).ToString("yyyy-MM-dd ") +
                                             dataTable1.Rows[0]["StartTime"].ToString().Substring(0, 2) + ":" +
-                                            dataTable1.Rows[0]["StartTime"].ToString().Substring(2, 2) + ":00"))))
+                                            dataTable1.Rows[0]["StartTime"].ToString().Substring(2, 2) + ":00"))) ||
+                                            date < Convert.ToDateTime(date.ToString("yyyy-MM-dd ") +
+                                            dataTable1.Rows[0]["StartTime"].ToString().Substring(0, 2) + ":" +
+                                            dataTable1.Rows[0]["StartTime"].ToString().Substring(2, 2) + ":00"))
                                         {
                                             param[43] = new GPParameter("@EndOrderID", dataTable1.Rows[i]["OrderID"].ToString());
                                         }

@@ -470,11 +470,11 @@ namespace TortaVo.OBRILIO
                 //计算 
                 decimal dAll = 0;
                 decimal dzeng = 0;
-                // The total is taken from dt's Price column after the discount pass has written to
-                // the grid cells.
+                // The total is taken from dt's standard price times count, so the discount pass
+                // written to the grid cells is taken off only once through txtSale.
                 for (int i = 0; i < dt.Rows.Count; i++)
                 {
-                    // Every row's Price is added to the total whatever its flag. Gifted rows (flag
+                    // Every row's standard amount is added to the total whatever its flag. Gifted rows (flag
                     // "3") are then taken off again through dzeng in the amount due.
                     if (dt.Rows[i]["BuyFlag"].ToString().Trim() == "1" || dt.Rows[i]["BuyFlag"].ToString().Trim() == "5")
                     {
@@ -489,7 +489,7 @@ namespace TortaVo.OBRILIO
                     {
                         gvConsum.Rows[i].DefaultCellStyle.ForeColor = Color.Red; //红色(退菜)
                     }
-                    dAll += Convert.ToDecimal(dt.Rows[i]["Price"].ToString().Trim());
+                    dAll += Convert.ToDecimal(dt.Rows[i]["SPrice"].ToString().Trim()) * Convert.ToDecimal(dt.Rows[i]["Counts"].ToString().Trim());
                 }
                 txtPrice.Text = dAll.ToString("0.0");
                 // Amount due is the dish total plus service, minus the scheme discount and the
@@ -620,12 +620,8 @@ namespace TortaVo.OBRILIO
         private void ZhaoLing()
         {
             decimal dRecevial = 0;
-            // A blank received amount counts as zero. Non-numeric text still makes
-            // Convert.ToDecimal throw.
-            if (txtPriceF.Text.Trim() != "")
-            {
-                dRecevial = Convert.ToDecimal(txtPriceF.Text);
-            }
+            // A blank or partly typed received amount, such as "-" or ".", counts as zero.
+            decimal.TryParse(txtPriceF.Text, out dRecevial);
             // All tender sources plus the deposit, minus the amount due. Each label must hold a
             // decimal string, or Convert.ToDecimal throws.
             txtPriceL.Text = Convert.ToDecimal(dRecevial + Convert.ToDecimal(txtDeposit.Text) + Convert.ToDecimal(txtCard.Text) + Convert.ToDecimal(txtCoupon.Text) + Convert.ToDecimal(txtBank.Text) + Convert.ToDecimal(txtGua.Text) + Convert.ToDecimal(txtSy.Text) - Convert.ToDecimal(txtPriceY.Text)).ToString("0.0");

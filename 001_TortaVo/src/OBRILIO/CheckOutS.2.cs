@@ -68,7 +68,7 @@ namespace TortaVo.OBRILIO
                 this.btnFind.Tag = this.txtDisCount.Text;
                 this.txtDisCount.Tag = dt.Rows[0]["IsDiscount"].ToString();
                 this.txtDisCount.Text = "";
-                this.cmbDisCount.SelectedIndex = Convert.ToInt32(dt.Rows[0]["IsDiscount"].ToString());
+                this.cmbDisCount.SelectedValue = dt.Rows[0]["IsDiscount"];
                 this.txtName.Text = dt.Rows[0]["MenberName"].ToString();
                 this.txtName.Tag = dt.Rows[0]["MenberID"].ToString();
                 this.txtPoint.Text = dt.Rows[0]["Point"].ToString();
@@ -149,6 +149,7 @@ namespace TortaVo.OBRILIO
                         dt = SqlHelper.ExecuteTables(this.strCom);
                         if (dt.Rows.Count > 0)
                         {
+                            bool valid = true;
                             if (dt.Rows[0]["DiscountFlag"].ToString() == "0")
                             {
                             }
@@ -156,23 +157,23 @@ namespace TortaVo.OBRILIO
                             {
                                 if (dt.Rows[0][DateTime.Now.DayOfWeek.ToString()].ToString() == "0")
                                 {
-                                    return;
+                                    valid = false;
                                 }
                             }
                             else if (dt.Rows[0]["DiscountFlag"].ToString() == "2")
                             {
                                 if (Convert.ToInt32(DateTime.Now.ToString("MMdd")) < Convert.ToInt32(dt.Rows[0]["StrDate"].ToString()) || Convert.ToInt32(DateTime.Now.ToString("MMdd")) > Convert.ToInt32(dt.Rows[0]["EndDate"].ToString()))
                                 {
-                                    return;
+                                    valid = false;
                                 }
                             }
                             else
                             {
-                                return;
+                                valid = false;
                             }
                             this.strCom = "SELECT ClassID,DiscountValue FROM TBDiscountRange WHERE DiscountID=" + this.cmbDisCount.SelectedValue.ToString();
                             DataTable mydt = SqlHelper.ExecuteTables(this.strCom);
-                            for (int i = 0; i < this.gvConsum.Rows.Count; i++)
+                            for (int i = 0; valid && i < this.gvConsum.Rows.Count; i++)
                             {
                                 if (gvConsum.Rows[i].Cells["IsDiscount"].Value.ToString() == "1")
                                 {
@@ -189,6 +190,7 @@ namespace TortaVo.OBRILIO
                     }
                 }
                 this.txtSale.Text = zkPrice.ToString("0.0");
+                sswrL = 0;
                 this.memPrice = memPrice.ToString("0.0");
                 if (Convert.ToDecimal(this.txtPrice.Text) > Convert.ToDecimal(Convert.ToDecimal(this.txtMin.Text)))
                 {
@@ -210,11 +212,10 @@ namespace TortaVo.OBRILIO
 
         private void ZhaoLing()
         {
+            this.txtSale.Text = Convert.ToDecimal(Convert.ToDecimal(this.txtSale.Text) - sswrL).ToString("0.0");
+            this.txtPriceY.Text = Convert.ToDecimal(Convert.ToDecimal(this.txtPriceY.Text) + sswrL).ToString("0.0");
             decimal priceF = 0;
-            if (this.txtPriceF.Text.Trim() != "")
-            {
-                priceF = Convert.ToDecimal(this.txtPriceF.Text);
-            }
+            decimal.TryParse(this.txtPriceF.Text, out priceF);
             this.txtPriceL.Text = Convert.ToDecimal(priceF + Convert.ToDecimal(this.txtDeposit.Text) + Convert.ToDecimal(this.txtCard.Text) + Convert.ToDecimal(this.txtCoupon.Text)+ Convert.ToDecimal(this.txtGua.Text) + Convert.ToDecimal(this.txtSy.Text)-Convert.ToDecimal(this.txtPriceY.Text)).ToString("0.0");
             this.txtPriceL.Text = Convert.ToDecimal(Convert.ToDecimal(this.txtPriceL.Text) * -1).ToString("0.0");
             sswrL = Convert.ToDecimal(this.txtPriceL.Text);
@@ -527,7 +528,7 @@ namespace TortaVo.OBRILIO
                     this.btnFind.Tag = this.txtCardCC.Text;
                     this.txtDisCount.Tag = dt.Rows[0]["IsDiscount"].ToString();
                     this.txtDisCount.Text = "";
-                    this.cmbDisCount.SelectedIndex = Convert.ToInt32(dt.Rows[0]["IsDiscount"].ToString());
+                    this.cmbDisCount.SelectedValue = dt.Rows[0]["IsDiscount"];
                     this.txtName.Text = dt.Rows[0]["MenberName"].ToString();
                     this.txtName.Tag = dt.Rows[0]["MenberID"].ToString();
                     this.txtPoint.Text = dt.Rows[0]["Point"].ToString();

@@ -148,6 +148,7 @@ namespace TortaVo.OBRILIO
                 {
                     return;
                 }
+                this.txtCompanyGZ.Tag = "";
                 if (this.txtCompanyGZ.Text.Trim() == "")
                 {
                     // Empty text hides the list instead of running a query that would match every
@@ -678,7 +679,7 @@ namespace TortaVo.OBRILIO
             this.pnlWX.Size = new Size(512, 320);
             this.pnlWX.Visible = true;
             this.txtTM.Text = "";
-            this.WXYS.Text = this.txtPriceY.Text;
+            this.WXYS.Text = Zhifu();
             this.WXZF.Text = this.WXYS.Text;
             this.WXZF.Enabled = true;
             this.WXZF.Focus();

@@ -165,8 +165,16 @@ namespace TortaVo.OBRILIO
                                     drCur["NUM"] = Convert.ToDecimal(Convert.ToDecimal(drCur["NUM"]) + Convert.ToDecimal(dttemp.Rows[j]["CountFlag"]) * Convert.ToDecimal(dttemp.Rows[j]["Counts"])).ToString("0.0");
                                 }
                             }
+                            bool listed = false;
+                            for (int k = 0; k < i; k++)
+                            {
+                                if (gvConsum.Rows[k].Cells["BuyFlag"].Value.ToString() != "3" && gvConsum.Rows[k].Cells["MenuID"].Value.ToString() == gvConsum.Rows[i].Cells["MenuID"].Value.ToString())
+                                {
+                                    listed = true;
+                                }
+                            }
                             // Dishes whose net count is zero or below are left off the slip.
-                            if (Convert.ToDecimal(drCur["NUM"]) > 0)
+                            if (!listed && Convert.ToDecimal(drCur["NUM"]) > 0)
                             {
                                 drCur["PC"] = Convert.ToDecimal(Convert.ToDecimal(gvConsum.Rows[i].Cells["SPrice"].Value) * Convert.ToDecimal(drCur["NUM"])).ToString("0.0");
                                 // NUM must stay numeric until PC is computed from it; only then is

@@ -186,6 +186,7 @@ namespace TortaVo.OBRILIO
                 using (TortaVo.Common.Function.GPConnection mycon = new TortaVo.Common.Function.GPConnection())
                 using (TortaVo.Common.Function.GPTransaction tran = new TortaVo.Common.Function.GPTransaction(mycon))
                 {
+                    bool committed = false;
                     try
                     {
                         // For a final checkout, the items are copied into the end-consumption list
@@ -887,7 +888,10 @@ namespace TortaVo.OBRILIO
                                             // the next day.
                                             if (Convert.ToDateTime(time.ToString("yyyy-MM-dd ") +
                                                 dt.Rows[i]["StartTime"].ToString().Substring(0, 2) + ":" +
-                                                dt.Rows[i]["StartTime"].ToString().Substring(2, 2) + ":00") <= time)
+                                                dt.Rows[i]["StartTime"].ToString().Substring(2, 2) + ":00") <= time ||
+                                                time < Convert.ToDateTime(time.ToString("yyyy-MM-dd ") +
+                                                dt.Rows[0]["StartTime"].ToString().Substring(0, 2) + ":" +
+                                                dt.Rows[0]["StartTime"].ToString().Substring(2, 2) + ":00"))
                                             {
                                                 if (time <
                                                     Convert.ToDateTime(time.AddDays(1).ToString("yyyy-MM-dd ") +
@@ -996,7 +1000,10 @@ namespace TortaVo.OBRILIO
                                         {
                                             if (Convert.ToDateTime(time.ToString("yyyy-MM-dd ") +
                                                 dt.Rows[i]["StartTime"].ToString().Substring(0, 2) + ":" +
-                                                dt.Rows[i]["StartTime"].ToString().Substring(2, 2) + ":00") <= time)
+                                                dt.Rows[i]["StartTime"].ToString().Substring(2, 2) + ":00") <= time ||
+                                                time < Convert.ToDateTime(time.ToString("yyyy-MM-dd ") +
+                                                dt.Rows[0]["StartTime"].ToString().Substring(0, 2) + ":" +
+                                                dt.Rows[0]["StartTime"].ToString().Substring(2, 2) + ":00"))
                                             {
                                                 if (time <
                                                     Convert.ToDateTime(time.AddDays(1).ToString("yyyy-MM-dd ") +
@@ -1086,6 +1093,7 @@ namespace TortaVo.OBRILIO
                         // write all happen after commit, so these remote steps are not part of the
                         // transaction.
                         tran.Commit();
+                        committed = true;
                         if (menberID != "" && (rdoCC.Checked || rdoJF.Checked))
                         {
                             // This expects the member row to exist.
@@ -1136,10 +1144,18 @@ namespace TortaVo.OBRILIO
                     }
                     catch (Exception ex)
                     {
-                        // Any failure undoes every write in the transaction and is then passed to
-                        // the caller.
-                        tran.Rollback();
-                        throw ex;
+                        // Any failure before commit undoes every write in the transaction and is
+                        // then passed to the caller. A failure after commit is only reported,
+                        // because the data is already saved.
+                        if (committed)
+                        {
+                            this.ShowMsg(ex.Message);
+                        }
+                        else
+                        {
+                            tran.Rollback();
+                            throw ex;
+                        }
                     }
                 }
 
@@ -1184,8 +1200,8 @@ namespace TortaVo.OBRILIO
                     TortaVo.Common.Function.RawPrinterHelper.SendStringToPrinter(spName, order);
                 }
                
-                // The form closes only when every step succeeded. Errors are rethrown to the
-                // caller with the form still open.
+                // A failed remote step after the commit is only reported above. Any other error
+                // is rethrown to the caller with the form still open.
                 Close();
             }
             catch (Exception ex)

@@ -36,6 +36,7 @@ namespace TortaVo.OBRILIO
             txtMin.Text = "0.0";
             txtService.Text = "0.0";
             txtSale.Text = "0.0";
+            sswrL = 0;
             txtDeposit.Text = "0.0";
             txtPriceY.Text = "0.0";
             txtPriceF.Text = "0.0";
@@ -321,6 +322,7 @@ namespace TortaVo.OBRILIO
                         DataTable dt= SqlHelper.ExecuteTables(strCom);
                         if (dt.Rows.Count > 0)
                         {
+                            bool validDiscount = true;
                             if (dt.Rows[0]["DiscountFlag"].ToString() == "0")
                             {
 
@@ -329,23 +331,23 @@ namespace TortaVo.OBRILIO
                             {
                                 if (dt.Rows[0][DateTime.Now.DayOfWeek.ToString()].ToString() == "0")
                                 {
-                                    return;
+                                    validDiscount = false;
                                 }
                             }
                             else if (dt.Rows[0]["DiscountFlag"].ToString() == "2")
                             {
                                 if (Convert.ToInt32(DateTime.Now.ToString("MMdd")) < Convert.ToInt32(dt.Rows[0]["StrDate"].ToString()) || Convert.ToInt32(DateTime.Now.ToString("MMdd")) > Convert.ToInt32(dt.Rows[0]["EndDate"].ToString()))
                                 {
-                                    return;
+                                    validDiscount = false;
                                 }
                             }
                             else
                             {
-                                return;
+                                validDiscount = false;
                             }
                             strCom = "SELECT ClassID,DiscountValue FROM TBDiscountRange WHERE DiscountID=" + cmbDisCount.Tag.ToString() + "";
                             DataTable dt1 = SqlHelper.ExecuteTables(strCom);
-                            for (int i = 0; i < gvConsum.Rows.Count; i++)
+                            for (int i = 0; validDiscount && i < gvConsum.Rows.Count; i++)
                             {
                                 if (gvConsum.Rows[i].Cells["IsDiscount"].Value.ToString() == "1")
                                 {
@@ -362,6 +364,7 @@ namespace TortaVo.OBRILIO
                     }
                 }
                 txtSale.Text = sale.ToString("0.0");
+                sswrL = 0;
                 memPrice = memPrices.ToString("0.0");
                 //消费金额
                 if (Convert.ToDecimal(txtPrice.Text) > Convert.ToDecimal(Convert.ToDecimal(txtMin.Text)))
@@ -387,11 +390,10 @@ namespace TortaVo.OBRILIO
         #region 计算找零
         private void ZhaoLing()
         {
+            txtSale.Text = Convert.ToDecimal(Convert.ToDecimal(txtSale.Text) - sswrL).ToString("0.0");
+            txtPriceY.Text = Convert.ToDecimal(Convert.ToDecimal(txtPriceY.Text) + sswrL).ToString("0.0");
             decimal zf = 0;
-            if (txtPriceF.Text.Trim() != "")
-            {
-                zf = Convert.ToDecimal(txtPriceF.Text);
-            }
+            decimal.TryParse(txtPriceF.Text, out zf);
             txtPriceL.Text = Convert.ToDecimal(zf + Convert.ToDecimal(txtDeposit.Text) + Convert.ToDecimal(txtCard.Text) + Convert.ToDecimal(txtCoupon.Text) + Convert.ToDecimal(txtGua.Text) + Convert.ToDecimal(txtSy.Text) - Convert.ToDecimal(txtPriceY.Text)).ToString("0.0");
             txtPriceL.Text = Convert.ToDecimal(Convert.ToDecimal(txtPriceL.Text) * -1).ToString("0.0");
             sswrL = Convert.ToDecimal(txtPriceL.Text);

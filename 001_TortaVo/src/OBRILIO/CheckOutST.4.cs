@@ -220,6 +220,14 @@ namespace TortaVo.OBRILIO
                         {
                             dr["NM"] = gvConsum.Rows[i].Cells["MenuName"].Value.ToString();
                             dr["NUM"] = "0";
+                            bool printed = false;
+                            for (int k = 0; k < i; k++)
+                            {
+                                if (gvConsum.Rows[k].Cells["BuyFlag"].Value.ToString() != "3" && gvConsum.Rows[k].Cells["MenuID"].Value.ToString() == gvConsum.Rows[i].Cells["MenuID"].Value.ToString())
+                                {
+                                    printed = true;
+                                }
+                            }
                             for (int j = 0; j < dt.Rows.Count; j++)
                             {
                                 if (gvConsum.Rows[i].Cells["MenuID"].Value.ToString() == dt.Rows[j]["MenuID"].ToString())
@@ -228,7 +236,7 @@ namespace TortaVo.OBRILIO
                                 }
                             }
 
-                            if (Convert.ToDecimal(dr["NUM"]) > 0)
+                            if (!printed && Convert.ToDecimal(dr["NUM"]) > 0)
                             {
                                 dr["PC"] = Convert.ToDecimal(Convert.ToDecimal(gvConsum.Rows[i].Cells["SPrice"].Value) * Convert.ToDecimal(dr["NUM"])).ToString("0.0");
                                 dr["NUM"] = gvConsum.Rows[i].Cells["SPrice"].Value.ToString() + "×" + dr["NUM"];
@@ -461,7 +469,7 @@ namespace TortaVo.OBRILIO
                             AD.imgQR.Visible = true;
                         }
                     }
-                    WXYS.Text = txtPriceY.Text;
+                    WXYS.Text = Zhifu();
                     WXZF.Text = WXYS.Text;
                     WXZF.Enabled = true;
                     WXZF.Focus();

@@ -66,7 +66,7 @@ namespace TortaVo.OBRILIO
             paramI[34] = new GPParameter("@ReceivedCash", paramO[22].getVal().ToString());
             paramI[35] = new GPParameter("@SumCost", paramO[23].getVal().ToString());
             paramI[36] = new GPParameter("@MPrice", paramO[24].getVal().ToString());
-            paramI[37] = new GPParameter("@Memos", paramO[0].getVal().ToString());
+            paramI[37] = new GPParameter("@Memos", paramO[25].getVal().ToString());
             paramI[38] = new GPParameter("@EndTime", inTime.ToString("yyyy-MM-dd HH:mm:ss"));
             paramI[39] = new GPParameter("@EndWorkTime", paramO[27].getVal().ToString());
             paramI[40] = new GPParameter("@EndUserID", paramO[28].getVal().ToString());

@@ -569,7 +569,7 @@ namespace TortaVo.OBRILIO
                     }
                     if (dt.Rows[0]["ReceivedCard"].ToString().Trim() != "0")
                     {
-                        strCom = "UPDATE TBMenberInfo SET Amount=Amount-" + dt.Rows[0]["ReceivedCard"].ToString().Trim() + ",States='U' WHERE MenberID='" + dt.Rows[0]["MenberID"].ToString().Trim() + "'";
+                        strCom = "UPDATE TBMenberInfo SET Amount=Amount+" + dt.Rows[0]["ReceivedCard"].ToString().Trim() + ",States='U' WHERE MenberID='" + dt.Rows[0]["MenberID"].ToString().Trim() + "'";
                         SqlHelper.ExecuteNonQuery(strCom);
                     }
 

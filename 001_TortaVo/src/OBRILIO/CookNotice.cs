@@ -551,7 +551,7 @@ namespace TortaVo.OBRILIO
                     DataRow dr;
                     // Rows with ClassID=2 are set meals. Their component dishes are appended below
                     // so each component reaches its own station.
-                    DataRow[] drs_; DataRow[] drsConsum = dtConsum.Select("ClassID=2");
+                    DataRow[] drs_; DataRow[] drsConsum = dtConsum.Select("ClassID=2 AND States=1");
                     DataTable dt_M = new DataTable();
                     //如果有套餐先添加套餐明细
                     if (drsConsum.Length > 0)

@@ -1393,9 +1393,9 @@ namespace TortaVo.OBRILIO
             strs[0] = "吧 台 号：" + ParamInfo.COUNTER_ID;
             strs[1] = "开始时间：" + dtDate1.Value.ToString("yyyy-MM-dd HH:mm:ss");
             strs[2] = "结束时间：" + dtDate2.Value.ToString("yyyy-MM-dd HH:mm:ss");
-            strs[3] = "总开台数：" + txtTable.Text;
+            strs[3] = "总开台数：" + txtTable1.Text;
             strs[4] = "未结总额：" + txtWeiJie.Text; 
-            strs[5] = "消费总额：" + txtConsumPrice.Text;
+            strs[5] = "消费总额：" + txtConsumPrice1.Text;
             if (ReceivedCash > 0)
             {
                 strs[6] = "实收现金：" + ReceivedCash.ToString("0.00");

@@ -361,6 +361,7 @@ namespace TortaVo.OBRILIO
                             MessageBox.Show("美食网菜品同步失败！");
                         }
                     }
+                    DT_O = DT2.Copy();
                     ShowMsg("菜品停售处理成功！");
                 }
                 catch (Exception es) { MessageBox.Show(es.Message); }

@@ -97,11 +97,11 @@ namespace TortaVo.OBRILIO
                     }
                     else
                     {
-                        // Birthday is compared as text against today's date in yyyy-MM-dd form.
-                        // The match includes the year, so only rows whose stored Birthday equals
-                        // today's full date are selected. Only members whose type has SMSYN=1 are
+                        // Birthday is compared as text against today's month and day in -MM-dd form.
+                        // The year is ignored, so rows whose stored Birthday ends with today's
+                        // month and day are selected. Only members whose type has SMSYN=1 are
                         // included.
-                        DataTable dtMenber = TortaVo.Common.Function.SqlHelper.ExecuteTables("select * from TBMenberInfo where Birthday='" + System.DateTime.Now.ToString("yyyy-MM-dd") + "' and MenberTypeID in (select MenberTypeID from TBMenberType where SMSYN=1)");
+                        DataTable dtMenber = TortaVo.Common.Function.SqlHelper.ExecuteTables("select * from TBMenberInfo where Birthday like '%-" + System.DateTime.Now.ToString("MM-dd") + "' and MenberTypeID in (select MenberTypeID from TBMenberType where SMSYN=1)");
 
                         for (int j = 0; j < dtMenber.Rows.Count; j++)
                         {
@@ -119,13 +119,19 @@ namespace TortaVo.OBRILIO
                                 string smstemp = "亲爱的" + dtMenber.Rows[j]["MenberName0"].ToString() + "会员，在这专属您的美好日子里，" + ParamInfo.SHOP_NM + "祝福您生日快乐！";
                                 // The site name from SITE_NM is appended in 【】 after the greeting.
                                 smstemp = smstemp + "【" + System.Configuration.ConfigurationManager.AppSettings["SITE_NM"].ToString() + "】";
-                                // No try/catch wraps this send. A failure for one member ends the
-                                // whole pass. The remaining members, the LOGIN_GUBUM 3 sync and
-                                // the backup are all skipped, and today's stamp is already saved.
+                                // A failed send for one member is skipped, and the remaining
+                                // members, the LOGIN_GUBUM 3 sync and the backup still run.
+                                try
+                                {
                                 myNameValueCollection.Add("con", smstemp); byte[] responseArray = myWebClient.UploadValues(ParamInfo.HTTPS + System.Configuration.ConfigurationSettings.AppSettings.Get("MSW_IP").ToString() + "/Shops/Haocanyin/SendYudingSMS/" + "0", "POST", myNameValueCollection);
                                 // Overwrites numberResult with each send reply. The value is not
                                 // read afterwards.
                                 numberResult = System.Text.Encoding.UTF8.GetString(responseArray);
+                                }
+                                catch (System.Exception ex)
+                                {
+                                    string strErrLog = ex.Message;
+                                }
                             }
                         }
                     }

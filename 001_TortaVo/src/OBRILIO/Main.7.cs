@@ -121,7 +121,7 @@ namespace TortaVo.OBRILIO
                         // Six buttons per row. countnum grows only for buttons that are shown, so
                         // skipped rows leave no gaps. The seventh shown button starts a new row at
                         // y = 200.
-                        if (countnum % 6 == 0 && countnum > 0)
+                        if (countnum % 6 == 0 && countnum > 0 && x > 0)
                         {
                             w += 100;
                             x = 0;

@@ -308,13 +308,7 @@ namespace TortaVo.OBRILIO
             ////接到订单
             if ((presence.type == (GPCY_Library.Protocol.type)2 || presence.type == (GPCY_Library.Protocol.type)3 || presence.type == (GPCY_Library.Protocol.type)5) && !showTakeAway)
             {
-                ThreadStart threadStart = delegate
-                {
-                    frmwaimaiList.ShowDialog();
-                };
-                Thread newWindowThread = new Thread(threadStart);
-                newWindowThread.SetApartmentState(ApartmentState.STA);
-                newWindowThread.Start();
+                frmwaimaiList.Show();
             }
             else if (presence.type == (GPCY_Library.Protocol.type)2 && showTakeAway)
             {
@@ -352,7 +346,7 @@ namespace TortaVo.OBRILIO
                 string[] c = msg.Content.Split('≌');
                 GPParameter[] joinPar = new GPParameter[4];
                 joinPar[0] = new GPParameter("@paotuiNM", c[2]);
-                joinPar[1] = new GPParameter("@paotuiTel", c[2]);
+                joinPar[1] = new GPParameter("@paotuiTel", c[3]);
                 joinPar[2] = new GPParameter("@openID", c[1]);
                 joinPar[3] = new GPParameter("@guid", c[0]);
                 string strSql = "update TBWaimaiList set States=2,paotuiNM=@paotuiNM,paotuiTel=@paotuiTel,openID=@openID where guid=@guid";

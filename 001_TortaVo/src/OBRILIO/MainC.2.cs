@@ -52,7 +52,6 @@ namespace TortaVo.OBRILIO
 
         private void onDingcan(Presence presence)
         {
-            ThreadStart dit = null;
             bool is_open = false;
             WaimaiList waimaiwindow = new WaimaiList();
             foreach (Form form in Application.OpenForms)
@@ -100,15 +99,13 @@ namespace TortaVo.OBRILIO
                 SendMessageToServer(presence);
                 waimaiwindow.OrderRefund(presence.id, presence.Status.ToString());
             }
-            //订餐 //多线程处理窗口互相等待现象
+            //订餐
             if ((presence.type == type.__BXB || presence.type == type.__ST || presence.type == type.__BXD) 
                 && !is_open
                 )
             {
                 //弯头窗口外卖自动弹出作业
-                if (dit == null) dit = new ThreadStart(waimaiwindow.bh);
-                (new Thread(dit) { ApartmentState = ApartmentState.STA }).Start();
-                
+                waimaiwindow.Show();
             }
             else if (presence.type == type.__BXB && is_open)
             {
@@ -135,7 +132,7 @@ namespace TortaVo.OBRILIO
                 string[] xxww = msg.Content.Split('≌');
                 GPParameter[] updParter = new GPParameter[4];
                 updParter[0] = new GPParameter("@paotuiNM", xxww[2]);
-                updParter[1] = new GPParameter("@paotuiTel", xxww[2]);
+                updParter[1] = new GPParameter("@paotuiTel", xxww[3]);
                 updParter[2] = new GPParameter("@openID", xxww[1]);
                 updParter[3] = new GPParameter("@guid", xxww[0]);
                 string strUpd = "update TBWaimaiList set States=2,paotuiNM=@paotuiNM,paotuiTel=@paotuiTel,openID=@openID where guid=@guid";
@@ -330,7 +327,7 @@ namespace TortaVo.OBRILIO
                     if (InternetGetConnectedState(out pi, 0))
                     {
                         ParamInfo.PING_YN = "1";
-                        this.WebLogin(ShowType.__广播给本机器发来的数据库机器);
+                        this.Invoke((MethodInvoker)delegate { this.WebLogin(ShowType.__广播给本机器发来的数据库机器); });
                         break;
                     }
                 }

@@ -252,12 +252,12 @@ namespace TortaVo.OBRILIO
                     }
                     else
                     {
-                        System.Data.DataTable tabletmp = TortaVo.Common.Function.SqlHelper.ExecuteTables(@"select * from TBMenberInfo where Birthday='" + DateTime.Now.ToString("yyyy-MM-dd") + "' and MenberTypeID in (select MenberTypeID from TBMenberType where SMSYN=1)");
+                        System.Data.DataTable tabletmp = TortaVo.Common.Function.SqlHelper.ExecuteTables(@"select * from TBMenberInfo where Birthday like '%-" + DateTime.Now.ToString("MM-dd") + "' and MenberTypeID in (select MenberTypeID from TBMenberType where SMSYN=1)");
                         for (int i = 0; i < tabletmp.Rows.Count; i++)
                         {
                             // Only phone numbers exactly 11 characters long after trimming get a
-                            // text. A failed send here is not caught, so one error stops the rest
-                            // of the loop and the rest of onLogin.
+                            // text. A failed send here is caught, so the loop goes on to the
+                            // next member.
                             if (tabletmp.Rows[i]["phone"].ToString().Trim().Length == 11)
                             {
                                 wc = new System.Net.WebClient();
@@ -270,8 +270,15 @@ namespace TortaVo.OBRILIO
                                 str = str + "【" + ConfigurationManager.AppSettings["SITE_NM"].ToString() + "】";
 
                                 nvc.Add("con", str);
-                                byte[] rets = wc.UploadValues(ParamInfo.HTTPS + ConfigurationSettings.AppSettings.Get("MSW_IP").ToString() + "/Shops/Haocanyin/SendYudingSMS/0", "POST", nvc);
-                                rettmp = System.Text.Encoding.UTF8.GetString(rets);
+                                try
+                                {
+                                    byte[] rets = wc.UploadValues(ParamInfo.HTTPS + ConfigurationSettings.AppSettings.Get("MSW_IP").ToString() + "/Shops/Haocanyin/SendYudingSMS/0", "POST", nvc);
+                                    rettmp = System.Text.Encoding.UTF8.GetString(rets);
+                                }
+                                catch (Exception ex)
+                                {
+                                    string err = ex.Message;
+                                }
                             }
                         }
                     }

@@ -58,8 +58,8 @@ namespace TortaVo.OBRILIO
             // calendar day only, even across restarts.
             if (ParamInfo.SERVER_IP != DateTime.Now.ToString("yyyyMMdd"))
             { //当日第一次启动系统
-                // The day is marked as done before any message is sent. If sending fails partway,
-                // the remaining members are not retried until the next day.
+                // The day is marked as done before any message is sent. A failed send is not
+                // retried until the next day.
                 ParamInfo.SERVER_IP = DateTime.Now.ToString("yyyyMMdd");
                 // The value is built only from a fixed date format, so it contains digits only.
                 SqlHelper.ExecuteNonQuery("update TBSystemConfig set ServerIP='" + DateTime.Now.ToString("yyyyMMdd") + "'");
@@ -100,10 +100,9 @@ namespace TortaVo.OBRILIO
                     }
                     else
                     {
-                        // Birthday is compared with today's full date, year included, as
-                        // yyyy-MM-dd text. A row matches only if its stored string equals that
-                        // exact value.
-                        DataTable dt = SqlHelper.ExecuteTables("select * from TBMenberInfo where Birthday='" + DateTime.Now.ToString("yyyy-MM-dd") + "' and MenberTypeID in (select MenberTypeID from TBMenberType where SMSYN=1)");
+                        // Birthday is compared with today's month and day only, as the
+                        // trailing -MM-dd of the yyyy-MM-dd text, so the birth year is ignored.
+                        DataTable dt = SqlHelper.ExecuteTables("select * from TBMenberInfo where Birthday like '%-" + DateTime.Now.ToString("MM-dd") + "' and MenberTypeID in (select MenberTypeID from TBMenberType where SMSYN=1)");
                         for (int jj = 0; jj < dt.Rows.Count; jj++)
                         {
                             // Only numbers that are exactly 11 characters long after trimming are
@@ -121,10 +120,17 @@ namespace TortaVo.OBRILIO
                                 string con = "亲爱的" + dt.Rows[jj]["MenberName0"].ToString() + "会员，在这专属您的美好日子里，" + ParamInfo.SHOP_NM + "祝福您生日快乐！";
                                 con += "【" + ConfigurationManager.AppSettings["SITE_NM"].ToString() + "】";
                                 nvc.Add("con", con);
-                                // This call has no local try block, so one failed send ends this
-                                // DoWork pass, including the sync and backup steps below.
-                                Byte[] retdata = wbClient.UploadValues(ParamInfo.HTTPS + ConfigurationSettings.AppSettings.Get("MSW_IP").ToString() + "/Shops/Haocanyin/SendYudingSMS/0", "POST", nvc);
-                                string retStr = System.Text.Encoding.UTF8.GetString(retdata);
+                                // A failed send is skipped, so the remaining members and the
+                                // sync and backup steps below still run.
+                                try
+                                {
+                                    Byte[] retdata = wbClient.UploadValues(ParamInfo.HTTPS + ConfigurationSettings.AppSettings.Get("MSW_IP").ToString() + "/Shops/Haocanyin/SendYudingSMS/0", "POST", nvc);
+                                    string retStr = System.Text.Encoding.UTF8.GetString(retdata);
+                                }
+                                catch (Exception ex)
+                                {
+                                    string err = ex.Message;
+                                }
                             }
                         }
                     }
@@ -783,7 +789,7 @@ namespace TortaVo.OBRILIO
                                 }
                                 else if (MenuSpeckArr[0] == "U")
                                 {
-                                    pcs = new GPParameter[7];
+                                    pcs = new GPParameter[8];
                                     pcs[0] = new GPParameter("@MenuID", MenuSpeckArr[1]);
                                     pcs[1] = new GPParameter("@SpeckID", MenuSpeckArr[2]);
                                     pcs[2] = new GPParameter("@SpeckName", MenuSpeckArr[3]);
@@ -791,6 +797,7 @@ namespace TortaVo.OBRILIO
                                     pcs[4] = new GPParameter("@CPrice", MenuSpeckArr[5]);
                                     pcs[5] = new GPParameter("@WPrice", MenuSpeckArr[6]);
                                     pcs[6] = new GPParameter("@MPrice", MenuSpeckArr[7]);
+                                    pcs[7] = new GPParameter("@AlarmStock", MenuSpeckArr[9]);
 
                                     sql = "update TBMenuSpeck set SpeckName=@SpeckName,SPrice=@SPrice,CPrice=@CPrice,WPrice=@WPrice,MPrice=@MPrice,AlarmStock=@AlarmStock where MenuID=@MenuID and SpeckID=@SpeckID";
                                     SqlHelper.ExecuteNonQuery(sql, pcs);

@@ -52,6 +52,7 @@ namespace TortaVo.OBRILIO
                 {
                     using (var ts = new GPTransaction(gpConnection))
                     {
+                        bool committed = false;
                         try
                         {
                             //当日菜品费用，用于计算奖励充值
@@ -132,6 +133,11 @@ namespace TortaVo.OBRILIO
                                             {
                                                 par[10] = new GPParameter("@StrOrderID", dtOrder.Rows[i]["OrderID"].ToString()); ;//班次号
                                             }
+                                        }
+                                        else if (Convert.ToDateTime(nowTime.AddDays(-1).ToString("yyyy-MM-dd ") + dtOrder.Rows[i]["StartTime"].ToString().Substring(0, 2) + ":" + dtOrder.Rows[i]["StartTime"].ToString().Substring(2, 2) + ":00") <= nowTime
+                                            && nowTime < Convert.ToDateTime(nowTime.ToString("yyyy-MM-dd ") + dtOrder.Rows[0]["StartTime"].ToString().Substring(0, 2) + ":" + dtOrder.Rows[0]["StartTime"].ToString().Substring(2, 2) + ":00"))
+                                        {
+                                            par[10] = new GPParameter("@StrOrderID", dtOrder.Rows[i]["OrderID"].ToString());//班次号
                                         }
                                     }
                                     else
@@ -405,7 +411,10 @@ namespace TortaVo.OBRILIO
                             }
 
 
-                            par[27] = new GPParameter("@ReceivedTicket", "0");	//优惠卷折扣
+                            if (!(tbMember.Rows.Count > 0 & flg == 1 & rdoJF.Checked))
+                            {
+                                par[27] = new GPParameter("@ReceivedTicket", "0");	//优惠卷折扣
+                            }
                             if (flg == 5)
                             {
                                 par[28] = new GPParameter("@ReceivedIC", txtDJ.Text);    //本次储值IC卡
@@ -536,6 +545,7 @@ namespace TortaVo.OBRILIO
                             }
 
                             ts.Commit();
+                            committed = true;
 
                             if (tbMember.Rows.Count > 0 & flg == 1)
                             {
@@ -562,8 +572,12 @@ namespace TortaVo.OBRILIO
                         }
                         catch (Exception ex)
                         {
-                            ts.Rollback();
-                            throw ex;
+                            if (!committed)
+                            {
+                                ts.Rollback();
+                                throw ex;
+                            }
+                            MessageBox.Show(ex.Message);
                         }
                     }
                 }

@@ -148,14 +148,15 @@ namespace TortaVo.OBRILIO
             txtKey2.Focus();
         }
         /// <summary>
-        /// A double-click acts on the button last set as selectButton when the context menu opened,
-        /// not on the list item under the cursor.
+        /// A double-click acts on the list item under the cursor.
         /// </summary>
         private void lvTable_MouseDoubleClick(object sender, MouseEventArgs e)
         {
             try
             {
-                SelectTable(selectButton.Name);
+                ListViewItem item = lvTable.GetItemAt(e.X, e.Y);
+                if (item == null) { return; }
+                SelectTable(item.Name);
             }
             catch (Exception err) { MessageBox.Show(err.Message); }
         }

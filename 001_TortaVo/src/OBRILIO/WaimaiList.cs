@@ -232,12 +232,12 @@ namespace TortaVo.OBRILIO
                                 // the first start tomorrow. The last match assigned wins, so the
                                 // result is the latest shift starting at or before the order time.
                                 // Example: starts 0600, 1100 and 1700 at 12:30 give the 1100 row.
-                                // At 05:00 nothing matches and the default "1" set above stays.
+                                // At 05:00 the last row, begun the day before, is taken.
                                 for (int i = 0; i < table2.Rows.Count; i++)
                                 {
                                     if (i == (table2.Rows.Count - 1))
                                     {
-                                        if ((Convert.ToDateTime(time.ToString("yyyy-MM-dd ") + table2.Rows[i]["StartTime"].ToString().Substring(0, 2) + ":" + table2.Rows[i]["StartTime"].ToString().Substring(2, 2) + ":00") <= time) && (time < Convert.ToDateTime(time.AddDays(1.0).ToString("yyyy-MM-dd ") + table2.Rows[0]["StartTime"].ToString().Substring(0, 2) + ":" + table2.Rows[0]["StartTime"].ToString().Substring(2, 2) + ":00")))
+                                        if ((Convert.ToDateTime(time.ToString("yyyy-MM-dd ") + table2.Rows[i]["StartTime"].ToString().Substring(0, 2) + ":" + table2.Rows[i]["StartTime"].ToString().Substring(2, 2) + ":00") <= time) && (time < Convert.ToDateTime(time.AddDays(1.0).ToString("yyyy-MM-dd ") + table2.Rows[0]["StartTime"].ToString().Substring(0, 2) + ":" + table2.Rows[0]["StartTime"].ToString().Substring(2, 2) + ":00")) || time < Convert.ToDateTime(time.ToString("yyyy-MM-dd ") + table2.Rows[0]["StartTime"].ToString().Substring(0, 2) + ":" + table2.Rows[0]["StartTime"].ToString().Substring(2, 2) + ":00"))
                                         {
                                             parameterArray[10] = new GPParameter("@StrOrderID", table2.Rows[i]["OrderID"].ToString());
                                         }
@@ -519,6 +519,20 @@ namespace TortaVo.OBRILIO
         }
 
         /// <summary>
+        /// Removes every control from the collection and disposes it.
+        /// </summary>
+        private static void ClearAndDispose(Control.ControlCollection controls)
+        {
+            Control[] items = new Control[controls.Count];
+            controls.CopyTo(items, 0);
+            controls.Clear();
+            foreach (Control item in items)
+            {
+                item.Dispose();
+            }
+        }
+
+        /// <summary>
         /// Rebuilds tab 0. It can be called from any thread: off the UI thread it calls itself
         /// again through Invoke, which blocks the caller until the rebuild is done. All three lists
         /// are cleared, so only one tab's cards exist at a time.
@@ -588,9 +602,9 @@ namespace TortaVo.OBRILIO
                 // The list is hidden while its cards are rebuilt and shown again once its height
                 // is set at the end.
                 this.flp.Visible = false;
-                this.flp.Controls.Clear();
-                this.flp1.Controls.Clear();
-                this.flp2.Controls.Clear();
+                ClearAndDispose(this.flp.Controls);
+                ClearAndDispose(this.flp1.Controls);
+                ClearAndDispose(this.flp2.Controls);
                 GC.Collect();
                 num3 = 0;
                 for (int i = 0; i < dataTable.Rows.Count; i++)
@@ -1189,8 +1203,8 @@ namespace TortaVo.OBRILIO
             {
                 if (str2 == "OK")
                 {
-                    this.ExecuteWithParameters("UPDATE TBWaimaiList SET states='93' where guid=@guid", new GPParameter[] { new GPParameter("@guid", ((Button)sender).Tag.ToString()) });
                     this.OrderCancel(((Button)sender).Tag.ToString(), "顾客申请退款：" + strArray[5]);
+                    this.ExecuteWithParameters("UPDATE TBWaimaiList SET states='93' where guid=@guid", new GPParameter[] { new GPParameter("@guid", ((Button)sender).Tag.ToString()) });
                     this.loadInfo();
                     this.lbMsg.Text = "同意退款请求发送成功！";
                     this.lbMsg.Visible = true;
@@ -1855,7 +1869,7 @@ namespace TortaVo.OBRILIO
             }
             else if (strArray2[0] == "100")
             {
-                this.ExecuteWithParameters("UPDATE TBWaimaiList SET states='92',paotuiNM=@paotuiNM,paotuiTel=@paotuiTel,memos=@memos where guid=@guid", new GPParameter[] { new GPParameter("@paotuiNM", ParamInfo.SONGCAN_NM), new GPParameter("@paotuiTel", ParamInfo.SONGCAN_TEL), new GPParameter("@memos", str2), new GPParameter("@guid", order) });
+                this.ExecuteWithParameters("UPDATE TBWaimaiList SET paotuiNM=@paotuiNM,paotuiTel=@paotuiTel,memos=@memos where guid=@guid", new GPParameter[] { new GPParameter("@paotuiNM", ParamInfo.SONGCAN_NM), new GPParameter("@paotuiTel", ParamInfo.SONGCAN_TEL), new GPParameter("@memos", str2), new GPParameter("@guid", order) });
                 this.OrderCancel(order, "骑手取消配送单");
                 this.tabControl1.SelectedIndex = 1;
             }
@@ -2026,7 +2040,7 @@ namespace TortaVo.OBRILIO
                                         {
                                             if (k == (table4.Rows.Count - 1))
                                             {
-                                                if ((Convert.ToDateTime(serverTime.ToString("yyyy-MM-dd ") + table4.Rows[k]["StartTime"].ToString().Substring(0, 2) + ":" + table4.Rows[k]["StartTime"].ToString().Substring(2, 2) + ":00") <= serverTime) && (serverTime < Convert.ToDateTime(serverTime.AddDays(1.0).ToString("yyyy-MM-dd ") + table4.Rows[0]["StartTime"].ToString().Substring(0, 2) + ":" + table4.Rows[0]["StartTime"].ToString().Substring(2, 2) + ":00")))
+                                                if ((Convert.ToDateTime(serverTime.ToString("yyyy-MM-dd ") + table4.Rows[k]["StartTime"].ToString().Substring(0, 2) + ":" + table4.Rows[k]["StartTime"].ToString().Substring(2, 2) + ":00") <= serverTime) && (serverTime < Convert.ToDateTime(serverTime.AddDays(1.0).ToString("yyyy-MM-dd ") + table4.Rows[0]["StartTime"].ToString().Substring(0, 2) + ":" + table4.Rows[0]["StartTime"].ToString().Substring(2, 2) + ":00")) || serverTime < Convert.ToDateTime(serverTime.ToString("yyyy-MM-dd ") + table4.Rows[0]["StartTime"].ToString().Substring(0, 2) + ":" + table4.Rows[0]["StartTime"].ToString().Substring(2, 2) + ":00"))
                                                 {
                                                     parameterArray[0x1f] = new GPParameter("@EndOrderID", table4.Rows[k]["OrderID"].ToString());
                                                 }
@@ -2180,7 +2194,7 @@ namespace TortaVo.OBRILIO
                                     {
                                         if (j == (table4.Rows.Count - 1))
                                         {
-                                            if ((Convert.ToDateTime(serverTime.ToString("yyyy-MM-dd ") + table4.Rows[j]["StartTime"].ToString().Substring(0, 2) + ":" + table4.Rows[j]["StartTime"].ToString().Substring(2, 2) + ":00") <= serverTime) && (serverTime < Convert.ToDateTime(serverTime.AddDays(1.0).ToString("yyyy-MM-dd ") + table4.Rows[0]["StartTime"].ToString().Substring(0, 2) + ":" + table4.Rows[0]["StartTime"].ToString().Substring(2, 2) + ":00")))
+                                            if ((Convert.ToDateTime(serverTime.ToString("yyyy-MM-dd ") + table4.Rows[j]["StartTime"].ToString().Substring(0, 2) + ":" + table4.Rows[j]["StartTime"].ToString().Substring(2, 2) + ":00") <= serverTime) && (serverTime < Convert.ToDateTime(serverTime.AddDays(1.0).ToString("yyyy-MM-dd ") + table4.Rows[0]["StartTime"].ToString().Substring(0, 2) + ":" + table4.Rows[0]["StartTime"].ToString().Substring(2, 2) + ":00")) || serverTime < Convert.ToDateTime(serverTime.ToString("yyyy-MM-dd ") + table4.Rows[0]["StartTime"].ToString().Substring(0, 2) + ":" + table4.Rows[0]["StartTime"].ToString().Substring(2, 2) + ":00"))
                                             {
                                                 parameterArray2[0x1f] = new GPParameter("@EndOrderID", table4.Rows[j]["OrderID"].ToString());
                                             }
@@ -2240,9 +2254,9 @@ namespace TortaVo.OBRILIO
                 string cmdText = "select * from TBWaimaiList where substr(indate,1,10)='" + this.dtp1.Value.ToString("yyyy-MM-dd") + "' and (States='9' or States='90' or States='91' or States='92' or States='93') order by indate desc";
                 DataTable dataTable = SqlHelper.ExecuteTables(cmdText);
                 this.flp1.Visible = false;
-                this.flp.Controls.Clear();
-                this.flp1.Controls.Clear();
-                this.flp2.Controls.Clear();
+                ClearAndDispose(this.flp.Controls);
+                ClearAndDispose(this.flp1.Controls);
+                ClearAndDispose(this.flp2.Controls);
                 GC.Collect();
                 int num = 0;
                 for (int i = 0; i < dataTable.Rows.Count; i++)
@@ -2507,9 +2521,9 @@ namespace TortaVo.OBRILIO
                 string cmdText = "select * from TBWaimaiList where substr(indate,1,10)='" + this.dtp2.Value.ToString("yyyy-MM-dd") + "' and (States='7' or States='8') order by indate desc";
                 DataTable dataTable = SqlHelper.ExecuteTables(cmdText);
                 this.flp2.Visible = false;
-                this.flp.Controls.Clear();
-                this.flp1.Controls.Clear();
-                this.flp2.Controls.Clear();
+                ClearAndDispose(this.flp.Controls);
+                ClearAndDispose(this.flp1.Controls);
+                ClearAndDispose(this.flp2.Controls);
                 GC.Collect();
                 int num = 0;
                 for (int i = 0; i < dataTable.Rows.Count; i++)
@@ -3014,9 +3028,9 @@ namespace TortaVo.OBRILIO
         /// </summary>
         private void tabControl1_SelectedIndexChanged(object sender, EventArgs e)
         {
-            this.flp.Controls.Clear();
-            this.flp1.Controls.Clear();
-            this.flp2.Controls.Clear();
+            ClearAndDispose(this.flp.Controls);
+            ClearAndDispose(this.flp1.Controls);
+            ClearAndDispose(this.flp2.Controls);
             GC.Collect();
             if (this.tabControl1.SelectedIndex == 0)
             {

@@ -1558,6 +1558,8 @@ namespace IxvaBex
                     Form1.USER_NAME = tbuser.Rows[0]["unm"].ToString();
                 }
                 int flag = 0;
+                //账单打印用的菜品：InsertNewMenu 会把套餐行换成没有价格的明细行
+                DataTable tbBill = tbMenu.Copy();
                 #endregion
 
                 using (GPConnection dbConn = new GPConnection())
@@ -1581,7 +1583,7 @@ namespace IxvaBex
                                     AddConsum(dbTrans, 1, inputID, tableNo, "1", tbMenu, dt, tbMenu.Rows[0]["BuyType"].ToString(), tableName);
                                 }
                             }
-                            else if (tbTable.Rows[0]["TableState"].ToString() == "2")
+                            else if (tbTable.Rows[0]["TableState"].ToString() == "2" || tbTable.Rows[0]["TableState"].ToString() == "5")
                             {
                                 if (tbTable.Rows[0]["OpenType"].ToString() == "0")
                                 {
@@ -1617,7 +1619,14 @@ namespace IxvaBex
 
                 #region 打印工作
 
-                PrintAddConsum(tbMenu, tableNo, inputID, tbMenu.Rows[0]["BuyType"].ToString(), flag, tableName);
+                try
+                {
+                    PrintAddConsum(tbMenu, tbBill, tableNo, inputID, tbMenu.Rows[0]["BuyType"].ToString(), flag, tableName);
+                }
+                catch (Exception printExc)
+                {
+                    LogHelper.WriteLog(printExc.Message);
+                }
 
                 #endregion
             }
@@ -1747,6 +1756,10 @@ namespace IxvaBex
                             if (i == tbTimeSolt.Rows.Count - 1)
                             {
                                 if (Convert.ToDateTime(inTime.ToString("yyyy-MM-dd ") + tbTimeSolt.Rows[i]["StartTime"].ToString().Substring(0, 2) + ":" + tbTimeSolt.Rows[i]["StartTime"].ToString().Substring(2, 2) + ":00") <= inTime && ((inTime < Convert.ToDateTime(inTime.AddDays(1).ToString("yyyy-MM-dd ") + tbTimeSolt.Rows[0]["StartTime"].ToString().Substring(0, 2) + ":" + tbTimeSolt.Rows[0]["StartTime"].ToString().Substring(2, 2) + ":00"))))
+                                {
+                                    parm[10] = new GPParameter("@StrOrderID", tbTimeSolt.Rows[i]["OrderID"].ToString());
+                                }
+                                else if (inTime < Convert.ToDateTime(inTime.ToString("yyyy-MM-dd ") + tbTimeSolt.Rows[0]["StartTime"].ToString().Substring(0, 2) + ":" + tbTimeSolt.Rows[0]["StartTime"].ToString().Substring(2, 2) + ":00"))
                                 {
                                     parm[10] = new GPParameter("@StrOrderID", tbTimeSolt.Rows[i]["OrderID"].ToString());
                                 }
@@ -1982,12 +1995,13 @@ namespace IxvaBex
         /// 打印菜品
         /// </summary>
         /// <param name="tbMenu">菜品信息</param>
+        /// <param name="tbBill">账单菜品信息（套餐未展开）</param>
         /// <param name="tableNum">餐台号</param>
         /// <param name="inputID">入账单号</param>
         /// <param name="buyType">叫起方式</param>
         /// <param name="flag">流程</param>
         /// <param name="tbName">餐台名</param>
-        private void PrintAddConsum(DataTable tbMenu, string tableNum, string inputID, string buyType, int flag, string tbName)
+        private void PrintAddConsum(DataTable tbMenu, DataTable tbBill, string tableNum, string inputID, string buyType, int flag, string tbName)
         {
             DataTable tbInfoCai = SetTableInfo(2);
             DataTable tbInfoMenu = SetTableInfo(2);
@@ -2383,16 +2397,16 @@ namespace IxvaBex
                     string strGrname = Form1.SHOP_NM + "(Tel:" + Form1.PHONE + ")";
                     DataTable tbInfo = this.SetTableInfo(1);
                     DataRow dr;
-                    for (int i = 0; i < tbMenu.Rows.Count; i++)
+                    for (int i = 0; i < tbBill.Rows.Count; i++)
                     {
                         dr = tbInfo.NewRow();
-                        dr["NM"] = tbMenu.Rows[i]["MenuName"].ToString();
-                        dr["NUM"] = tbMenu.Rows[i]["SPrice"].ToString() + "×" + tbMenu.Rows[i]["Counts"].ToString();
-                        dr["PC"] = (Convert.ToDecimal(Convert.ToDecimal(tbMenu.Rows[i]["SPrice"]) * Convert.ToDecimal(tbMenu.Rows[i]["Counts"]))).ToString("0.0");
+                        dr["NM"] = tbBill.Rows[i]["MenuName"].ToString();
+                        dr["NUM"] = tbBill.Rows[i]["SPrice"].ToString() + "×" + tbBill.Rows[i]["Counts"].ToString();
+                        dr["PC"] = (Convert.ToDecimal(Convert.ToDecimal(tbBill.Rows[i]["SPrice"]) * Convert.ToDecimal(tbBill.Rows[i]["Counts"]))).ToString("0.0");
 
                         tbInfo.Rows.Add(dr);
 
-                        totalPrice = totalPrice + Convert.ToDecimal(tbMenu.Rows[i]["SPrice"]) * Convert.ToDecimal(tbMenu.Rows[i]["Counts"]);
+                        totalPrice = totalPrice + Convert.ToDecimal(tbBill.Rows[i]["SPrice"]) * Convert.ToDecimal(tbBill.Rows[i]["Counts"]);
                     }
                     string[] msg = new string[5];
 
@@ -3091,6 +3105,10 @@ namespace IxvaBex
                                             {
                                                 parm[10] = new GPParameter("@StrOrderID", tbTimeSolt.Rows[i]["OrderID"].ToString());
                                             }
+                                            else if (dtTime < Convert.ToDateTime(dtTime.ToString("yyyy-MM-dd ") + tbTimeSolt.Rows[0]["StartTime"].ToString().Substring(0, 2) + ":" + tbTimeSolt.Rows[0]["StartTime"].ToString().Substring(2, 2) + ":00"))
+                                            {
+                                                parm[10] = new GPParameter("@StrOrderID", tbTimeSolt.Rows[i]["OrderID"].ToString());
+                                            }
                                         }
                                         else
                                         {
@@ -3432,6 +3450,13 @@ namespace IxvaBex
                 {
                     Form1.USER_ID = tbuser.Rows[0]["uid"].ToString();
                     Form1.USER_NAME = tbuser.Rows[0]["unm"].ToString();
+                }
+                else
+                {
+                    strMsg = "XGMM " + strPosID + "\r\n";
+                    strMsg += "0     \r\n";
+                    SeveData(strMsg, sFileName);
+                    return;
                 }
                 strCom = "UPDATE TBUserInfo SET PassWord='" + SqlText(strPassWord) + "' WHERE UserID='" + SqlText(Form1.USER_ID) + "'";
                 SqlHelper.ExecuteNonQuery(strCom);

@@ -281,7 +281,10 @@ namespace IxvaBex
                         xpos += "1";
                         cnt_x = 1;
                     }
-                    xpos = xpos.Substring(0, xpos.Length - 1);
+                    if (cnt_x == 1)
+                    {
+                        xpos = xpos.Substring(0, xpos.Length - 1);
+                    }
                     xpos += row[1].ToString().Trim();
 
                     g.DrawString(xpos, fontT, sb, x, yPos, new StringFormat());
@@ -477,7 +480,10 @@ namespace IxvaBex
                         xpos += "1";
                         cnt_x = 1;
                     }
-                    xpos = xpos.Substring(0, xpos.Length - 1);
+                    if (cnt_x == 1)
+                    {
+                        xpos = xpos.Substring(0, xpos.Length - 1);
+                    }
                     xpos += row[1].ToString().Trim();
 
                     g.DrawString(xpos, fontT, sb, x, yPos, new StringFormat());
@@ -983,9 +989,10 @@ namespace IxvaBex
                 ms.Close();
                 //设置缩略图
                 Image smallImage = null;
-                using (MemoryStream memstream = new MemoryStream(bytes))
+                MemoryStream memstream = new MemoryStream();
                 {
                     memstream.Write(bytes, 0, bytes.Length);
+                    memstream.Position = 0;
                     smallImage = Image.FromStream(memstream, true);
                 }
                 //设置返回缩略图为保存到数据库中的图片

@@ -599,19 +599,21 @@ namespace IxvaBex
             }
             finally
             {
-                // Cleanup runs only when the source connection was created, and moveDBFlg is reset
-                // only in that case.
+                // Cleanup releases whatever was created, and moveDBFlg is always reset.
                 if (conn != null)
                 {
-                    // Disposes the last command used, then both connections.
-                    cmdNew.Dispose();
+                    // Disposes the last command used, then the source connection.
+                    if (cmdNew != null)
+                        cmdNew.Dispose();
                     conn.Close();
                     conn.Dispose();
+                }
+                if (connNew != null)
+                {
                     connNew.Close();
                     connNew.Dispose();
-
-                    moveDBFlg = 0;
                 }
+                moveDBFlg = 0;
             }
             // Always 1 on success; any failure reaches the caller as an exception instead.
             return 1;

@@ -340,14 +340,19 @@ namespace TortaVo.IXVELIN.Wang
             dw["MenuID21"] = "";
             dw["MenuID22"] = "";
             tbMeituan.Rows.Add(dw);
-            tbHaocanyin.Rows[gvHaocanyin.CurrentRow.Index]["MenuID11"] = "";
-            tbHaocanyin.Rows[gvHaocanyin.CurrentRow.Index]["MenuID12"] = "";
+            ((DataRowView)gvHaocanyin.CurrentRow.DataBoundItem).Row["MenuID11"] = "";
+            ((DataRowView)gvHaocanyin.CurrentRow.DataBoundItem).Row["MenuID12"] = "";
         }
 
         //映射
         private void btnAdd_Click(object sender, EventArgs e)
         {
-            if (gvMeituan.CurrentRow == null)
+            if (gvMeituan.CurrentRow == null || gvHaocanyin.CurrentRow == null)
+            {
+                return;
+            }
+            // A local class that is already mapped must be unmapped before it takes another one.
+            if (gvHaocanyin.CurrentRow.Cells["MenuID11"].Value.ToString().Trim() != "")
             {
                 return;
             }
@@ -357,8 +362,8 @@ namespace TortaVo.IXVELIN.Wang
             {
                 return;
             }
-            tbHaocanyin.Rows[gvHaocanyin.CurrentRow.Index]["MenuID11"] = gvMeituan.CurrentRow.Cells["MenuID21"].Value.ToString();
-            tbHaocanyin.Rows[gvHaocanyin.CurrentRow.Index]["MenuID12"] = gvMeituan.CurrentRow.Cells["MenuID22"].Value.ToString();
+            ((DataRowView)gvHaocanyin.CurrentRow.DataBoundItem).Row["MenuID11"] = gvMeituan.CurrentRow.Cells["MenuID21"].Value.ToString();
+            ((DataRowView)gvHaocanyin.CurrentRow.DataBoundItem).Row["MenuID12"] = gvMeituan.CurrentRow.Cells["MenuID22"].Value.ToString();
             // Removing the bound grid row deletes its DataRow. Select skips deleted rows, so it no
             // longer counts as unmapped.
             ((DataRowView)gvMeituan.CurrentRow.DataBoundItem).Delete();
@@ -370,7 +375,7 @@ namespace TortaVo.IXVELIN.Wang
             {
                 return;
             }
-            if (tbHaocanyin.Rows[gvHaocanyin.CurrentRow.Index]["MenuID11"].ToString().Trim() == "")
+            if (((DataRowView)gvHaocanyin.CurrentRow.DataBoundItem).Row["MenuID11"].ToString().Trim() == "")
             {
                 return;
             }
@@ -383,8 +388,8 @@ namespace TortaVo.IXVELIN.Wang
             dw["MenuID21"] = gvHaocanyin.CurrentRow.Cells["MenuID11"].Value.ToString();
             dw["MenuID22"] =  gvHaocanyin.CurrentRow.Cells["MenuID12"].Value.ToString();
             tbMeituan.Rows.Add(dw);
-            tbHaocanyin.Rows[gvHaocanyin.CurrentRow.Index]["MenuID11"] = "";
-            tbHaocanyin.Rows[gvHaocanyin.CurrentRow.Index]["MenuID12"] = "";
+            ((DataRowView)gvHaocanyin.CurrentRow.DataBoundItem).Row["MenuID11"] = "";
+            ((DataRowView)gvHaocanyin.CurrentRow.DataBoundItem).Row["MenuID12"] = "";
         }
 
         private void gvMeituan_CellContentClick(object sender, DataGridViewCellEventArgs e)

@@ -764,7 +764,7 @@ namespace TortaVo.IXVELIN.BaseInfo
                         // ePoiId, imageName, timestamp.
                         string str2 = sha1s(ParamInfo.MEITUAN_KEY + "appAuthToken" + ParamInfo.MEITUAN_WAIMAI + "charsetUTF-8" + "ePoiId" + ParamInfo.VPN_ID + "imageName" + ParamInfo.VPN_ID + img + "timestamp" + ts).ToLower();
 
-                        string url = "http://api.open.cater.meituan.com/waimai/image/upload?appAuthToken=" + ParamInfo.MEITUAN_WAIMAI + "&timestamp=" + ts + "&charset=UTF-8&sign=" + str2 + "&ePoiId=bdf&imageName=" + ParamInfo.VPN_ID + img;
+                        string url = "http://api.open.cater.meituan.com/waimai/image/upload?appAuthToken=" + ParamInfo.MEITUAN_WAIMAI + "&timestamp=" + ts + "&charset=UTF-8&sign=" + str2 + "&ePoiId=" + ParamInfo.VPN_ID + "&imageName=" + ParamInfo.VPN_ID + img;
                         WebClient client = new WebClient();
                         client.Headers.Add("Content-Type", "application/octet-stream");
 

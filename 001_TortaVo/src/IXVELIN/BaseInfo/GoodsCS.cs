@@ -177,9 +177,16 @@ namespace TortaVo.IXVELIN.BaseInfo
                     }
                     if (ParamInfo.LOGIN_GUBUM == 3)
                     {
-                        // Loads the picture from the cloud by shop and goods ID. A failure jumps
-                        // to the catch, so the weighed-item fields below stay unset.
-                        pbMenuPic.Load(ParamInfo.HTTPS + ConfigurationSettings.AppSettings.Get("MSW_IP") + "/Shops/Zalnotia/GetGoodsImage/0?sid=" + ParamInfo.SHOP_ID + "&gid=" + dt.Rows[0]["MenuID"].ToString());
+                        // Loads the picture from the cloud by shop and goods ID. A failure shows
+                        // the placeholder, and the weighed-item fields below are still loaded.
+                        try
+                        {
+                            pbMenuPic.Load(ParamInfo.HTTPS + ConfigurationSettings.AppSettings.Get("MSW_IP") + "/Shops/Zalnotia/GetGoodsImage/0?sid=" + ParamInfo.SHOP_ID + "&gid=" + dt.Rows[0]["MenuID"].ToString());
+                        }
+                        catch (Exception)
+                        {
+                            pbMenuPic.Image = TortaVo.Properties.Resources.NoPic;
+                        }
                     }
                     else
                     {

@@ -209,14 +209,14 @@ namespace TortaVo.IXVELIN.Menbers
 
             if (lb.Name == "lbMonth2")
             {
-                dtDate1.Value = Convert.ToDateTime(DateTime.Now.ToString("yyyy-MM-01 01:00:00"));
+                dtDate1.Value = Convert.ToDateTime(DateTime.Now.ToString("yyyy-MM-01 00:00:00"));
                 dtDate2.Value = Convert.ToDateTime(DateTime.Now.ToString("yyyy-MM-dd 23:00:00"));
                 GetConsumMain();
             }
 
             if (lb.Name == "lbMonth3")
             {
-                dtDate1.Value = Convert.ToDateTime(DateTime.Now.AddMonths(-1).ToString("yyyy-MM-01 01:00:00"));
+                dtDate1.Value = Convert.ToDateTime(DateTime.Now.AddMonths(-1).ToString("yyyy-MM-01 00:00:00"));
                 // Goes to 23:00 on the first of this month, then back one day, giving 23:00 on the
                 // last day of the previous month, whatever that month's length.
                 dtDate2.Value = Convert.ToDateTime(Convert.ToDateTime(DateTime.Now.ToString("yyyy-MM-01 23:00:00")).AddDays(-1));

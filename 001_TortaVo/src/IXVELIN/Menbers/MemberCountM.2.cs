@@ -200,13 +200,13 @@ namespace TortaVo.IXVELIN.Menbers
             }
             else if (lb.Name == "lbMonth2")
             {
-                dtDate1.Value = Convert.ToDateTime(DateTime.Now.ToString("yyyy-MM-01 01:00:00"));
+                dtDate1.Value = Convert.ToDateTime(DateTime.Now.ToString("yyyy-MM-01 00:00:00"));
                 dtDate2.Value = Convert.ToDateTime(DateTime.Now.ToString("yyyy-MM-dd 23:00:00"));
                 GetConsumMain();
             }
             else if (lb.Name == "lbMonth3")
             {
-                dtDate1.Value = Convert.ToDateTime(DateTime.Now.AddMonths(-1).ToString("yyyy-MM-01 01:00:00"));
+                dtDate1.Value = Convert.ToDateTime(DateTime.Now.AddMonths(-1).ToString("yyyy-MM-01 00:00:00"));
                 dtDate2.Value = Convert.ToDateTime(DateTime.Now.ToString("yyyy-MM-01 23:00:00")).AddDays(-1);
                 GetConsumMain();
             }

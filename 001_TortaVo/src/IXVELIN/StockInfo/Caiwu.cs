@@ -219,13 +219,13 @@ namespace TortaVo.IXVELIN.StockInfo
             }
             else if (l.Name == "lbMonth2")
             {
-                this.dtDate1.Value = System.Convert.ToDateTime(DateTime.Now.ToString("yyyy-MM-01 01:00:00"));
+                this.dtDate1.Value = System.Convert.ToDateTime(DateTime.Now.ToString("yyyy-MM-01 00:00:00"));
                 this.dtDate2.Value = System.Convert.ToDateTime(DateTime.Now.ToString("yyyy-MM-dd 23:59:59"));
                 this.GetCaiwu();
             }
             else if (l.Name == "lbMonth3")
             {
-                this.dtDate1.Value = System.Convert.ToDateTime(DateTime.Now.AddMonths(-1).ToString("yyyy-MM-01 01:00:00"));
+                this.dtDate1.Value = System.Convert.ToDateTime(DateTime.Now.AddMonths(-1).ToString("yyyy-MM-01 00:00:00"));
                 // Taking the first of the current month at 23:59:59 and subtracting one day always
                 // lands on the last day of the previous month, whether that month has 28, 29, 30
                 // or 31 days.

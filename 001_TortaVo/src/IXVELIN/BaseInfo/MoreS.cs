@@ -270,6 +270,7 @@ namespace TortaVo.IXVELIN.BaseInfo
         {
             byte[] array = new byte[2];
             array = System.Text.Encoding.GetEncoding(936).GetBytes(c);
+            if (array.Length < 2) return "*";
             int i = array[0] * 256 + array[1];
             // The four exact values are checked before the ranges so that they override the letter
             // their range would give. Each range test relies on the ones above it, so the

@@ -236,9 +236,12 @@ namespace TortaVo.IXVELIN.StockInfo
 		{
 			byte[] array = new byte[2];
 			array = Encoding.GetEncoding(936).GetBytes(c);
-			// Treats the first two bytes in the GB2312 code page (936) as one big-endian number.
-			// This assumes a double-byte encoding; a single-byte result would make array[1] out of
-			// range.
+			// Treats the first two bytes in the GB2312 code page (936) as one big-endian number. A
+			// character that encodes to a single byte gives "*".
+			if (array.Length < 2)
+			{
+				return "*";
+			}
 			int num = (int)(array[0] * 256 + array[1]);
 			// These exact codes are checked before the range table, so they get their own letters
 			// whatever range they fall in.

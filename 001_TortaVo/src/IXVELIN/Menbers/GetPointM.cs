@@ -416,6 +416,9 @@ namespace TortaVo.IXVELIN.Menbers
             {
                 string strBusinessID = "";
                 GPParameter[] parms;
+                M1Card mcOld = null;
+                string cardOld = "";
+                bool saved = false;
 
                 try
                 {
@@ -474,6 +477,8 @@ namespace TortaVo.IXVELIN.Menbers
                             ShowMsg("写入会员卡发生错误，请核实会员卡设备操作正确！");
                             return;
                         }
+                        mcOld = m1;
+                        cardOld = txtID.Text + "|" + MenberAmount + "|" + MenberPoint;
                     }
 
                     // This finds this member's highest OrderID for this shop and the current
@@ -559,6 +564,7 @@ namespace TortaVo.IXVELIN.Menbers
                     // running MenberPoint after all items are deducted.
                     strCom = "UPDATE TBMenberInfo SET Point=@Point,States='U' WHERE MenberID=@MenberID";
                     SqlHelper.ExecuteNonQuery(strCom, parms);
+                    saved = true;
 
                     // 业务数据同步上传 
                     if (ParamInfo.CHAIN_MEM)
@@ -628,6 +634,13 @@ namespace TortaVo.IXVELIN.Menbers
                 catch (Exception ex)
                 {
                     MessageBox.Show(ex.Message, "系统错误", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
+                finally
+                {
+                    if (mcOld != null && !saved)
+                    {
+                        mcOld.Write(cardOld);
+                    }
                 }
             }
         }

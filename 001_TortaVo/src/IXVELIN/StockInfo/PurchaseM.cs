@@ -516,6 +516,7 @@ namespace TortaVo.IXVELIN.StockInfo
                     {
                         return;
                     }
+                    GetManifestList();
                     #endregion
                     // The header row is deleted first. Stock is then reduced by each item's
                     // quantity, and the item rows are deleted last. The stock step reads the items

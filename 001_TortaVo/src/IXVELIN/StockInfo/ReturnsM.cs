@@ -570,6 +570,7 @@ namespace TortaVo.IXVELIN.StockInfo
                     {
                         return;
                     }
+                    GetManifestList();
                     // Order of steps: the header row goes first, then stock is restored from the
                     // lines shown in gvList, and only then are the line rows deleted.
                     strCom = "DELETE FROM TBManifest WHERE ManifestID='" + EscapeSql(gvManifest.CurrentRow.Cells["ManifestID"].Value.ToString()) + "'";

@@ -520,6 +520,7 @@ namespace TortaVo.IXVELIN.StockInfo
                 if (id_.Trim() == "")
                 {
                     //插入主表信息
+                    CreateManifestID();
                     gParam = new GPParameter[11];
                     gParam[0] = new GPParameter("@ManifestID", txtManifestID.Text);
                     gParam[1] = new GPParameter("@SupplierID", "0");
@@ -572,9 +573,8 @@ namespace TortaVo.IXVELIN.StockInfo
 
                     }
 
-                    // After a new slip is saved, the next number is prepared by adding one to the
-                    // three-digit counter. The date part stays as it was when the form loaded,
-                    // even if the day has changed since.
+                    // After a new slip is saved, the next number shown is prepared by adding one to
+                    // the three-digit counter; the save takes a fresh number from the table.
                     txtManifestID.Text = txtManifestID.Text.Substring(0, 10) + Convert.ToInt32(Convert.ToInt32(txtManifestID.Text.Substring(10, 3)) + 1).ToString("000");
 
                     // The form resets for the next slip but keeps the depots, so more slips

@@ -272,6 +272,7 @@ namespace TortaVo.IXVELIN.StockInfo
 
                 if (id_.Trim() == "")
                 {
+                    CreateManifestID();
                     GPParameter[] paras = new GPParameter[11];
                     paras[0] = new GPParameter("@ManifestID", txtManifestID.Text);
                     paras[1] = new GPParameter("@SupplierID", "0");

@@ -203,6 +203,7 @@ namespace TortaVo.IXVELIN.StockInfo
                 }
                 else
                 {
+                    gvGoods0.CurrentCell = gvGoods0.Rows[0].Cells["MenuID"];
                     gvGoods0.Rows[0].Selected = true;
                 }
                 btnDel.Enabled = true;

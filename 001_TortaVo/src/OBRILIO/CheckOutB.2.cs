@@ -109,7 +109,7 @@ namespace TortaVo.OBRILIO
                 btnFind.Tag = txtDisCount.Text;
                 txtDisCount.Tag = dt.Rows[0]["IsDiscount"].ToString();
                 txtDisCount.Text = "";
-                cmbDisCount.SelectedIndex = Convert.ToInt32(dt.Rows[0]["IsDiscount"].ToString());
+                cmbDisCount.SelectedValue = dt.Rows[0]["IsDiscount"];
                 txtName.Text = dt.Rows[0]["MenberName"].ToString();
                 txtName.Tag = dt.Rows[0]["MenberID"].ToString();
                 txtPoint.Text = dt.Rows[0]["Point"].ToString();
@@ -527,7 +527,7 @@ namespace TortaVo.OBRILIO
                     btnFind.Tag = txtCardCC.Text;
                     txtDisCount.Tag = dt.Rows[0]["IsDiscount"].ToString();
                     txtDisCount.Text = "";
-                    cmbDisCount.SelectedIndex = Convert.ToInt32(dt.Rows[0]["IsDiscount"].ToString());
+                    cmbDisCount.SelectedValue = dt.Rows[0]["IsDiscount"];
                     txtName.Text = dt.Rows[0]["MenberName"].ToString();
                     txtName.Tag = dt.Rows[0]["MenberID"].ToString();
                     txtPoint.Text = dt.Rows[0]["Point"].ToString();

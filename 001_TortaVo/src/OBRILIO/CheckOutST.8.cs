@@ -153,6 +153,7 @@ namespace TortaVo.OBRILIO
                 using (TortaVo.Common.Function.GPConnection mycon = new TortaVo.Common.Function.GPConnection())
                 using (TortaVo.Common.Function.GPTransaction tran = new TortaVo.Common.Function.GPTransaction(mycon))
                 {
+                    bool committed = false;
                     try
                     {
                         if (chkZanshi.Checked == false)
@@ -746,7 +747,10 @@ namespace TortaVo.OBRILIO
                                         {
                                             if (Convert.ToDateTime(time.ToString("yyyy-MM-dd ") +
                                                 dt.Rows[i]["StartTime"].ToString().Substring(0, 2) + ":" +
-                                                dt.Rows[i]["StartTime"].ToString().Substring(2, 2) + ":00") <= time)
+                                                dt.Rows[i]["StartTime"].ToString().Substring(2, 2) + ":00") <= time ||
+                                                time < Convert.ToDateTime(time.ToString("yyyy-MM-dd ") +
+                                                dt.Rows[0]["StartTime"].ToString().Substring(0, 2) + ":" +
+                                                dt.Rows[0]["StartTime"].ToString().Substring(2, 2) + ":00"))
                                             {
                                                 if (time <
                                                     Convert.ToDateTime(time.AddDays(1).ToString("yyyy-MM-dd ") +
@@ -855,7 +859,10 @@ namespace TortaVo.OBRILIO
                                         {
                                             if (Convert.ToDateTime(time.ToString("yyyy-MM-dd ") +
                                                 dt.Rows[i]["StartTime"].ToString().Substring(0, 2) + ":" +
-                                                dt.Rows[i]["StartTime"].ToString().Substring(2, 2) + ":00") <= time)
+                                                dt.Rows[i]["StartTime"].ToString().Substring(2, 2) + ":00") <= time ||
+                                                time < Convert.ToDateTime(time.ToString("yyyy-MM-dd ") +
+                                                dt.Rows[0]["StartTime"].ToString().Substring(0, 2) + ":" +
+                                                dt.Rows[0]["StartTime"].ToString().Substring(2, 2) + ":00"))
                                             {
                                                 if (time <
                                                     Convert.ToDateTime(time.AddDays(1).ToString("yyyy-MM-dd ") +
@@ -931,6 +938,7 @@ namespace TortaVo.OBRILIO
                         settleParams[0] = new TortaVo.Common.Function.GPParameter("@InputIDP", inputID);
                         TortaVo.Common.Function.SqlHelper.ExecuteNonQuery(tran, "update TBCheckIn SET IsSettle=1,UpState=0 where  InputIDP = @InputIDP", settleParams);
                         tran.Commit();
+                        committed = true;
                         if (menberID != "" && (rdoCC.Checked || rdoJF.Checked))
                         {
                             dtTemp = Common.Function.SqlHelper.ExecuteTables("select Point,Amount,phone,CardId,(select SMSYN from TBMenberType where TBMenberType.MenberTypeID=TBMenberInfo.MenberTypeID) SMSYN from TBMenberInfo where MenberID='" + SqlLiteral(menberID) + "'");
@@ -973,8 +981,12 @@ namespace TortaVo.OBRILIO
                     }
                     catch (Exception ex)
                     {
-                        tran.Rollback();
-                        throw ex;
+                        if (!committed)
+                        {
+                            tran.Rollback();
+                            throw ex;
+                        }
+                        MessageBox.Show(ex.Message);
                     }
                 }
 

@@ -107,7 +107,7 @@ namespace TortaVo.OBRILIO
                     DateTime start = Convert.ToDateTime(time.ToString("yyyy-MM-dd ") + dtOrder.Rows[i]["StartTime"].ToString().Substring(0, 2) + ":" + dtOrder.Rows[i]["StartTime"].ToString().Substring(2, 2) + ":00");
                     DataRow next = i == dtOrder.Rows.Count - 1 ? dtOrder.Rows[0] : dtOrder.Rows[i + 1];
                     DateTime end = Convert.ToDateTime(time.AddDays(1).ToString("yyyy-MM-dd ") + next["StartTime"].ToString().Substring(0, 2) + ":" + next["StartTime"].ToString().Substring(2, 2) + ":00");
-                    if (start <= time && time < end)
+                    if (start <= time && time < end || i == dtOrder.Rows.Count - 1 && time < end.AddDays(-1))
                     {
                         orderNoID = dtOrder.Rows[i]["OrderID"].ToString();
                     }

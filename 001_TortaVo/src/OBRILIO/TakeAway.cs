@@ -335,12 +335,12 @@ namespace TortaVo.OBRILIO
                 {
                     workDay = now.AddDays(-1).ToString("yyyyMMdd");
                 }
-                //班次：开始时间不晚于现在的最后一个班次
+                //班次：开始时间不晚于现在的最后一个班次；早于最早的开始时间算最后一个班次
                 string orderID = "1";
                 DataTable dtOrder = SqlHelper.ExecuteTables("SELECT OrderID,StartTime FROM TBOrderList ORDER BY StartTime");
                 for (int i = 0; i < dtOrder.Rows.Count; i++)
                 {
-                    if (dtOrder.Rows.Count == 1 || Convert.ToInt32(dtOrder.Rows[i]["StartTime"].ToString()) <= Convert.ToInt32(now.ToString("HHmm")))
+                    if (dtOrder.Rows.Count == 1 || Convert.ToInt32(dtOrder.Rows[i]["StartTime"].ToString()) <= Convert.ToInt32(now.ToString("HHmm")) || Convert.ToInt32(now.ToString("HHmm")) < Convert.ToInt32(dtOrder.Rows[0]["StartTime"].ToString()))
                     {
                         orderID = dtOrder.Rows[i]["OrderID"].ToString();
                     }

@@ -86,8 +86,8 @@ namespace TortaVo.OBRILIO
                     if (InternetGetConnectedState(out pi, 0) == true)//如果可以连接网络
                     {
                         ParamInfo.PING_YN = "1";
-                        // WebLogin is called from this worker thread, not from the UI thread.
-                        WebLogin(ShowType.ExitOpenFrm);
+                        // WebLogin runs on the UI thread through Invoke.
+                        this.Invoke((MethodInvoker)delegate { WebLogin(ShowType.ExitOpenFrm); });
                         break;
                     }
                 }

@@ -744,7 +744,7 @@ namespace TortaVo.OBRILIO
                     {
                         // Six buttons per row: after every sixth shown button the next row starts
                         // 100 px lower. Example: the 7th button sits at x 50, y 200.
-                        if ((n % 6) == 0 && n > 0)
+                        if ((n % 6) == 0 && n > 0 && jj > 0)
                         {
                             ii = ii + 100;
                             jj = 0;

@@ -414,6 +414,7 @@ namespace TortaVo.OBRILIO
             try
             {
                 if (strGZ == 1) return;
+                txtCompanyGZ.Tag = "";
                 if (txtCompanyGZ.Text.Trim() == "")
                 {
                     listGZ.DataSource = null;

@@ -685,6 +685,7 @@ public partial class AddConsumB : Common.Controls.BaseForm {
             this.gvConsum.CellMouseDown += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.gvConsum_CellMouseDown);
             this.gvConsum.CellMouseMove += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.gvConsum_CellMouseMove);
             this.gvConsum.RowContextMenuStripNeeded += new System.Windows.Forms.DataGridViewRowContextMenuStripNeededEventHandler(this.gvConsum_RowContextMenuStripNeeded);
+            this.gvConsum.DataBindingComplete += new System.Windows.Forms.DataGridViewBindingCompleteEventHandler(this.gvConsum_DataBindingComplete);
             // 
             // States
             // 

@@ -370,8 +370,8 @@ namespace TortaVo.OBRILIO
                         {
                             if (e.ClickedItem.Tag.ToString() == "1")
                             {
-                                // The grid row index is used as the table row index. This holds
-                                // only while the grid shows the table unsorted.
+                                // The grid row index is used as the table row index. The grid
+                                // cannot be sorted, so the two match.
                                 dtConsum.Rows.RemoveAt(gvConsum.SelectedRows[0].Index);
                             }
                             else if (e.ClickedItem.Tag.ToString() == "2")
@@ -448,6 +448,14 @@ namespace TortaVo.OBRILIO
             // Right-clicking a row selects it first, because the menu actions work on the selected
             // row.
             gvConsum.Rows[e.RowIndex].Selected = true;
+        }
+
+        private void gvConsum_DataBindingComplete(object sender, DataGridViewBindingCompleteEventArgs e)
+        {
+            foreach (DataGridViewColumn col in gvConsum.Columns)
+            {
+                col.SortMode = DataGridViewColumnSortMode.NotSortable;
+            }
         }
 
         /// <summary>

@@ -130,6 +130,8 @@ namespace TortaVo.Tests
             X("update TBMenuList set ClassID=" + child);
             tree.SelectedNode = tree.Nodes[0].Nodes[0].Nodes[0];
             Assert.Equal(new[] { "当前商品类下面有菜品信息，不能删除此商品类！" }, Drive(() => Click(m, "toolStripButton3_Click")));
+            tree.SelectedNode = tree.Nodes[0].Nodes[0];   // the top class holds the dish through its child
+            Assert.Equal(new[] { "当前商品类下面有菜品信息，不能删除此商品类！" }, Drive(() => Click(m, "toolStripButton3_Click")));
             X("delete from TBMenuList");
             tree.SelectedNode = tree.Nodes[0].Nodes[0];   // the top class goes with its child
             Drive(() => Click(m, "toolStripButton3_Click"));

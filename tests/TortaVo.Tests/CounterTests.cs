@@ -236,6 +236,14 @@ namespace TortaVo.Tests
             Assert.IsAssignableFrom<WebException>(e.InnerException);
             Assert.Equal("91|1|3|0", Row("(SELECT States FROM TBWaimaiList WHERE guid='XC99'),IsSettle,SettleType,(SELECT count(*) FROM TBConsumList)", "TBCheckIn WHERE InputID='" + xc + "'"));
             Assert.Equal("30021|3", Row("MenuID,SettleType", "TBEndConsumList WHERE InputID='" + xc + "'"));
+            // an agreed refund of a confirmed order cancels it the same way
+            w.AddConsums(Platform("小程序", "XC77", "30011≡1⊥", 28));
+            Click(w, "btnOK_Click", Card(w, "btnQueren", "XC77"));
+            w.OrderRefund("XC77", "不想要了");
+            Record.Exception(() => Click(w, "btnTongyi_Click", Card(w, "btnTongyi", "XC77"))); // the cloud's state report can't be delivered here
+            string rf = Q("SELECT InputID FROM TBWaimaiList WHERE guid='XC77'");
+            Assert.Equal("93|1|3|0", Row("(SELECT States FROM TBWaimaiList WHERE guid='XC77'),IsSettle,SettleType,(SELECT count(*) FROM TBConsumList)", "TBCheckIn WHERE InputID='" + rf + "'"));
+            Assert.Equal("30011|3", Row("MenuID,SettleType", "TBEndConsumList WHERE InputID='" + rf + "'"));
         }
 
         [Fact]

@@ -94,6 +94,11 @@ namespace TortaVo.Tests
                 Assert.Equal("DC   901\r\n点菜成功！\r\n", Ask(3, Order));
                 Assert.Equal("931|助手鱼 大|2|1|1|HP", X("select MenuID||'|'||MenuName||'|'||Counts||'|'||CountFlag||'|'||BuyFlag||'|'||PlaceID from TBConsumList where InputID=@I"));
                 Assert.Equal(56m, Convert.ToDecimal(X("select Amount from TBTableList where TableID='01'")));
+
+                // a bill reopened by reverse checkout (反结, TableState 5) takes more dishes too
+                X("update TBTableList set TableState=5 where TableID='01'");
+                Assert.Equal("DC   901\r\n点菜成功！\r\n", Ask(3, Order));
+                Assert.Equal(2L, X("select count(*) from TBConsumList where InputID=@I"));
             }
         }
 

@@ -71,6 +71,11 @@ namespace TortaVo.Tests
                 Assert.Equal(new[] { "导出成功！" }, SaveAs(xls, () => Ui.Call(f, "btnExcel_Click", null, null)));
                 Assert.Contains("<td>T8A1</td>", File.ReadAllText(xls));
                 File.Delete(xls);
+
+                // the "today" preset runs to 23:59, so a bill settled at 23:30 today is listed
+                Bill("T8A6", DateTime.Now.ToString("yyyy-MM-dd") + " 23:30:00", 20, 0, "ReceivedCash", 20);
+                Ui.Call(f, "label_Click", Ui.Field<Label>(f, "lbToDay"), EventArgs.Empty);
+                Assert.Equal(new[] { "T8A6" }, Column(bills, "InputID"));
             }
         }
 
@@ -193,6 +198,18 @@ namespace TortaVo.Tests
             string signed = "T8KEYappAuthTokenT8TOKENcharsetUTF-8dishMappings[{\"dishId\":1001,\"eDishCode\":\"8001\"}]ePoiIdT8SHOPtimestamp"
                 + Regex.Match(sent, "timestamp=(\\d+)").Groups[1].Value;
             Assert.Contains("sign=" + Hash(SHA1.Create(), signed).ToLower() + "&", sent);
+
+            // a local dish with no stored picture is created on the platform without one
+            SqlHelper.ExecuteNonQuery("update TBMenuList set IsMCount=0,OrderID=2 where MenuID=8002");
+            SqlHelper.ExecuteNonQuery("insert into TBMenuSpeck (MenuID,SpeckID,SpeckName,SPrice,CPrice,MPrice,Stock,WPrice,AlarmStock,IsSale) values (8002,1,'',2,1,2,0,2,0,1)");
+            using (MT_Caipin f = Open(new MT_Caipin()))
+            {
+                DataGridView ours = Ui.Field<DataGridView>(f, "gvHaocanyin");
+                ours.CurrentCell = ours.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells["MenuName"].Value == "米饭").Cells["MenuName"];
+                Ui.Call(f, "btnNew_Click", null, null);
+                Assert.Equal(new[] { "菜品映射成功！" }, Ui.Messages(() => Ui.Call(f, "btnOK_Click", null, null)));
+            }
+            Assert.Contains("\"eDishCode\": \"8002\"", File.ReadAllText(platforms.Dir + "/platforms.json"));
         }
 
         [Fact]

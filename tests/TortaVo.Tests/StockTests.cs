@@ -219,6 +219,10 @@ namespace TortaVo.Tests
             Assert.Equal(new[] { "考勤申请成功！" }, Manual(k, "btnKaoqin_Click", 0, "08:55"));
             Assert.Equal(new[] { "请假申请成功！" }, Manual(k, "btnQingjia_Click", 1, null));
             Assert.Equal(Today + "|" + Today + "085500||0;" + Day(1) + "|||5", Q("select group_concat(Dates||'|'||StartTime||'|'||EndTime||'|'||Gubum,';') from (select * from TBKaoqinList order by Dates)"));
+
+            Assert.Equal(new[] { "考勤申请成功！" }, Manual(k, "btnKaoqin_Click", -1, "18:10"));   // the day's end first: its start stays empty
+            Assert.Equal(new[] { "考勤申请成功！" }, Manual(k, "btnKaoqin_Click", -1, "09:20"));   // then a late start
+            Assert.Equal(Day(-1) + "092000|" + Day(-1) + "181000", Q("select StartTime||'|'||EndTime from TBKaoqinList where Dates='" + Day(-1) + "'"));
         }
 
         [Fact]

@@ -147,6 +147,15 @@ namespace TortaVo.Tests
             Assert.Equal("30011|2", Row("MenuID,Counts", "TBConsumList"));
             Assert.Equal("2|56", Row("TableState,Amount", "TBTableList WHERE TableID='06'"));
             Assert.Contains("宫保鸡丁", Printed(before, "6号桌 [1位]")); // the receipt
+            // with a default discount scheme, checkout takes the discount off the dish total only once
+            X("UPDATE TBDiscountType SET IsDefault=1 WHERE DiscountID=7");
+            Drive(() => Ui.Call(main, "SelectTable", "06"), Answer("AddConsumB", f =>
+            {
+                Order(f, "GBJD", "2");
+                Click(f, "btnCardAdd_Click");
+                f.Close();
+            }), Answer("CheckOutB", f => { shown = Texts(f, "txtPrice", "txtSale", "txtPriceY"); f.Close(); }));
+            Assert.Equal("56.0|11.2|44.8", shown);
         }
 
         [Fact]

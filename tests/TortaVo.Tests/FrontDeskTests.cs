@@ -115,6 +115,15 @@ namespace TortaVo.Tests
             Assert.Equal("1|", Row("TableState,InputID", "TBTableList WHERE TableID='01'"));
             Assert.Equal(Color.White, Table(m, "01").BackColor);
             Assert.Contains(input, Printed(before, "实收 现 金：100.0\n找 零：60.0")); // paid 100, the change 60
+
+            // the same dish ordered again at a new price: the receipt merges the lines and sums their amounts
+            OpenAt(m, "02", "YXRS", "2");
+            X("UPDATE TBMenuSpeck SET SPrice=22 WHERE MenuID=1001");
+            Drive(() => Ui.Call(m, "SelectTable", "02"), Answer("AddConsumS", f => Order(f, "YXRS", "1", true)));
+            before = Pdfs();
+            Select(m, "02");
+            Drive(() => Click(m, "btnCheckOut_Click"), Answer("CheckOutS", f => { Set(f, "txtPriceF", "100"); Click(f, "btnOK_Click"); }));
+            Assert.Contains("鱼香肉丝\n\n20×3\n\n62.0", Printed(before, "找 零：38.0")); // one line: 20×2 + 22×1
         }
 
         [Fact]
@@ -126,8 +135,13 @@ namespace TortaVo.Tests
             Main m = NewMain();
             Drive(() => Ui.Call(m, "SelectTable", "05"), Answer("CheckInST", f => CheckIn(f, "2")), Answer("AddConsumST", f => Order(f, "YXRS", "2", true)));
             Select(m, "05");
+            string shown = "";
             List<string> said = Drive(() => Click(m, "lb_Click", Ui.Field<Label>(m, "lb1")), Answer("CheckOutST", f =>
             {
+                ParamInfo.ISROUNDING = "2"; // round the bill down to whole yuan
+                Set(f, "txtPriceF", "0.5");
+                Set(f, "txtPriceF", "0"); // retyped: the rounding is worked out afresh, not added again
+                shown = Texts(f, "txtSale", "txtPriceY");
                 ((CheckBox)Ui.Field<Control>(f, "chkGua")).Checked = true;
                 Set(f, "txtCompanyGZ", "HL");
                 ListBox list = Ui.Field<ListBox>(f, "listGZ");
@@ -141,6 +155,7 @@ namespace TortaVo.Tests
                 Click(f, "btnOK_Click");
             }));
             Assert.Equal(new[] { "挂账金额超出最大挂账限额！" }, said);
+            Assert.Equal("0.0|40.0", shown);
             Assert.Equal("1|30|G01|10", Row("IsSettle,ReceivedCredit,CompanyID,ReceivedCash", "TBCheckIn WHERE TableID='05'"));
             Assert.Equal("30", Q("SELECT CreditAmount FROM TBCreditCompany"));
             Assert.Equal("40.0|30.0|30.0", Row("Amount,CreditAmount,BalanceAmount", "TBCreditList"));
@@ -158,12 +173,15 @@ namespace TortaVo.Tests
                 Set(b, "txtName", "王五");
                 Set(b, "txtTel", "135");
                 Set(b, "txtCounts", "6");
+                Pick(Ui.Field<TreeView>(b, "tvMenu"), n => true); // a dish added after the guest count
+                Click(b, "btnMenu1_Click");
                 Ui.Field<DateTimePicker>(b, "dates").Value = DateTime.Today.AddDays(1);
                 Pick(Ui.Field<TreeView>(b, "tvTable1"), n => n.Text == "04");
                 Click(b, "btnTable1_Click");
                 Click(b, "btnOK_Click");
             });
             string booking = Q("SELECT BookingID FROM TBBookingMain WHERE GuestName='王五' AND BookingFlag=1");
+            Assert.Equal("6", Q("SELECT GuestCount FROM TBBookingMain WHERE BookingID='" + booking + "'")); // adding the dish kept the guest count
             Assert.Equal("3|" + booking, Row("TableState,BookingID", "TBTableList WHERE TableID='04'"));
             Main m = NewMain();
             Assert.Equal(Color.PeachPuff, Table(m, "04").BackColor);
@@ -270,11 +288,16 @@ namespace TortaVo.Tests
             X("UPDATE TBTableList SET TableType=2 WHERE TableID='03'");
             X("UPDATE TBDiscountType SET DiscountName0='八三折',DiscountValue=0.83,DiscountFlag=0,UseYn=0 WHERE DiscountID=5");
             X("INSERT INTO TBDiscountRange (DiscountID,ClassID,DiscountValue) VALUES (5,10,0.83)");
+            X("UPDATE TBDiscountType SET UseYn=1 WHERE DiscountID=3"); // a scheme out of use: list positions no longer equal IDs
+            X("INSERT INTO TBMenberInfo (MenberID,MenberName0,MenberName1,CardID,MenberTypeID,PassWord,phone,Point,Amount,IsUse,EndDate,IsPoint,IsDiscount,IsDeposit) VALUES ('M5','李','李','M5',1,'1234','',0,0,0,'20991231',0,5,0)");
             OpenAndOrder("03", "YXRS", "MF");
             CheckOutS c = Open(new CheckOutS("03"));
             // items 22 are below the minimum 50; service 10% of 50
             Assert.Equal("22.0|50.0|5.0|55.0", Texts(c, "txtPrice", "txtMin", "txtService", "txtPriceY"));
             ComboBox scheme = Ui.Field<ComboBox>(c, "cmbDisCount");
+            Set(c, "txtDisCount", "M5");
+            Click(c, "btnFind_Click"); // the member card carries scheme 5: that scheme, not the one at list position 5
+            Assert.Equal("5|3.4|51.6", scheme.SelectedValue + "|" + Texts(c, "txtSale", "txtPriceY"));
             scheme.SelectedIndex = scheme.Items.Cast<DataRowView>().ToList().FindIndex(r => r["DiscountID"].ToString() == "5");
             Assert.Equal("3.4|51.6", Texts(c, "txtSale", "txtPriceY")); // 17% off 鱼香肉丝 only (米饭 is not discountable)
             ParamInfo.ISROUNDING = "2"; // round the bill down to whole yuan

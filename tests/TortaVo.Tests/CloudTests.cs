@@ -35,7 +35,7 @@ namespace TortaVo.Tests
                 m = new Main();
                 ParamInfo.VPN_ID = "tcloud";    // the shop's cloud account (the fresh database has none)
                 IntPtr h = m.Handle;            // the answer comes back through BeginInvoke
-                // the reconnect's sign-in (Main.2.cs), which shows no login dialog after the answer
+                // the reconnect's sign-in (Main.Login.cs), which shows no login dialog after the answer
                 m.WebLogin(ShowType.ExitOpenFrm);
                 Label msg = Ui.Field<Label>(m, "lbMsg");
                 Wait(() => { lock (said) return msg.Text != "" && said.Count > 1; }, 5000);

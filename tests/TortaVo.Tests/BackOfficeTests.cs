@@ -11,7 +11,7 @@ using static TortaVo.Tests.Ui;
 
 namespace TortaVo.Tests
 {
-    /// <summary>Issue 5: the back-office menu and the base-info screens, driven as the list screens open them.</summary>
+    /// <summary>The back-office menu and the base-info screens, driven as the list screens open them.</summary>
     [Collection("db")]
     public class BackOfficeTests
     {

@@ -13,7 +13,7 @@ using Xunit;
 
 namespace TortaVo.Tests
 {
-    /// <summary>Issue 9, job 5: Main's own cloud sign-in (WebLogin through GPCY_Library's TCPClient to
+    /// <summary>Main's own cloud sign-in (WebLogin through GPCY_Library's TCPClient to
     /// MSW_IP:APP_PORT from the settings) against the licence server stand-in stubs/tools/Cloud.csx.</summary>
     [Collection("db")]
     public class CloudTests
@@ -61,7 +61,7 @@ namespace TortaVo.Tests
             }
         }
 
-        /// <summary>Issue 17: the online start (PING_YN "1", as Program.Main sets it when both vendor names
+        /// <summary>The online start (PING_YN "1", as Program.Main sets it when both vendor names
         /// answer) with both stand-ins running: Main_Load's sign-in is refused, its adverts and the 云端管理
         /// page's mini-program code come from Platforms.csx (the proxy) as a blank picture.</summary>
         [Fact]

@@ -16,7 +16,7 @@ using static TortaVo.Tests.Ui;
 
 namespace TortaVo.Tests
 {
-    /// <summary>Issue 4: counter screen, quick-service tables, take-away, shift bills and shift close, through the program's own forms.</summary>
+    /// <summary>Counter screen, quick-service tables, take-away, shift bills and shift close, through the program's own forms.</summary>
     [Collection("db")]
     public class CounterTests : IClassFixture<CounterTests.Restore>, IDisposable
     {

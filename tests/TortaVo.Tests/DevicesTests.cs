@@ -15,7 +15,7 @@ using Xunit;
 
 namespace TortaVo.Tests
 {
-    /// <summary>Issue 9: the LAN server for ordering terminals and the kitchen display, printing, devices.</summary>
+    /// <summary>The LAN server for ordering terminals and the kitchen display, printing, devices.</summary>
     [Collection("db")]
     public class DevicesTests
     {

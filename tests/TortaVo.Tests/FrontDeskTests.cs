@@ -13,7 +13,7 @@ using static TortaVo.Tests.Ui;
 
 namespace TortaVo.Tests
 {
-    /// <summary>Front desk (issue 3): table service on Main, through the program's own forms.</summary>
+    /// <summary>Front desk: table service on Main, through the program's own forms.</summary>
     [Collection("db")]
     public class FrontDeskTests : IClassFixture<FrontDeskTests.Restore>
     {

@@ -13,7 +13,7 @@ using IxForm = ixva::IxvaBex.Form1;
 
 namespace TortaVo.Tests
 {
-    /// <summary>Issue 10: the handheld bridge IxvaBex. Each request is a message to the bridge's window
+    /// <summary>The handheld bridge IxvaBex. Each request is a message to the bridge's window
     /// (Form1.WndProc -> PosInfo), started on the POS's database as its Main starts it: the request file T&lt;id&gt;.TXT in, the answer R&lt;id&gt;.TXT (gb2312) and the
     /// front desk's tables out. The handheld 901 signs in as user H001.</summary>
     [Collection("db")]

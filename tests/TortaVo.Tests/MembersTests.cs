@@ -10,7 +10,7 @@ using static TortaVo.Tests.Ui;
 
 namespace TortaVo.Tests
 {
-    /// <summary>Issue 6: members, types, card money, points, passwords and credit companies.</summary>
+    /// <summary>Members, types, card money, points, passwords and credit companies.</summary>
     [Collection("db")]
     public class MembersTests
     {

@@ -22,7 +22,7 @@ using Xunit;
 
 namespace TortaVo.Tests
 {
-    /// <summary>Reports, online services and language texts (issue 8), on bills written with the front
+    /// <summary>Reports, online services and language texts, on bills written with the front
     /// desk's own SQL. Day D: A1 (cash), A2 (WeChat, a cola returned), A5 (cash + credit, re-settled,
     /// 23:59:30); A0 (day before), A3 (00:00:30 next day) and A4 (open) fall outside every report.</summary>
     [Collection("db")]

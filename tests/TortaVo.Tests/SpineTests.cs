@@ -13,7 +13,7 @@ using static TortaVo.Tests.Ui;
 
 namespace TortaVo.Tests
 {
-    /// <summary>Issue 2, the POS's start: first-run setup (guide) and the main screen after login.</summary>
+    /// <summary>The POS's start: first-run setup (guide) and the main screen after login.</summary>
     [Collection("db")]
     public class SpineTests : IClassFixture<SpineTests.Restore>
     {

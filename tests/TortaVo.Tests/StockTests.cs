@@ -17,7 +17,7 @@ using Timer = System.Windows.Forms.Timer;
 
 namespace TortaVo.Tests
 {
-    /// <summary>Issue 7: stock and staff, through the list screens as the back-office menu opens them.
+    /// <summary>Stock and staff, through the list screens as the back-office menu opens them.
     /// Dishes 711 可乐 (cost 4) and 721 雪碧 (cost 3); staff 1001 张三 on shift 0900-1800.</summary>
     [Collection("db")]
     public class StockTests : IDisposable
@@ -281,7 +281,7 @@ namespace TortaVo.Tests
             Assert.Equal("2", Q("select count(*) from TBKaoqinList"));
         }
 
-        /// <summary>Issue 13: the download started after the start's splash (shown and closed as Program.Main does) reaches
+        /// <summary>The download started after the start's splash (shown and closed as Program.Main does) reaches
         /// its completion. It runs in a fresh domain, where, as at the program's start, no control was made yet.</summary>
         [Fact]
         public void DownloadAfterTheStartSplashIsSorted()

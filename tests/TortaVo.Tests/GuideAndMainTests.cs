@@ -15,7 +15,7 @@ namespace TortaVo.Tests
 {
     /// <summary>The POS's start: first-run setup (guide) and the main screen after login.</summary>
     [Collection("db")]
-    public class SpineTests : IClassFixture<SpineTests.Restore>
+    public class GuideAndMainTests : IClassFixture<GuideAndMainTests.Restore>
     {
         /// <summary>After the class: a clean newest database and the settings it gives, for the tests that follow.</summary>
         public sealed class Restore : IDisposable
@@ -36,7 +36,7 @@ namespace TortaVo.Tests
             // reads that copy; such a domain has no entry assembly, so Application.Restart, the
             // guide's last step, refuses with NotSupportedException instead of ending this process
             // and starting the test host again.
-            string config = Path.Combine(Path.GetTempPath(), "spine_" + Guid.NewGuid().ToString("N") + ".config");
+            string config = Path.Combine(Path.GetTempPath(), "guide_" + Guid.NewGuid().ToString("N") + ".config");
             XmlDocument doc = new XmlDocument();
             doc.Load(AppDomain.CurrentDomain.SetupInformation.ConfigurationFile);
             foreach (string key in new[] { "GUID", "DB_TYPE", "SYS_TYPE" })

@@ -538,11 +538,11 @@ namespace TortaVo.OBRILIO
         private void txtID_KeyDown(object sender, KeyEventArgs e)
         {
             pnlNum.Visible = false;
-            if (e.KeyValue == 38 || e.KeyValue == 40)
+            if (e.KeyCode == Keys.Up || e.KeyCode == Keys.Down)
             {
                 if (tabMenu.SelectedIndex == 0 && gvList.Rows.Count > 0 && gvList.SelectedRows.Count > 0)
                 {
-                    int index = gvList.SelectedRows[0].Index + (e.KeyValue == 38 ? -1 : 1);
+                    int index = gvList.SelectedRows[0].Index + (e.KeyCode == Keys.Up ? -1 : 1);
                     if (index >= 0 && index < gvList.Rows.Count)
                     {
                         gvList.Rows[index].Selected = true;
@@ -553,7 +553,7 @@ namespace TortaVo.OBRILIO
                 txtID.Focus();
                 txtID.Select(0, txtID.Text.Length);
             }
-            else if (e.KeyValue == 13)
+            else if (e.KeyCode == Keys.Enter)
             {
                 txtNum.Focus();
                 txtNum.Select(0, txtNum.Text.Length);
@@ -565,7 +565,7 @@ namespace TortaVo.OBRILIO
             pnlNum.Visible = false;
             if (gvList.Rows.Count > 0)
             {
-                if (e.KeyValue == 13)
+                if (e.KeyCode == Keys.Enter)
                 {
                     txtNum.Focus();
                     txtNum.Select(0, txtNum.Text.Length);
@@ -603,13 +603,13 @@ namespace TortaVo.OBRILIO
         private void txtNum_KeyDown(object sender, KeyEventArgs e)
         {
             pnlNum.Visible = false;
-            if (e.KeyValue == 38)
+            if (e.KeyCode == Keys.Up)
             {
                 e.Handled = true;
                 txtID.Focus();
                 txtID.Select(0, txtID.Text.Length);
             }
-            else if (e.KeyValue == 40)
+            else if (e.KeyCode == Keys.Down)
             {
                 if (tabMenu.SelectedIndex == 0 && gvList.SelectedRows.Count > 0 && gvList.Rows.Count > gvList.SelectedRows[0].Index + 1)
                 {
@@ -618,7 +618,7 @@ namespace TortaVo.OBRILIO
                 }
                 e.Handled = true;
             }
-            else if (e.KeyValue == 13)
+            else if (e.KeyCode == Keys.Enter)
             {
                 try
                 {

@@ -204,7 +204,7 @@ namespace TortaVo.OBRILIO
                     }
                 }
                 dr["PriceZ"] = priceZ;
-                dr["Price"] = Convert.ToDecimal(priceZ * counts * countFlag).ToString("0.0");
+                dr["Price"] = (priceZ * counts * countFlag).ToString("0.0");
                 salePrice += (sPrice - priceZ) * counts * countFlag;
                 sumPrice += sPrice * counts;
                 sumPriceY += Convert.ToDecimal(dr["Price"]);
@@ -231,7 +231,7 @@ namespace TortaVo.OBRILIO
             }
             txtPrice.Text = sumPrice.ToString("0.0");
             txtPriceY.Text = sumPriceY.ToString("0.0");
-            lbYouhui.Text = Convert.ToDecimal(sumPrice - sumPriceY).ToString("0.0");
+            lbYouhui.Text = (sumPrice - sumPriceY).ToString("0.0");
             lbCount.Text = sumCount.ToString("0.0");
         }
 
@@ -254,7 +254,7 @@ namespace TortaVo.OBRILIO
             decimal priceY;
             if (decimal.TryParse(txtZhifu.Text, out zhifu) && decimal.TryParse(txtPriceY.Text, out priceY))
             {
-                lbZhaoling.Text = Convert.ToDecimal(zhifu - priceY).ToString("0.0");
+                lbZhaoling.Text = (zhifu - priceY).ToString("0.0");
             }
             if (ParamInfo.KEXIAN != "0" && disliay != null)
             {

@@ -746,8 +746,7 @@ namespace TortaVo.Common.Controls
             {
                 lines.Add("外  卖");
             }
-            decimal consum = Dec(consumPrice);
-            lines.Add("消费 总 额：" + consum.ToString("0.0"));
+            lines.Add("消费 总 额：" + Dec(consumPrice).ToString("0.0"));
             AddAmountLine(lines, "优惠 金 额：", discount);
             AddAmountLine(lines, "送  餐  费：", deliveryFee);
             AddAmountLine(lines, "现金 支 付：", Dec(cashPay));

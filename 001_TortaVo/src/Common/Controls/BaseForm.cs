@@ -199,7 +199,7 @@ namespace TortaVo.Common.Controls
             {
                 parm = new GPParameter[2];
                 parm[0] = new GPParameter("@MenuID", menuID);
-                parm[1] = new GPParameter("@Stock", Convert.ToDecimal(count * flag).ToString("0.00"));
+                parm[1] = new GPParameter("@Stock", (count * flag).ToString("0.00"));
 
                 sql = "UPDATE TBMenuSpeck SET Stock=Stock-@Stock WHERE MenuID || SpeckID =@MenuID";
                 ExecuteStock(dbTrans, sql, parm);
@@ -213,7 +213,7 @@ namespace TortaVo.Common.Controls
                 {
                     parm = new GPParameter[2];
                     parm[0] = new GPParameter("@MenuID", tbMenu.Rows[i]["GoodsID"].ToString());
-                    parm[1] = new GPParameter("@Stock", Convert.ToDecimal(Convert.ToDecimal(tbMenu.Rows[i]["Nums"].ToString()) * count * flag).ToString("0.00"));
+                    parm[1] = new GPParameter("@Stock", (Convert.ToDecimal(tbMenu.Rows[i]["Nums"].ToString()) * count * flag).ToString("0.00"));
 
                     sql = "UPDATE TBMenuSpeck SET Stock=Stock-@Stock WHERE  MenuID || SpeckID=@MenuID";
                     ExecuteStock(dbTrans, sql, parm);

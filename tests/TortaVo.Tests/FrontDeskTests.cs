@@ -142,7 +142,7 @@ namespace TortaVo.Tests
                 Set(f, "txtPriceF", "0.5");
                 Set(f, "txtPriceF", "0"); // retyped: the rounding is worked out afresh, not added again
                 shown = Texts(f, "txtSale", "txtPriceY");
-                ((CheckBox)Ui.Field<Control>(f, "chkGua")).Checked = true;
+                Ui.Field<CheckBox>(f, "chkGua").Checked = true;
                 Set(f, "txtCompanyGZ", "HL");
                 ListBox list = Ui.Field<ListBox>(f, "listGZ");
                 list.SelectedIndex = 0;
@@ -254,8 +254,8 @@ namespace TortaVo.Tests
             Select(m, "01");
             List<string> said = Drive(() => Click(m, "btnLeft_Click", Ui.Field<Control>(m, "btn8")), Answer("CookNotice", f =>
             {
-                ((RadioButton)Ui.Field<Control>(f, "rdoNotice1")).Checked = true; // 加快
-                ((RadioButton)Ui.Field<Control>(f, "rdbAll")).Checked = true;
+                Ui.Field<RadioButton>(f, "rdoNotice1").Checked = true; // 加快
+                Ui.Field<RadioButton>(f, "rdbAll").Checked = true;
                 Click(f, "btnOK_Click");
                 f.Close();
             }));
@@ -319,7 +319,7 @@ namespace TortaVo.Tests
             CheckOutS c = Open(new CheckOutS("04"));
             List<string> said = Drive(() =>
             {
-                ((CheckBox)Ui.Field<Control>(c, "chkCard")).Checked = true;
+                Ui.Field<CheckBox>(c, "chkCard").Checked = true;
                 foreach (string card in new[] { "M1:9999", "M2:1234", "M3:1234", "M1:1234" })
                 {
                     Set(c, "txtCardCC", card.Split(':')[0]);

@@ -59,14 +59,6 @@ namespace TortaVo.OBRILIO
         }
 
         /// <summary>
-        /// 显示外卖单窗口（新订单到达时由主界面在单独的线程中调用）
-        /// </summary>
-        public void bh()
-        {
-            this.ShowDialog();
-        }
-
-        /// <summary>
         /// Stores one incoming order record of '≌'-separated fields (at least 18; field 18 is read
         /// only for card payments) as a new bill. The rows written are: TBCheckIn, TBWaimaiList in
         /// states 3, one TBConsumList line per dish found, and the running totals per phone in

@@ -124,12 +124,16 @@ namespace TortaVo.Tests
             X("insert into TBManifest (ManifestID,SupplierID,InDepot,OutDepot) values ('JH" + Today + "001','1','00','00'),('TH" + Today + "001','1','00','00')");
             X("insert into TBManifestList (ManifestID,MenuID,Amount) values ('JH" + Today + "001','711',5),('TH" + Today + "001','711',2)");
             string now = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
-            // sold 1, given away 2 (BuyFlag 3, CountFlag 0) and 1 returned (BuyFlag 2, CountFlag -1): 2 left the stock
-            X("insert into TBEndConsumList (InputID,OrderNo,MenuID,ZPrice,Counts,CountFlag,BuyFlag,BuyTime,PlaceID) values ('S1',1,711,10,1,1,1,'" + now + "','00'),"
-                + "('S1',2,711,10,2,0,3,'" + now + "','00'),('S1',3,711,10,1,-1,2,'" + now + "','00')");
-            TotalStockM m = Open(new TotalStockM());
-            DataGridViewRow r = Grid(m, "gvGoods").Rows.Cast<DataGridViewRow>().First(x => x.Cells["MenuID"].Value.ToString() == "711");
-            Assert.Equal("11|5|-2|-2|12", string.Join("|", new[] { "Stock0", "Caigou", "Tuihuo", "shuliang", "Stock" }.Select(c => Convert.ToDecimal(r.Cells[c].Value).ToString("0.##"))));
+            X("insert into TBEndConsumList (InputID,OrderNo,MenuID,ZPrice,Counts,CountFlag,BuyFlag,BuyTime,PlaceID) values ('S1',1,711,10,1,1,1,'" + now + "','00')");
+            Func<string> row = () =>
+            {
+                DataGridViewRow r = Grid(Open(new TotalStockM()), "gvGoods").Rows.Cast<DataGridViewRow>().First(x => x.Cells["MenuID"].Value.ToString() == "711");
+                return string.Join("|", new[] { "Stock0", "Caigou", "Tuihuo", "shuliang", "Stock" }.Select(c => Convert.ToDecimal(r.Cells[c].Value).ToString("0.##")));
+            };
+            Assert.Equal("10|5|-2|-1|12", row());
+            // 2 more given away (BuyFlag 3, CountFlag 0) and 1 returned (BuyFlag 2, CountFlag -1): 2 left the stock in all
+            X("insert into TBEndConsumList (InputID,OrderNo,MenuID,ZPrice,Counts,CountFlag,BuyFlag,BuyTime,PlaceID) values ('S1',2,711,10,2,0,3,'" + now + "','00'),('S1',3,711,10,1,-1,2,'" + now + "','00')");
+            Assert.Equal("11|5|-2|-2|12", row());
         }
 
         [Fact]

@@ -149,7 +149,7 @@ namespace TortaVo.Common.Function
             
             if (sprice != null)
             {
-                object openCount = SqlHelper.ExecuteScalar("SELECT SUM(Counts) from TBConsumList where MenuID='" + menuinfo[0].Replace("'", "''") + "' and CountFlag=1 and InputID in (select InputID from TBTableList where TableID='" + str[0].Replace("'", "''") + "')");
+                object openCount = SqlHelper.ExecuteScalar("SELECT SUM(Counts) from TBConsumList where MenuID=@MenuID and CountFlag=1 and InputID in (select InputID from TBTableList where TableID=@TableID)", new GPParameter("@MenuID", menuinfo[0]), new GPParameter("@TableID", str[0]));
                 if (openCount == null || openCount is System.DBNull || Convert.ToDouble(openCount) < num)
                 {
                     return "赠菜数量有误，赠菜失败";

@@ -306,10 +306,10 @@ namespace TortaVo.IXVELIN.Kaoqin
                         {
                             if (dt.Rows[0]["StartTime"].ToString() == "")
                             {
-                                SqlHelper.ExecuteNonQuery("update TBKaoqinList set StartTime='" +
-                                                          Dates.Value.ToString("yyyyMMdd") + Times.Value.ToString("HHmmss") +
-                                                          "' where UserID='" + id + "' and Dates='" +
-                                                          Dates.Value.ToString("yyyyMMdd") + "'");
+                                SqlHelper.ExecuteNonQuery("update TBKaoqinList set StartTime=@StartTime where UserID=@UserID and Dates=@Dates",
+                                                          new GPParameter("@StartTime", Dates.Value.ToString("yyyyMMdd") + Times.Value.ToString("HHmmss")),
+                                                          new GPParameter("@UserID", id),
+                                                          new GPParameter("@Dates", Dates.Value.ToString("yyyyMMdd")));
                             }
                             else
                             {
@@ -470,10 +470,10 @@ namespace TortaVo.IXVELIN.Kaoqin
                         {
                             if (dt.Rows[0]["StartTime"].ToString() == "")
                             {
-                                SqlHelper.ExecuteNonQuery("update TBKaoqinList set StartTime='" +
-                                                          Dates.Value.ToString("yyyyMMdd") + Times.Value.ToString("HHmmss") +
-                                                          "' where UserID='" + id + "' and Dates='" +
-                                                          Dates.Value.ToString("yyyyMMdd") + "'");
+                                SqlHelper.ExecuteNonQuery("update TBKaoqinList set StartTime=@StartTime where UserID=@UserID and Dates=@Dates",
+                                                          new GPParameter("@StartTime", Dates.Value.ToString("yyyyMMdd") + Times.Value.ToString("HHmmss")),
+                                                          new GPParameter("@UserID", id),
+                                                          new GPParameter("@Dates", Dates.Value.ToString("yyyyMMdd")));
                             }
                             else
                             {

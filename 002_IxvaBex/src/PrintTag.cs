@@ -989,12 +989,9 @@ namespace IxvaBex
                 ms.Close();
                 //设置缩略图
                 Image smallImage = null;
-                MemoryStream memstream = new MemoryStream();
-                {
-                    memstream.Write(bytes, 0, bytes.Length);
-                    memstream.Position = 0;
-                    smallImage = Image.FromStream(memstream, true);
-                }
+                //流须随缩略图保持打开，GDI+ 使用图片时仍要读取它
+                MemoryStream memstream = new MemoryStream(bytes);
+                smallImage = Image.FromStream(memstream, true);
                 //设置返回缩略图为保存到数据库中的图片
                 return smallImage;
             }

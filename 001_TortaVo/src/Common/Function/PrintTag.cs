@@ -1306,14 +1306,10 @@ namespace TortaVo.Common.Function
                 streamDis.Close();
 
                 Image img = null;
-                MemoryStream ms = new MemoryStream();
-                {
-                    // The stream stays open with the returned image, because GDI+ needs its
-                    // source stream while the image is in use.
-                    ms.Write(input, 0, input.Length);
-                    ms.Position = 0;
-                    img = Image.FromStream(ms, true);
-                }
+                // The stream stays open with the returned image, because GDI+ needs its
+                // source stream while the image is in use.
+                MemoryStream ms = new MemoryStream(input);
+                img = Image.FromStream(ms, true);
                 return img;
             }
             finally

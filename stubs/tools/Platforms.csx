@@ -1,5 +1,5 @@
 // Stand-in for the web servers the POS reaches over HTTP: the delivery platforms' open APIs
-// (Meituan at http://api.open.cater.meituan.com, Eleme at https://open-api.shop.ele.me/api/v1) and
+// (Meituan at http(s)://api.open.cater.meituan.com, Eleme at https://open-api.shop.ele.me/api/v1) and
 // the vendor cloud's web side (ParamInfo.HTTPS + MSW_IP, i.e. http://www.<MSW_IP>/...). None of
 // them can be had here; CanYin.exe.config's <defaultProxy> points all of the POS's HTTP at this
 // machine, and this program, listening as that proxy, answers in the platforms' formats from what
@@ -14,7 +14,7 @@
 // (what a shop already has on a platform can be put there before the start).
 // HTTPS (CONNECT) is answered with a self-signed certificate for the requested host, made with
 // openssl (beside the log file) and added to the current user's Mono trust store with
-// cert-sync --user; Eleme's is made and trusted at start, so start this before the POS.
+// cert-sync --user; Eleme's and Meituan's are made and trusted at start, so start this before the POS.
 // Build and run (beside the POS, which has Newtonsoft.Json.dll):
 //     mcs -out:bin/platforms.exe -r:bin/Newtonsoft.Json.dll -r:System.Web stubs/tools/Platforms.csx
 //     cd bin && mono platforms.exe 5180 platforms.log platforms.json   (5180: the proxy port in the config)
@@ -56,6 +56,7 @@ class Platforms
         stateFile = args.Length > 2 ? args[2] : "platforms.json";
         LoadState();
         CertFor("open-api.shop.ele.me");
+        CertFor("api.open.cater.meituan.com");
         TcpListener l = new TcpListener(IPAddress.Loopback, port);
         l.Start();
         Console.WriteLine("platforms stand-in (HTTP proxy) on " + l.LocalEndpoint);

@@ -532,7 +532,7 @@ namespace TortaVo.IXVELIN.BaseInfo
             param1.Add("eDishCode", id);
             try
             {
-                string response1 = LoadingYun(param1, "http://api.open.cater.meituan.com/waimai/dish/delete");
+                string response1 = LoadingYun(param1, "https://api.open.cater.meituan.com/waimai/dish/delete");
                 if (response1 == "{\"data\":\"ok\"}")
                 {
                     flag = "1";

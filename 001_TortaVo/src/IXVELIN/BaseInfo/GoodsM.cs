@@ -566,7 +566,7 @@ namespace TortaVo.IXVELIN.BaseInfo
 
                 try
                 {
-                    string loadingData = LoadingYun(postValues, "http://api.open.cater.meituan.com/waimai/dish/delete");
+                    string loadingData = LoadingYun(postValues, "https://api.open.cater.meituan.com/waimai/dish/delete");
                     // The whole body must equal this exact text. Any other body, including extra
                     // whitespace, is returned as the error.
                     if (loadingData == "{\"data\":\"ok\"}")

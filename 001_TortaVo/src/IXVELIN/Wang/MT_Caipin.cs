@@ -621,7 +621,7 @@ AppDomain.CurrentDomain.BaseDirectory + "\\Update\\Record.db", ParamInfo.VPN_ID)
 
                     try
                     {
-                        string retstr = LoadingYun(param, "http://api.open.cater.meituan.com/waimai/dish/delete");
+                        string retstr = LoadingYun(param, "https://api.open.cater.meituan.com/waimai/dish/delete");
                         if (retstr == "{\"data\":\"ok\"}")
                         {
                             ((DataRowView)this.gvMeituan.CurrentRow.DataBoundItem).Delete();

@@ -89,6 +89,14 @@ namespace TortaVo.Tests
                 Assert.Equal(new[] { "您确定要删除当前会员类型信息吗？", "会员类型信息删除成功！" }, Say(m, "btnDel_Click", DialogResult.Yes));
             }
             Assert.Equal("0", Q("select count(*) from TBMenberType"));
+
+            // a new type, after the one opened above, starts with no point classes
+            using (MenberTypeS s = Open(new MenberTypeS("")))
+            {
+                C(s, "txtName0").Text = "银卡";
+                Assert.Equal(new[] { "会员类型信息保存成功！" }, Say(s, "btnSave_Click"));
+            }
+            Assert.Equal("银卡|", Q("select MenberTypeName0||'|'||MenberTypeName1 from TBMenberType"));
         }
 
         [Fact]
@@ -181,6 +189,24 @@ namespace TortaVo.Tests
             }
             Assert.Equal("25", Q("select Point from TBMenberInfo"));
             Assert.Equal("0:50.0=55.0,1:30.0=25.0", Q("select group_concat(GoodsID||':'||MinusPoint||'='||PointBalance) from (select * from TBCardBusiness where Flag=4 order by OrderID)"));
+
+            // a chain's member: the redemption goes to the cloud too, under the order number it was stored with
+            Sql("update TBMenberInfo set Point=30");   // earned meanwhile at the till
+            string sent, ping = ParamInfo.PING_YN;
+            using (ReportsTests.Platforms cloud = new ReportsTests.Platforms())
+            using (GetPointM p = Open(new GetPointM()))
+            {
+                C(p, "txtID").Text = "MB001";
+                Click(p, "btnFind_Click");
+                Click(p, "btnAdd_Click");
+                ParamInfo.CHAIN_MEM = true;
+                ParamInfo.PING_YN = "1";
+                Say(p, "btnSave_Click");
+                ParamInfo.CHAIN_MEM = false;
+                ParamInfo.PING_YN = ping;
+                sent = Uri.UnescapeDataString(cloud.Line("/UpdateMemberPoint/0"));
+            }
+            Assert.Contains("≌" + Q("select max(OrderID) from TBCardBusiness where Flag=4") + "≌", sent);
         }
 
         [Fact]
@@ -216,6 +242,17 @@ namespace TortaVo.Tests
             Assert.Equal("-120.0|380.0", Q("select CreditAmount||'|'||BalanceAmount from TBCreditList"));
             using (QueryCreditListM h = Open(new QueryCreditListM()))
                 Assert.Equal("MB公司", Grid(h, "gvMain").Rows[0].Cells["CompanyID"].Value);
+
+            // paying 0.30 off in two parts leaves a residue in the stored balance (shown as -2.8E-17); whatever the
+            // next payment does with it, the balance and the last payment's balance agree
+            Sql("update TBCreditCompany set CreditAmount=0.3");
+            using (CreditListM l = Open(new CreditListM()))
+                foreach (string pay in new[] { "0.1", "0.2", "10" })
+                {
+                    C(l, "txtPay").Text = pay;
+                    Say(l, "btnSave_Click");
+                }
+            Assert.Equal(Q("select round(BalanceAmount,2) from TBCreditList order by OrderID desc limit 1"), Q("select round(CreditAmount,2) from TBCreditCompany"));
         }
 
         [Fact]

@@ -62,39 +62,45 @@ namespace TortaVo.IXVELIN.Menbers
                     }
                     else
                     {
-                        // The company balance is lowered before the log row is written; if the
-                        // insert fails, the balance stays reduced with no matching entry in
-                        // TBCreditList.
-                        this.strCom = "UPDATE TBCreditCompany SET CreditAmount=CreditAmount-@Pay  WHERE CompanyID=@CompanyID";
-                        GPParameter[] payParam = new GPParameter[] { new GPParameter("@Pay", Convert.ToDecimal(this.txtPay.Text)), new GPParameter("@CompanyID", this.txtCompanyName.Tag.ToString()) };
-                        SqlHelper.ExecuteNonQuery(this.strCom, payParam);
-                        // The MAX is limited to this company, this shop prefix and the current
-                        // yyMM, so numbering restarts at 0001 each month for each company.
-                        this.strCom = "SELECT MAX(OrderID) OrderID FROM TBCreditList WHERE CompanyID='" + QuoteLiteral(this.txtCompanyName.Tag.ToString()) + "' AND SUBSTR(OrderID,1," + ParamInfo.SHOP_ID.Length + ")='" + QuoteLiteral(ParamInfo.SHOP_ID.ToUpper()) + "' AND SUBSTR(OrderID," + (ParamInfo.SHOP_ID.Length + 1) + ",4)='" + DateTime.Now.ToString("yyMM") + "'";
-                        string orderid = SqlHelper.ExecuteScalar(this.strCom).ToString();
-                        // MAX over no rows gives a null value, whose string is empty here, so the
-                        // first payment of the month starts the counter at 0001.
-                        if (orderid.Trim() == "")
+                        // The company balance is lowered before the log row is written, in one
+                        // transaction: if anything in between fails, the balance is left as it was.
+                        using (GPConnection conn = new GPConnection())
                         {
-                            orderid = ParamInfo.SHOP_ID + DateTime.Now.ToString("yyMM") + "0001";
+                            using (GPTransaction tran = new GPTransaction(conn))
+                            {
+                                this.strCom = "UPDATE TBCreditCompany SET CreditAmount=CreditAmount-@Pay  WHERE CompanyID=@CompanyID";
+                                GPParameter[] payParam = new GPParameter[] { new GPParameter("@Pay", Convert.ToDecimal(this.txtPay.Text)), new GPParameter("@CompanyID", this.txtCompanyName.Tag.ToString()) };
+                                SqlHelper.ExecuteNonQuery(tran, this.strCom, payParam);
+                                // The MAX is limited to this company, this shop prefix and the current
+                                // yyMM, so numbering restarts at 0001 each month for each company.
+                                this.strCom = "SELECT MAX(OrderID) OrderID FROM TBCreditList WHERE CompanyID='" + QuoteLiteral(this.txtCompanyName.Tag.ToString()) + "' AND SUBSTR(OrderID,1," + ParamInfo.SHOP_ID.Length + ")='" + QuoteLiteral(ParamInfo.SHOP_ID.ToUpper()) + "' AND SUBSTR(OrderID," + (ParamInfo.SHOP_ID.Length + 1) + ",4)='" + DateTime.Now.ToString("yyMM") + "'";
+                                string orderid = SqlHelper.ExecuteScalar(this.strCom).ToString();
+                                // MAX over no rows gives a null value, whose string is empty here, so the
+                                // first payment of the month starts the counter at 0001.
+                                if (orderid.Trim() == "")
+                                {
+                                    orderid = ParamInfo.SHOP_ID + DateTime.Now.ToString("yyMM") + "0001";
+                                }
+                                else
+                                {
+                                    // Order numbers are shop ID + yyMM + a 4-digit counter, taken from the
+                                    // highest one this month plus one; e.g. shop "S01" in March 2024 after
+                                    // "S0124030007" gives "S0124030008". The prefix length is the shop ID
+                                    // length, so the counter is always the last four characters.
+                                    orderid = ParamInfo.SHOP_ID + DateTime.Now.ToString("yyMM") + Convert.ToInt32((Convert.ToInt32(orderid.Substring(orderid.Length - 4)) + 1)).ToString("0000");
+                                }
+                                orderid = orderid.ToUpper();
+                                // A payment is told apart from a till charge by an empty InputID, which
+                                // GetCreditList shows as 付款. CreditAmount is stored negative so charges
+                                // and payments share one column, and BalanceAmount is the balance shown on
+                                // screen minus the payment, e.g. 500.00 - 120.00 = 380.00.
+                                GPParameter[] param = new GPParameter[] { new GPParameter("@CompanyID", this.txtCompanyName.Tag.ToString()), new GPParameter("@OrderID", orderid), new GPParameter("@InputID", ""), new GPParameter("@Amount", "0"), new GPParameter("@CreditAmount", ((-Convert.ToDecimal(this.txtPay.Text)))), new GPParameter("@BalanceAmount", (Convert.ToDecimal(this.txtBalance.Text) - Convert.ToDecimal(this.txtPay.Text))), 
+                                    new GPParameter("@InDate", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")), new GPParameter("@InUser", ParamInfo.USER_ID), new GPParameter("@UserName0", ParamInfo.USER_NAME), new GPParameter("@UserName1", ParamInfo.USER_NAME), new GPParameter("@DownDate", DateTime.Now.ToString("yyyyMMddHHmmss"))};
+                                this.strCom = "INSERT INTO TBCreditList (CompanyID,OrderID,InputID,Amount,CreditAmount,BalanceAmount,InDate,InUser,UserName0,UserName1,DownDate)VALUES(@CompanyID,@OrderID,@InputID,@Amount,@CreditAmount,@BalanceAmount,@InDate,@InUser,@UserName0,@UserName1,@DownDate)";
+                                SqlHelper.ExecuteNonQuery(tran, this.strCom, param);
+                                tran.Commit();
+                            }
                         }
-                        else
-                        {
-                            // Order numbers are shop ID + yyMM + a 4-digit counter, taken from the
-                            // highest one this month plus one; e.g. shop "S01" in March 2024 after
-                            // "S0124030007" gives "S0124030008". The prefix length is the shop ID
-                            // length, so the counter is always the last four characters.
-                            orderid = ParamInfo.SHOP_ID + DateTime.Now.ToString("yyMM") + Convert.ToInt32((Convert.ToInt32(orderid.Substring(orderid.Length - 4)) + 1)).ToString("0000");
-                        }
-                        orderid = orderid.ToUpper();
-                        // A payment is told apart from a till charge by an empty InputID, which
-                        // GetCreditList shows as 付款. CreditAmount is stored negative so charges
-                        // and payments share one column, and BalanceAmount is the balance shown on
-                        // screen minus the payment, e.g. 500.00 - 120.00 = 380.00.
-                        GPParameter[] param = new GPParameter[] { new GPParameter("@CompanyID", this.txtCompanyName.Tag.ToString()), new GPParameter("@OrderID", orderid), new GPParameter("@InputID", ""), new GPParameter("@Amount", "0"), new GPParameter("@CreditAmount", ((-Convert.ToDecimal(this.txtPay.Text)))), new GPParameter("@BalanceAmount", (Convert.ToDecimal(this.txtBalance.Text) - Convert.ToDecimal(this.txtPay.Text))), 
-                            new GPParameter("@InDate", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")), new GPParameter("@InUser", ParamInfo.USER_ID), new GPParameter("@UserName0", ParamInfo.USER_NAME), new GPParameter("@UserName1", ParamInfo.USER_NAME), new GPParameter("@DownDate", DateTime.Now.ToString("yyyyMMddHHmmss"))};
-                        this.strCom = "INSERT INTO TBCreditList (CompanyID,OrderID,InputID,Amount,CreditAmount,BalanceAmount,InDate,InUser,UserName0,UserName1,DownDate)VALUES(@CompanyID,@OrderID,@InputID,@Amount,@CreditAmount,@BalanceAmount,@InDate,@InUser,@UserName0,@UserName1,@DownDate)";
-                        SqlHelper.ExecuteNonQuery(this.strCom, param);
                         // Reloads the company list so the balance label and payment box show the
                         // stored values after the update and the same row stays selected.
                         this.GetCompanyInfo(this.gvCompany.SelectedRows[0].Index);

@@ -548,10 +548,13 @@ namespace TortaVo.IXVELIN.Menbers
 
                         SqlHelper.ExecuteNonQuery(strCom, parms);
 
-                        // The sequence is advanced after each insert so the next item gets the
-                        // following number. After the loop, strBusinessID is one past the last ID
-                        // actually used.
-                        strBusinessID = ParamInfo.SHOP_ID + System.DateTime.Now.ToString("yyyyMM") + (Convert.ToInt32(Convert.ToInt32(strBusinessID.Substring(ParamInfo.SHOP_ID.Length + 6)) + 1).ToString("0000"));
+                        // The sequence is advanced after each insert but the last, so the next item
+                        // gets the following number and, after the loop, strBusinessID is the last
+                        // ID actually used.
+                        if (i < dtSet.Rows.Count - 1)
+                        {
+                            strBusinessID = ParamInfo.SHOP_ID + System.DateTime.Now.ToString("yyyyMM") + (Convert.ToInt32(Convert.ToInt32(strBusinessID.Substring(ParamInfo.SHOP_ID.Length + 6)) + 1).ToString("0000"));
+                        }
                     }
 
                     //更新会员信息表

@@ -16,7 +16,7 @@ namespace TortaVo.IXVELIN.Menbers
         /// <summary>
         /// This is static, so every instance of the dialog shares it. It is filled from
         /// MenberTypeName1 when an existing tier loads and written back to that column on save.
-        /// Opening a new tier does not reset it, so it keeps whatever value was last loaded.
+        /// Opening a new tier empties it, so a new tier starts with no points range.
         /// </summary>
         public static string fanwei = "";
 
@@ -109,6 +109,7 @@ namespace TortaVo.IXVELIN.Menbers
                 //如果id为空说明是新增一个客户,只要清空基本框就行了
                 if (this.id_.Trim() == "")
                 {
+                    fanwei = "";
                     this.txtName0.Text = "";
                     this.txtPoint.Text = "0";
                     this.YijiFenxiao.Text = "0";

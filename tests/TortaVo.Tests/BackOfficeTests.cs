@@ -74,9 +74,13 @@ namespace TortaVo.Tests
             using (GoodsCS c = Open(new GoodsCS("10", "")))
             {
                 Assert.Equal(new[] { "商品信息新建成功！" }, Drive(() => Fill(c, "txtID", "6901", "txtName0", "可乐", "txtSPrice", "3")));
-                Assert.Equal(new[] { "商品信息新建成功！" }, Drive(() => Fill(c, "txtID", "6902", "txtName0", "雪碧", "txtSPrice", "4")));
+                Ui.Field<CheckBox>(c, "chkIsStock").Checked = true;   // the second one's stock is kept, alarm at 5
+                Assert.Equal(new[] { "商品信息新建成功！" }, Drive(() => Fill(c, "txtID", "6902", "txtName0", "雪碧", "txtSPrice", "4", "txtAlarmStock", "5")));
             }
             Assert.Equal("6901 可乐 3,6902 雪碧 4", Q("select group_concat(MenuName1||' '||MenuName0||' '||printf('%g',SPrice)) from (select * from TBMenuList join TBMenuSpeck using(MenuID) order by MenuID)"));
+            // opened again and saved as it is, it keeps its stock settings
+            Assert.Empty(Drive(() => Fill(Open(new GoodsCS("10", Q("select MenuID from TBMenuList where MenuName1='6902'"))))));
+            Assert.Equal("1|5", Q("select IsStock||'|'||printf('%g',AlarmStock) from TBMenuList where MenuName1='6902'"));
         }
 
         [Fact]

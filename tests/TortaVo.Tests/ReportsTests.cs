@@ -177,6 +177,8 @@ namespace TortaVo.Tests
         [Fact]
         public void MeituanDishesAreMappedSignedAndTheMenuUploaded()
         {
+            using (MT_Caipin f = Open(new MT_Caipin()))   // no dish yet: no local rows, nothing to create
+                Ui.Call(f, "btnNew_Click", null, null);
             SqlHelper.ExecuteNonQuery("insert into TBMenuList (MenuID,MenuName0,ClassID,UnitID,IsSale,IsShowClient) values (8001,'宫保鸡丁',81,1,1,0),(8002,'米饭',82,1,1,1)");
             SqlHelper.ExecuteNonQuery("update TBSystemConfig set VpnID='t8shop'");
             new GlovalFunction().SetSystemConfig();
@@ -230,6 +232,9 @@ namespace TortaVo.Tests
                 ours.CurrentCell = ours.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells["MenuName"].Value == "主食").Cells["MenuName"];
                 Ui.Call(f, "btnNew_Click", null, null);
                 Assert.Equal(new[] { "菜品分类映射成功！" }, Ui.Messages(() => Ui.Call(f, "btnOK_Click", null, null)));
+                Ui.Field<ComboBox>(f, "cmbClassH").SelectedValue = "81";   // a top class without subclasses: no local rows
+                Assert.Equal(0, ours.Rows.Count);
+                Ui.Call(f, "btnNew_Click", null, null);   // nothing to create
             }
             string state = Regex.Replace(File.ReadAllText(platforms.Dir + "/platforms.json"), "\\s+", "");
             Assert.Contains("\"id\":500001,\"name\":\"热菜\",\"description\":\"81\"", state);
@@ -239,6 +244,19 @@ namespace TortaVo.Tests
             string signed = "eleme.product.category.updateCategoryT8TOKENapp_key=\"T8KEY\"categoryId=500001description=\"81\"name=\"热菜\"timestamp="
                 + Regex.Match(sent, "timestamp\\\\\":(\\d+)").Groups[1].Value + "T8SECRET";
             Assert.Contains("signature\\\":\\\"" + Hash(MD5.Create(), signed) + "\\\"", sent);
+
+            // a local dish paired by hand with a platform item of another name takes that item
+            SqlHelper.ExecuteNonQuery("insert into TBMenuList (MenuID,MenuName0,ClassID,UnitID,IsSale,IsMCount) values (8201,'扬州炒饭',82,1,1,0)");
+            SqlHelper.ExecuteNonQuery("insert into TBMenuSpeck (MenuID,SpeckID,SpeckName,SPrice,CPrice,MPrice,Stock,WPrice,AlarmStock,IsSale) values (8201,1,'',12,5,12,0,12,0,1)");
+            Directory.CreateDirectory(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Update"));
+            using (TortaVo.IXVELIN.Talretec.ElemeGoods f = Open(new TortaVo.IXVELIN.Talretec.ElemeGoods()))
+            {
+                Ui.Call(f, "btnAdd_Click", null, null);
+                Assert.Equal(new[] { "菜品映射成功！" }, Ui.Messages(() => Ui.Call(f, "btnOK_Click", null, null)));
+            }
+            state = Regex.Replace(File.ReadAllText(platforms.Dir + "/platforms.json"), "\\s+", "");
+            Assert.Contains("\"id\":400001,\"name\":\"扬州炒饭\"", state);
+            Assert.Contains("\"extendCode\":\"82011\"", state);
         }
 
         [Fact]
@@ -412,7 +430,7 @@ namespace TortaVo.Tests
         }
 
         /// <summary>The platforms' and cloud's HTTP stand-in (stubs/tools/Platforms.csx), built with mcs and
-        /// run as this process's web proxy on 127.0.0.1, with one unmapped Meituan dish and Eleme category.</summary>
+        /// run as this process's web proxy on 127.0.0.1, with one unmapped Meituan dish, Eleme category and Eleme item.</summary>
         public sealed class Platforms : IDisposable
         {
             public readonly string Dir = Path.Combine(Path.GetTempPath(), "treports_") + Guid.NewGuid().ToString("N");
@@ -428,7 +446,8 @@ namespace TortaVo.Tests
                 File.Copy(json, Dir + "/Newtonsoft.Json.dll");
                 Process.Start(new ProcessStartInfo("mcs", "-out:" + Dir + "/platforms.exe -r:" + json + " -r:System.Web " + Path.GetDirectoryName(me) + "/../../stubs/tools/Platforms.csx") { UseShellExecute = false }).WaitForExit();
                 File.WriteAllText(Dir + "/platforms.json", "{\"meituan\":{\"dishes\":[{\"dishId\":1001,\"dishName\":\"宫保鸡丁\",\"eDishCode\":\"\"}]},"
-                    + "\"eleme\":{\"categories\":[{\"id\":500001,\"name\":\"热菜\",\"description\":\"\",\"parentId\":0}],\"items\":[]}}");
+                    + "\"eleme\":{\"categories\":[{\"id\":500001,\"name\":\"热菜\",\"description\":\"\",\"parentId\":0}],"
+                    + "\"items\":[{\"id\":400001,\"name\":\"炒饭\",\"categoryId\":500001,\"specs\":[{\"specId\":400002,\"name\":\"\",\"weight\":0,\"extendCode\":\"\"}]}]}}");
                 TcpListener free = new TcpListener(IPAddress.Loopback, 0); // not the config's 5180: other runs may hold it
                 free.Start();
                 int port = ((IPEndPoint)free.LocalEndpoint).Port;

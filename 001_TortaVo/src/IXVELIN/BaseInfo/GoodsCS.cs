@@ -171,6 +171,8 @@ namespace TortaVo.IXVELIN.BaseInfo
                         chkIsShowClient.Checked = false;
                         showClient = false;
                     }
+                    chkIsStock.Checked = dt.Rows[0]["IsStock"].ToString() == "1";
+                    txtAlarmStock.Text = dt.Rows[0]["AlarmStock"].ToString();
                     if (cmbUnitID.Items.Count > 0)
                     {
                         cmbUnitID.SelectedValue = dt.Rows[0]["UnitID"];

@@ -30,6 +30,10 @@ namespace TortaVo.IXVELIN.Talretec
         int sflg = 0;
         DataTable tbZalnotia = new DataTable();
         DataTable tbMeituan = new DataTable();
+        /// <summary>
+        /// The platform items of the selected subcategory as last listed, keyed by item id.
+        /// </summary>
+        Dictionary<string, JObject> dict;
         public ElemeGoods()
         {
             InitializeComponent();
@@ -171,10 +175,10 @@ namespace TortaVo.IXVELIN.Talretec
             jsonstr = jsonstr + " }";
             //饿了么getItemsByCategoryId
             ret = HttpUtilsHelper.HttpPost("https://open-api.shop.ele.me/api/v1", jsonstr);
-            // The result is an object whose values are the items. The keys are ignored, and only
-            // the first spec of each item is read.
+            // The result is an object whose values are the items, keyed by item id. Only the first
+            // spec of each item is read.
             JObject jobj = JObject.Parse(JObject.Parse(ret)["result"].ToString());
-            Dictionary<string, JObject> dict = ((JToken)jobj).ToObject<Dictionary<string, JObject>>(); 
+            dict = ((JToken)jobj).ToObject<Dictionary<string, JObject>>(); 
             string sEname = "";
             foreach (JObject value in dict.Values)
             {
@@ -271,7 +275,7 @@ namespace TortaVo.IXVELIN.Talretec
             //饿了么getItemsByCategoryId
             string ret = HttpUtilsHelper.HttpPost("https://open-api.shop.ele.me/api/v1", jsonstr);
             JObject jobj = JObject.Parse(JObject.Parse(ret)["result"].ToString());
-            Dictionary<string, JObject> dict = ((JToken)jobj).ToObject<Dictionary<string, JObject>>(); 
+            dict = ((JToken)jobj).ToObject<Dictionary<string, JObject>>(); 
             string sEname = "";
             foreach (JObject value in dict.Values)
             {
@@ -488,7 +492,7 @@ namespace TortaVo.IXVELIN.Talretec
             { 
                 if (tbZalnotia.Rows[i]["MenuID11"].ToString().Trim() != "")
                 {
-                    HttpUtilsHelper.UpdateElemeGoods(tbZalnotia.Rows[i]["MenuID10"].ToString().Trim(), HttpUtilsHelper.GetElemeGoodsId(cmbClassE1.SelectedValue.ToString(), tbZalnotia.Rows[i]["MenuID10"].ToString().Trim(), tbZalnotia.Rows[i]["MenuName"].ToString().Trim()));
+                    HttpUtilsHelper.UpdateElemeGoods(tbZalnotia.Rows[i]["MenuID10"].ToString().Trim(), dict[tbZalnotia.Rows[i]["MenuID11"].ToString().Trim()]);
                     // Quotes are doubled so an id containing ' stays inside the SQL literal.
                     menus = menus + " menuID='" + tbZalnotia.Rows[i]["MenuID10"].ToString().Trim().Replace("'", "''") + "' or ";
                 }

@@ -320,7 +320,10 @@ namespace TortaVo.IXVELIN.Wang
 
         private void btnNew_Click(object sender, EventArgs e)
         {
-            
+            if (gvHaocanyin.CurrentRow == null)
+            {
+                return;
+            }
             // Skips the row if this local class is already queued for creation or already mapped.
             DataRow[] dt = tbMeituan.Select("MenuID20='" + gvHaocanyin.CurrentRow.Cells["MenuID10"].Value.ToString() + "'");
             if (dt.Length > 0)

@@ -160,6 +160,10 @@ namespace TortaVo.IXVELIN.Wang
 
         private void btnNew_Click(object sender, EventArgs e)
         {
+            if (this.gvHaocanyin.CurrentRow == null)
+            {
+                return;
+            }
             //检查是否已有映射，有则不能继续新建
             if (this.tbMeituan.Select("MenuID20='" + this.gvHaocanyin.CurrentRow.Cells["MenuID10"].Value.ToString().Replace("'", "''") + "'").Length > 0)
             {

@@ -39,6 +39,12 @@ namespace TortaVo.Tests
                 // return one of the two: a returned line (BuyFlag 2, CountFlag -1) and the new bill
                 Assert.Equal("3" + Input + "≌28.0⊥1≌" + Dish + "≌28≌2≌1⊥2≌" + Dish + "≌28≌-1≌2", Ask(s.Port, "2127.0.0.1↗" + Input + "1↗1", 5177));
                 Assert.Equal(28m, Convert.ToDecimal(Scalar("select Amount from TBTableList where TableID='DV'")));
+
+                // the bill settled for a member who earns its 28 points: the points record keeps the balance after them
+                SqlHelper.ExecuteNonQuery("delete from TBCardBusiness where MenberID='DVM'");
+                SqlHelper.ExecuteNonQuery("insert or replace into TBMenberInfo (MenberID,MenberName0,MenberName1,CardID,MenberTypeID,PassWord,phone,Point,Amount,IsUse,EndDate,IsPoint,IsDiscount,IsDeposit) values ('DVM','设备','设备','DVM',1,'','',100,0,0,'20991231',1,0,0)");
+                Assert.Equal("1" + Input, Ui.Call(s.Sm, "GetCheckOut", "DV", "设备桌", Input, new DataTable(), "28", "0", "28", "28", "0", "0", "0", "0", "0", "0", "", "DVM", "DVM", false, false, "", "0", "1", false, "1", "", "0"));
+                Assert.Equal("128|128", Ui.Row("Point", "TBMenberInfo where MenberID='DVM'") + "|" + Ui.Row("PointBalance", "TBCardBusiness where MenberID='DVM' and Flag=9"));
             }
         }
 
@@ -71,6 +77,30 @@ namespace TortaVo.Tests
             {
                 c.Open();
                 Assert.Equal("设备虾 小|设备鱼 大", new System.Data.SQLite.SQLiteCommand("select group_concat(MenuName0,'|') from (select MenuName0 from tbMenuList where MenuID in ('961','971') order by MenuID)", c).ExecuteScalar());
+            }
+
+            // a file of 10000 bytes, no multiple of either send buffer (1024, 8192), arrives whole, then the block of zeros that follows it
+            byte[] data = new byte[10000];
+            new Random(7).NextBytes(data);
+            string odd = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "odd.bin");
+            File.WriteAllBytes(odd, data);
+            Func<TcpClient, int> got = t => { MemoryStream m = new MemoryStream(); t.GetStream().CopyTo(m); byte[] b = m.ToArray(); for (int i = 0; i < b.Length; i++) if (b[i] != (i < data.Length ? data[i] : 0)) return -i; return b.Length; };
+            back = Listen(5177);
+            try
+            {
+                SocketManager sm = new SocketManager();
+                Assert.True(sm.SendFile(odd, "odd.bin", IPAddress.Loopback, 5177));
+                using (TcpClient t = Accept(back)) Assert.Equal("odd.bin", ReadAll(t.GetStream()));
+                using (TcpClient t = Accept(back)) Assert.Equal(10000 + 1024, got(t));
+                Socket c = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
+                c.Connect(IPAddress.Loopback, 5177);
+                Assert.True(sm.SendAppFile(odd, c));
+                using (TcpClient t = Accept(back)) Assert.Equal(10000 + 8192, got(t));
+            }
+            finally
+            {
+                back.Stop();
+                File.Delete(odd);
             }
         }
 

@@ -168,17 +168,12 @@ namespace TortaVo.OBRILIO
                 ad_img_lst = new Image[ad_lnk_lst.Length];
 
                 byte[] bytes = Convert.FromBase64String(ad_lnk_lst[ad_lnk_lst.Length - 1]);
+                // The stream stays open with the image, because GDI+ needs its source stream
+                // while the image is in use.
                 MemoryStream ms = new MemoryStream(bytes, 0, bytes.Length);
-                try
-                {
-                    ms.Write(bytes, 0, bytes.Length);
-                    ad_img.Image = Image.FromStream(ms, true);
-                    ad_img_lst[0] = ad_img.Image;
-                }
-                finally
-                {
-                    if (ms != null) ((IDisposable)ms).Dispose();
-                }
+                ms.Write(bytes, 0, bytes.Length);
+                ad_img.Image = Image.FromStream(ms, true);
+                ad_img_lst[0] = ad_img.Image;
                 // Image slot i+1 comes from ad(i+1).jpg. ad_img_Click pairs image index k with
                 // link k-1.
                 for (int i = 0; i < ad_lnk_lst.Length - 1; i++)

@@ -149,12 +149,12 @@ namespace TortaVo.OBRILIO
                 // are link targets. With N fields, image 0 is this one and images 1..N-1 come from
                 // ad1.jpg..ad(N-1).jpg.
                 byte[] whitebyte = Convert.FromBase64String(ad_lnk_lst[(ad_lnk_lst.Length - 1)]);
-                using (Stream stream = new MemoryStream(whitebyte, 0, whitebyte.Length))
-                {
-                    stream.Write(whitebyte, 0, whitebyte.Length);
-                    ad_img.Image = Image.FromStream(stream, true);
-                    ad_img_lst[0] = ad_img.Image;
-                }
+                // The stream stays open with the image, because GDI+ needs its source stream
+                // while the image is in use.
+                Stream stream = new MemoryStream(whitebyte, 0, whitebyte.Length);
+                stream.Write(whitebyte, 0, whitebyte.Length);
+                ad_img.Image = Image.FromStream(stream, true);
+                ad_img_lst[0] = ad_img.Image;
                 // Downloads run one after another on the UI thread during load, so a slow image
                 // host delays the window appearing.
                 for (int k = 0; k < ad_lnk_lst.Length - 1; k++)

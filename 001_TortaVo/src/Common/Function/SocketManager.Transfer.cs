@@ -562,7 +562,7 @@ namespace TortaVo.Common.Function
                     tcnt = 0;
                     t.Enabled = true;
 
-                    if (socket.Send(sendBytes, 0, 8192, SocketFlags.None) > 0)
+                    if (socket.Send(sendBytes, 0, sendData, SocketFlags.None) > 0)
                     {
                         t.Enabled = false;
                     }
@@ -644,7 +644,7 @@ namespace TortaVo.Common.Function
                     tcnt = 0;
                     t.Enabled = true;
 
-                    if (socket.Send(sendBytes, 0, count, SocketFlags.None) > 0)
+                    if (socket.Send(sendBytes, 0, sendData, SocketFlags.None) > 0)
                     {
                         t.Enabled = false;
                     }

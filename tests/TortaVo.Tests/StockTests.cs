@@ -44,6 +44,8 @@ namespace TortaVo.Tests
                 ("PurchaseS", f => { Line(f, "5"); Line(f, "3"); Set(f, "txtPaid", "10"); Click(f, "btnSave_Click"); })));
             Assert.Equal("5|3", Stock());
             Assert.Equal("29|10", Q("select printf('%g',Payables)||'|'||printf('%g',Paid) from TBManifest"));
+            Supplier(m, "甲");
+            Assert.Equal(1, Grid(m, "gvManifest").Rows.Count);   // the supplier chosen in the popup lists its slip
 
             Assert.Contains("货单编号：" + Q("select ManifestID from TBManifest"), Printed(() => Drive(() => Click(m, "btnPrint_Click"), ("PrintView", f => Click(f, "btnPrint_Click"))), "可乐 大\n雪碧 大")); // with its item rows
             Printed(() => Click(m, "btnExcel_Click"), "应付总额：29.0");
@@ -58,8 +60,20 @@ namespace TortaVo.Tests
             ReturnsM m = Open(new ReturnsM());
             Assert.Equal(new[] { "采购退货信息保存成功！" }, Drive(() => Click(m, "btnAdd_Click"), ("ReturnsS", f => { Line(f, "2"); Click(f, "btnSave_Click"); })));
             Assert.Equal("8|10", Stock());
+            // a return of 1 雪碧 from a second supplier, listed after 甲's
+            X("insert into TBSupplier (SupplierName0,SupplierName1,QueryID) values ('乙','乙','Y')");
+            X("insert into TBManifest (ManifestID,SupplierID,InDepot,OutDepot,InDate) values ('TH" + Today + "009',(select max(SupplierID) from TBSupplier),'00','00','" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "')");
+            X("insert into TBManifestList (ManifestID,MenuID,Amount) values ('TH" + Today + "009','721',1)");
+            Click(m, "btnQuery_Click");
+            Pick(Grid(m, "gvManifest"), 1);   // the arrow key down to 乙's return: its own line is printed
+            string printed = null;
+            Drive(() => Click(m, "btnPrint_Click"), ("PrintView", f => printed = string.Join(",", Ui.Field<System.Data.DataTable>(f, "dtList_").Rows.Cast<System.Data.DataRow>().Select(r => r["商品编码"]))));
+            Assert.Equal("乙|721", Grid(m, "gvManifest").CurrentRow.Cells["Supplier"].Value + "|" + printed);
+            Supplier(m, "甲");
+            Assert.Equal("1|711", Grid(m, "gvManifest").Rows.Count + "|" + Grid(m, "gvList").Rows[0].Cells["MenuID"].Value);
             Assert.Contains("退货单信息删除成功！", Drive(() => Click(m, "btnDel_Click")));
             Assert.Equal("10|10", Stock());
+            Assert.Equal("TH" + Today + "009", Q("select group_concat(ManifestID) from TBManifest"));
         }
 
         [Fact]
@@ -210,6 +224,10 @@ namespace TortaVo.Tests
             Punch(-2, "08:50", "18:10");
             Punch(-1, "09:20", "18:05");
             Query q = Open(new Query());
+            X("create trigger Full before insert on TBKaoqinTmp when (select count(*) from TBKaoqinTmp)>0 begin select raise(abort,'database or disk is full'); end");
+            Assert.Contains("database or disk is full", Assert.Single(Download(q)));   // the second punch cannot be staged
+            Assert.Equal(4, File.ReadAllLines(Device()).Count(l => l.StartsWith("P\t")));   // so the machine keeps its log
+            X("drop trigger Full");
             Assert.Equal(new[] { "考勤机考勤记录获取成功！" }, Download(q));
             Assert.Equal("0|1", Q("select group_concat(Gubum,'|') from (select Gubum from TBKaoqinList order by Dates)"));
             Assert.DoesNotContain("P\t", File.ReadAllText(Device()));   // the machine's log is cleared
@@ -345,6 +363,8 @@ namespace TortaVo.Tests
             Assert.Equal(new[] { "用户信息新建成功！" }, Drive(() => Fill(f, "txtUserID", "1002")));
             Assert.Equal(Q("select group_concat(MenuTire) from (select MenuTire from TBProgram where MenuTire like '04%' and MenuTire<>'040000' and SystemFlag=0 and UseYn=0 order by MenuTire)"),
                 Q("select group_concat(MenuTire) from (select MenuTire from TBUserPower where UserID='1002' order by MenuTire)"));
+            X("update TBUserInfo set OrderInfo='' where UserID='1002'");   // no shift stored: the edit asks for one
+            Assert.Equal(new[] { "请设定班次信息！" }, Drive(() => Fill(Open(new UserS("1002")), "txtTelephone", "139")));
         }
 
         // ---- helpers ----
@@ -447,6 +467,15 @@ namespace TortaVo.Tests
             Set(f, "txtAmount", amount);
             Pick(Grid(f, "gvGoods0"), 0);
             Click(f, "btnAdd_Click");
+        }
+
+        /// <summary>Opens the supplier popup of a slip list and double-clicks the supplier named.</summary>
+        static void Supplier(Form m, string name)
+        {
+            Ui.Call(m, "txtSupplier_MouseClick", null, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+            DataGridView g = Grid(m, "gvSupplier");
+            Pick(g, g.Rows.Cast<DataGridViewRow>().First(r => r.Cells["SupplierName"].Value.ToString() == name).Index);
+            Ui.Call(m, "gvSupplier_CellMouseDoubleClick", null, new DataGridViewCellMouseEventArgs(1, g.CurrentRow.Index, 0, 0, new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0)));
         }
 
         static TreeNode Node(Form f, string tire) { return Ui.Field<TreeView>(f, "tvPower").Nodes.Find(tire, true).First(); }

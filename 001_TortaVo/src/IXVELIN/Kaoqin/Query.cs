@@ -84,6 +84,13 @@ namespace TortaVo.IXVELIN.Kaoqin
         {
             try
             {
+                // A read that failed part-way leaves the staged rows and the device log for
+                // another run; the device, locked for the read, is unlocked again.
+                if (e.Error != null)
+                {
+                    axCZKEM1.EnableDevice(iMachineNumber, true);
+                    throw e.Error;
+                }
                 DataTable table1 = SqlHelper.ExecuteTables("select * from tbkaoqintmp");
                 DataTable tableUser = SqlHelper.ExecuteTables("select * from TBUserInfo");
                 DataTable tableOrder = SqlHelper.ExecuteTables("select * from TBOrderList order by StartTime");

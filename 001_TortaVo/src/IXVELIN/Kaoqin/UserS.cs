@@ -726,18 +726,20 @@ namespace TortaVo.IXVELIN.Kaoqin
                             // OrderID=5 or " becomes "OrderID=3 or OrderID=5 ".
                             strOrders = strOrders.Substring(0, strOrders.Length - 3);
                         }
+                        // With no stored shift id no name is shown, as in btnPrint_Click, so
+                        // SaveInfo asks for the shifts of an index-0 record.
                         if (strOrders.Trim() != "")
                         {
                             strOrders = " where " + strOrders;
-                        }
-                        System.Data.DataTable dt =
-                            TortaVo.Common.Function.SqlHelper.ExecuteTables("select OrderName0 from TBOrderList " +
-                                                                           strOrders);
-                        for (int j = 0; j < dt.Rows.Count; j++)
-                        {
-                            // Names are appended with two spaces. On load this follows the
-                            // designer's empty text.
-                            lbOrder.Text += dt.Rows[j]["OrderName0"].ToString() + "  ";
+                            System.Data.DataTable dt =
+                                TortaVo.Common.Function.SqlHelper.ExecuteTables("select OrderName0 from TBOrderList " +
+                                                                               strOrders);
+                            for (int j = 0; j < dt.Rows.Count; j++)
+                            {
+                                // Names are appended with two spaces. On load this follows the
+                                // designer's empty text.
+                                lbOrder.Text += dt.Rows[j]["OrderName0"].ToString() + "  ";
+                            }
                         }
                         txtWeges.Text = sTable.Rows[0]["Weges"].ToString();
                         // BusinessRange maps to the cmbFuwu index: "0" is index 0, "1" is index 1,

@@ -368,6 +368,7 @@ namespace TortaVo.IXVELIN.StockInfo
             else if (e.KeyCode == Keys.Return)
             {
                 GetPurchase(this.txtSupplier.Text);
+                GetManifestList();
                 this.pnlSupplier.Visible = false;
                 this.showGrid = 0;
             }
@@ -399,10 +400,12 @@ namespace TortaVo.IXVELIN.StockInfo
             {
                 return;
             }
-            // Column index 2 is QueryID in the designer's column order. Reordering those columns
-            // changes which value is copied into the filter box.
-            this.txtSupplier.Text = this.gvSupplier.CurrentRow.Cells[2].Value.ToString();
+            // Column index 1 is SupplierName in the designer's column order, the column
+            // GetPurchase filters on. Reordering those columns changes which value is copied
+            // into the filter box.
+            this.txtSupplier.Text = this.gvSupplier.CurrentRow.Cells[1].Value.ToString();
             GetPurchase(this.txtSupplier.Text);
+            GetManifestList();
             this.pnlSupplier.Visible = false;
             this.showGrid = 0;
         }
@@ -414,9 +417,8 @@ namespace TortaVo.IXVELIN.StockInfo
             }
             else if (e.KeyCode == Keys.Return)
             {
-                // Index 2 (QueryID) goes to the text box and index 1 (SupplierName) goes to Tag.
-                // No search is run here.
-                this.txtSupplier.Text = this.gvSupplier.CurrentRow.Cells[2].Value.ToString();
+                // Index 1 (SupplierName) goes to the text box and to Tag. No search is run here.
+                this.txtSupplier.Text = this.gvSupplier.CurrentRow.Cells[1].Value.ToString();
                 this.txtSupplier.Tag = this.gvSupplier.CurrentRow.Cells[1].Value.ToString();
                 this.pnlSupplier.Visible = false;
                 this.showGrid = 0;
@@ -579,6 +581,7 @@ namespace TortaVo.IXVELIN.StockInfo
                     this.ShowMsg("请选择要进行打印的采购单信息！");
                     return;
                 }
+                GetManifestList();
                 // Each item row is copied as text into the report's Purchase table under the
                 // report's own column names.
                 TortaVo.Common.Reports.dsReport myDS = new TortaVo.Common.Reports.dsReport();

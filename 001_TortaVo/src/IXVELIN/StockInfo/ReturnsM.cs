@@ -346,11 +346,12 @@ namespace TortaVo.IXVELIN.StockInfo
             {
                 return;
             }
-            // Index 2 is the QueryID column in the designer's column order (SupplierID,
-            // SupplierName, QueryID, ...). The text box therefore receives that cell, not the
-            // name. The index is positional and ignores the column names.
-            txtSupplier.Text = gvSupplier.CurrentRow.Cells[2].Value.ToString();
+            // Index 1 is the SupplierName column in the designer's column order (SupplierID,
+            // SupplierName, QueryID, ...), the column GetReturns filters on. The index is
+            // positional and ignores the column names.
+            txtSupplier.Text = gvSupplier.CurrentRow.Cells[1].Value.ToString();
             GetReturns(txtSupplier.Text);
+            GetManifestList();
             pnlSupplier.Visible = false;
             showGrid = 0;
         }
@@ -367,6 +368,7 @@ namespace TortaVo.IXVELIN.StockInfo
             else if (e.KeyCode == Keys.Return)
             {
                 GetReturns(txtSupplier.Text);
+                GetManifestList();
                 pnlSupplier.Visible = false;
                 showGrid = 0;
             }
@@ -386,8 +388,8 @@ namespace TortaVo.IXVELIN.StockInfo
             {
                 if (gvSupplier.CurrentRow != null)
                 {
-                    txtSupplier.Text = gvSupplier.CurrentRow.Cells[2].Value.ToString();
-                    // Tag receives the SupplierName cell (index 1).
+                    txtSupplier.Text = gvSupplier.CurrentRow.Cells[1].Value.ToString();
+                    // Tag receives the SupplierName cell (index 1) as well.
                     txtSupplier.Tag = gvSupplier.CurrentRow.Cells[1].Value.ToString();
                 }
                 pnlSupplier.Visible = false;
@@ -611,6 +613,7 @@ namespace TortaVo.IXVELIN.StockInfo
                     ShowMsg("请选择要进行打印的退货单信息！");
                     return;
                 }
+                GetManifestList();
                 dsReport tbDataSet = new dsReport();
                 // One report row per line shown in gvList. The dataset columns are, in order,
                 // product code, product name, unit price, quantity and amount.

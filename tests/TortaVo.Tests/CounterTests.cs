@@ -224,6 +224,16 @@ namespace TortaVo.Tests
             Assert.Equal("30011|2|6", Row("MenuID,Counts,BuyFlag", "TBEndConsumList"));
             Assert.Equal("人民路1号|56|1|8", Row("Adds,Price,Counts,(SELECT States FROM TBWaimaiList)", "TBTakeAway"));
             Assert.Contains("宫保鸡丁", Printed(before, "送餐地址：人民路1号"));
+
+            // 11 minutes on, the order is put out to the couriers from their list: a refused publish
+            // changes nothing, an accepted one marks it 抢单中 (states 1), and a third try comes too soon
+            X("UPDATE TBWaimaiList SET uDate='" + DateTime.Now.AddMinutes(-11).ToString("yyyy-MM-dd HH:mm:ss") + "'");
+            PaotuiList p = Open(new PaotuiList());
+            DataGridView orders = Ui.Field<DataGridView>(p, "gvManifest");
+            using (new CloudReplies("ERR", "OK"))
+                said = Drive(() => { for (int i = 0; i < 3; i++) Ui.Call(p, "gvManifest_CellContentClick", orders, new DataGridViewCellEventArgs(orders.Columns["Qiangdan"].Index, 0)); });
+            Assert.Equal(new[] { "参与抢单过程中发生异常：ERR", "发布抢单频度太快，请稍候重新发布抢单！" }, said);
+            Assert.Equal("1", Q("SELECT States FROM TBWaimaiList"));
         }
 
         [Fact]
@@ -354,9 +364,77 @@ namespace TortaVo.Tests
             said = Drive(() => { Menu(m, "tsDel"); Click(m, "btnOK_Click"); });
             Assert.Equal(new[] { "下单成功！" }, said);
             Assert.Equal("28|23|30011", Row("ConsumPrice,ReceivedCash,(SELECT group_concat(MenuID) FROM TBEndConsumList)", "TBCheckIn"));
+
+            // a voucher amount just begun leaves the whole due to pay, and a card refused at the member panel can't pay
+            Scan(m, "KL");
+            Click(m, "chkCoupon_Click");
+            foreach (string typed in new[] { ".", "-" })
+            {
+                Set(m, "txtDJ", typed);
+                Assert.Equal("5.0", Texts(m, "xjDJ"));
+            }
+            X("INSERT OR REPLACE INTO TBMenberType (MenberTypeID,MenberTypeName0,MenberTypeName1) VALUES (1,'普通','普通')");
+            foreach (string v in new[] { "'M1',0", "'M2',1" }) // M2 stopped
+                X("INSERT INTO TBMenberInfo (MenberID,MenberName0,MenberName1,CardID,MenberTypeID,PassWord,phone,Point,Amount,IsUse,EndDate,IsPoint,IsDiscount,IsDeposit) VALUES ("
+                    + v.Split(',')[0] + ",'李','李'," + v.Split(',')[0] + ",1,'1234','',0,30," + v.Split(',')[1] + ",'20991231',0,0,1)");
+            said = Drive(() =>
+            {
+                Click(m, "chkCard_Click");
+                foreach (string card in new[] { "M1:9999", "M2:1234" })
+                {
+                    Set(m, "txtCardCC", card.Split(':')[0]);
+                    Set(m, "txtPWCC", card.Split(':')[1]);
+                    Click(m, "btnCC_Click");
+                    Click(m, "btnOKCC_Click");
+                }
+            });
+            Assert.Equal(new[] { "会员卡密码不正确！", "请选择会员信息！", "因当前会员卡已被停用，不能进行结帐！", "请选择会员信息！" }, said);
+            Assert.Equal("1|30|1", Q("SELECT count(*) FROM TBCheckIn") + "|" + Row("Amount", "TBMenberInfo WHERE MenberID='M1'") + "|" + Lines(m));
         }
 
         // ---- helpers ----
+
+        /// <summary>The vendor cloud's web side as this process's web proxy on a free loopback port:
+        /// the requests are answered in turn with the replies.</summary>
+        sealed class CloudReplies : IDisposable
+        {
+            readonly TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            readonly IWebProxy proxy = WebRequest.DefaultWebProxy;
+
+            public CloudReplies(params string[] replies)
+            {
+                listener.Start();
+                WebRequest.DefaultWebProxy = new WebProxy("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port);
+                new Thread(() =>
+                {
+                    try
+                    {
+                        foreach (string reply in replies)
+                            using (TcpClient c = listener.AcceptTcpClient())
+                            {
+                                NetworkStream s = c.GetStream();
+                                StreamReader r = new StreamReader(s, System.Text.Encoding.ASCII);
+                                int length = 0;
+                                for (string h = r.ReadLine(); h != ""; h = r.ReadLine())
+                                {
+                                    if (h.StartsWith("Content-Length:", StringComparison.OrdinalIgnoreCase)) length = int.Parse(h.Substring(15).Trim());
+                                    if (h.StartsWith("Expect:", StringComparison.OrdinalIgnoreCase)) s.Write(System.Text.Encoding.ASCII.GetBytes("HTTP/1.1 100 Continue\r\n\r\n"), 0, 25);
+                                }
+                                r.ReadBlock(new char[length], 0, length); // the form's fields, url-encoded
+                                byte[] a = System.Text.Encoding.UTF8.GetBytes("HTTP/1.1 200 OK\r\nContent-Length: " + reply.Length + "\r\nConnection: close\r\n\r\n" + reply);
+                                s.Write(a, 0, a.Length);
+                            }
+                    }
+                    catch (Exception) { } // stopped before all were asked
+                }) { IsBackground = true }.Start();
+            }
+
+            public void Dispose()
+            {
+                WebRequest.DefaultWebProxy = proxy;
+                listener.Stop();
+            }
+        }
 
         static int Lines(MainC m) { return Ui.Field<ListView>(m, "gvConsum").Items.Count; }
 

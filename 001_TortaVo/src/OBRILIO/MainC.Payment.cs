@@ -354,15 +354,16 @@ namespace TortaVo.OBRILIO
 
     private void txtDJ_TextChanged(object sender, System.EventArgs e)
     {
-      if (txtDJ.Text.Trim() == "")
+      decimal dj;
+      // A blank or partly typed discount, such as "-" or ".", counts as zero.
+      if (!decimal.TryParse(txtDJ.Text.Trim(), out dj))
       {
         xjDJ.Text = txtYSDJ.Text;
       }
       else
       {
-        // Remainder = due − discount, shown to one decimal place, e.g. 128.5 − 20 = 108.5. Text
-        // that is not a number throws here.
-        xjDJ.Text = Convert.ToDecimal(Convert.ToDecimal(txtYSDJ.Text) - Convert.ToDecimal(txtDJ.Text)).ToString("0.0");
+        // Remainder = due − discount, shown to one decimal place, e.g. 128.5 − 20 = 108.5.
+        xjDJ.Text = Convert.ToDecimal(Convert.ToDecimal(txtYSDJ.Text) - dj).ToString("0.0");
       }
     }
 
@@ -559,6 +560,7 @@ namespace TortaVo.OBRILIO
           // The password check ignores case and only applies in typed-entry mode.
           if (tbMember.Rows[0]["PassWord"].ToString().ToUpper() != txtPWCC.Text.Trim().ToUpper())
           {
+            tbMember = new DataTable();
             bf.ShowMsg("会员卡密码不正确！");
             lbMsgCC.Text = "会员卡密码不正确！";
             txtPWCC.Focus();
@@ -571,6 +573,7 @@ namespace TortaVo.OBRILIO
         // Only stored-value cards (IsDeposit) and points cards (IsPoint) may settle a bill.
         if (tbMember.Rows[0]["IsDeposit"].ToString().ToUpper() == "0" && tbMember.Rows[0]["IsPoint"].ToString().ToUpper() == "0")
         {
+          tbMember = new DataTable();
           bf.ShowMsg("只有会员卡类型为存储卡或积分卡支持结账！");
           lbMsgCC.Text = "只有会员卡类型为存储卡或积分卡支持结账！";
           txtCardCC.Focus();
@@ -581,6 +584,7 @@ namespace TortaVo.OBRILIO
         // IsUse "1" means the card has been disabled.
         if (tbMember.Rows[0]["IsUse"].ToString() == "1")
         {
+          tbMember = new DataTable();
           bf.ShowMsg("因当前会员卡已被停用，不能进行结帐！");
           lbMsgCC.Text = "因当前会员卡已被停用，不能进行结帐！";
           txtCardCC.Focus();
@@ -594,6 +598,7 @@ namespace TortaVo.OBRILIO
         {
           if (Convert.ToInt32(tbMember.Rows[0]["EndDate"].ToString()) < Convert.ToInt32(DateTime.Now.ToString("yyyyMMdd")))
           {
+            tbMember = new DataTable();
             bf.ShowMsg("因当前会员卡已被停用，不能进行结帐！");
             lbMsgCC.Text = "因当前会员卡已被过期，不能进行结帐！";
             txtCardCC.Focus();
@@ -685,8 +690,8 @@ namespace TortaVo.OBRILIO
 
     private void btnOKCC_Click(object sender, System.EventArgs e)
     {
-      // The member table is reset when the panel opens, so checkout needs a card that was looked
-      // up with btnCC first.
+      // The member table is reset when the panel opens and when btnCC refuses a card, so checkout
+      // needs a card that btnCC accepted.
       if (tbMember.Rows.Count == 0)
       {
         bf.ShowMsg("请选择会员信息！");

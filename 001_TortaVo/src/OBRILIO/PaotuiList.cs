@@ -1239,8 +1239,8 @@ namespace TortaVo.OBRILIO
             {
                 string ssql = "select * from TBWaimaiList where guid='" + SqlText(dgv.Rows[e.RowIndex].Cells["guid"].Value.ToString()) + "'";
                 DataTable tblnote = SqlHelper.ExecuteTables(ssql);
-                // uDate is parsed with the current culture. It must therefore stay in the
-                // DateTime.Now.ToString() form that this handler writes.
+                // uDate is held as yyyy-MM-dd HH:mm:ss, the form that every writer of TBWaimaiList
+                // uses and that the database reads back as a date.
                 var time = (DateTime.Now - Convert.ToDateTime(tblnote.Rows[0]["uDate"]));
                 // Publishing again is refused within 600 seconds of uDate unless states is 0. For
                 // example, a row updated 480 seconds ago is blocked. This check runs before the
@@ -1284,12 +1284,12 @@ namespace TortaVo.OBRILIO
                     var vstrp = LoadingYun(vdata, ParamInfo.HTTPS + System.Configuration.ConfigurationSettings.AppSettings.Get("MSW_IP").ToString() + "/WeChat/Qiangdan/0");
                     if (vstrp != "OK")
                     {
-                        // This uDate value is what the 600-second check above reads back on the
-                        // next click.
-                        SqlHelper.ExecuteNonQuery("update TBWaimaiList set states=1, uDate='" + DateTime.Now.ToString() + "' where guid='" + SqlText(dgv.Rows[e.RowIndex].Cells["guid"].Value.ToString()) + "'");
                         MessageBox.Show("参与抢单过程中发生异常：" + vstrp);
                         return;
                     }
+                    // This uDate value is what the 600-second check above reads back on the
+                    // next click.
+                    SqlHelper.ExecuteNonQuery("update TBWaimaiList set states=1, uDate='" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "' where guid='" + SqlText(dgv.Rows[e.RowIndex].Cells["guid"].Value.ToString()) + "'");
                 }
                 catch (Exception)
                 {

@@ -74,6 +74,9 @@ namespace TortaVo.Tests
             Assert.Equal("3|0|56|44.8|11.2|1|4|现金支付", Row("CheckInFlag,TableID,ConsumPrice,ReceivedCash,CardDisCount,IsSettle,SettleType,Memos", "TBCheckIn"));
             Assert.Equal("30011|2|4", Row("group_concat(MenuID),sum(Counts),SettleType", "TBEndConsumList"));
             Assert.Equal("0|0.0", Lines(m) + "|" + Texts(m, "txtPriceY"));
+            Set(m, "txtZhifu", "");   // the amount paid cleared, then a dish rung up: the change is what is short
+            Scan(m, "KL");
+            Assert.Equal("-5.0", Texts(m, "lbZhaoling"));
             Assert.Contains(Q("SELECT InputID FROM TBCheckIn"), Printed(before, "应付 金 额：44.8\n实收 现 金：44.8\n收银员")); // nothing from the voucher panel
         }
 

@@ -224,6 +224,11 @@ namespace TortaVo.Tests
             Punch(-2, "08:50", "18:10");
             Punch(-1, "09:20", "18:05");
             Query q = Open(new Query());
+            // the machine out of reach (no address set): only the failure is told
+            string ip = ConfigurationManager.AppSettings["KAOQIN_IP"];
+            ConfigurationDispose.UpdateAppConfig("KAOQIN_IP", "");
+            Assert.Equal(new[] { "考勤机设备连接失败！" }, Download(q));
+            ConfigurationDispose.UpdateAppConfig("KAOQIN_IP", ip);
             X("create trigger Full before insert on TBKaoqinTmp when (select count(*) from TBKaoqinTmp)>0 begin select raise(abort,'database or disk is full'); end");
             Assert.Contains("database or disk is full", Assert.Single(Download(q)));   // the second punch cannot be staged
             Assert.Equal(4, File.ReadAllLines(Device()).Count(l => l.StartsWith("P\t")));   // so the machine keeps its log

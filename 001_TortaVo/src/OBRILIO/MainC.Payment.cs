@@ -377,8 +377,10 @@ namespace TortaVo.OBRILIO
         return;
       }
       // Change = amount paid − amount due, e.g. 100 − 86.5 = 13.5. The result is negative when the
-      // payment is short.
-      lbZhaoling.Text=Convert.ToDecimal(Convert.ToDecimal(txtZhifu.Text)-Convert.ToDecimal(txtPriceY.Text)).ToString("0.0");
+      // payment is short. A blank or partly typed amount paid counts as zero.
+      decimal zhifu;
+      decimal.TryParse(txtZhifu.Text, out zhifu);
+      lbZhaoling.Text=Convert.ToDecimal(zhifu-Convert.ToDecimal(txtPriceY.Text)).ToString("0.0");
     }
 
     #region  会员卡支付

@@ -52,8 +52,7 @@ namespace TortaVo.IXVELIN.Kaoqin
         {
             if (!axCZKEM1.Connect_Net(ConfigurationSettings.AppSettings.Get("KAOQIN_IP").ToString(), int.Parse("4370")))
             {
-                MessageBox.Show("考勤机设备连接失败！");
-                return;
+                throw new Exception("考勤机设备连接失败！");
             }
 
             string id = "";
@@ -84,8 +83,8 @@ namespace TortaVo.IXVELIN.Kaoqin
         {
             try
             {
-                // A read that failed part-way leaves the staged rows and the device log for
-                // another run; the device, locked for the read, is unlocked again.
+                // A read that failed (no connection, or part-way) leaves the staged rows and the
+                // device log for another run; the device, locked for the read, is unlocked again.
                 if (e.Error != null)
                 {
                     axCZKEM1.EnableDevice(iMachineNumber, true);

@@ -365,8 +365,7 @@ namespace TortaVo.Common.Function
                                 parmC[16] = new GPParameter("@AmountMobile", "0");
                                 StrInfoConsum = StrInfoConsum + "0" + "≡";
                                 strCom = "SELECT Point,Amount FROM TBMenberInfo WHERE MenberID='" + memberTable.Rows[0]["MenberID"].ToString() + "'";
-                                DataTable dt0 = new DataTable();
-                                new System.Data.SQLite.SQLiteDataAdapter(new System.Data.SQLite.SQLiteCommand(strCom, transaction.Transaction.Connection, transaction.Transaction)).Fill(dt0);
+                                DataTable dt0 = SqlHelper.ExecuteTables(transaction, strCom);
                                 if (dt0.Rows.Count == 0)
                                 {
                                     parmC[17] = new GPParameter("@AmountBalance", "0");

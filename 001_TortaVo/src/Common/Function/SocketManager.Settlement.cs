@@ -446,8 +446,7 @@ namespace TortaVo.Common.Function
                                             // same transaction, so the record shows the state
                                             // after this bill.
                                             sqlInsert = "SELECT Point,Amount FROM TBMenberInfo WHERE MenberID='" + QuoteSqlValue(MenberIDPoint) + "'";
-                                            DataTable dtBalance = new DataTable();
-                                            new System.Data.SQLite.SQLiteDataAdapter(new System.Data.SQLite.SQLiteCommand(sqlInsert, ts.Transaction.Connection, ts.Transaction)).Fill(dtBalance);
+                                            DataTable dtBalance = SqlHelper.ExecuteTables(ts, sqlInsert);
                                             if (dtBalance.Rows.Count == 0)
                                             {
                                                 parCard[17] = new GPParameter("@AmountBalance", "0");
@@ -633,8 +632,7 @@ namespace TortaVo.Common.Function
                                             fullData += "0≡";
 
                                             sqlInsert = "SELECT Point,Amount FROM TBMenberInfo WHERE MenberID='" + QuoteSqlValue(MenberID) + "'";
-                                            DataTable dtBalance = new DataTable();
-                                            new System.Data.SQLite.SQLiteDataAdapter(new System.Data.SQLite.SQLiteCommand(sqlInsert, ts.Transaction.Connection, ts.Transaction)).Fill(dtBalance);
+                                            DataTable dtBalance = SqlHelper.ExecuteTables(ts, sqlInsert);
                                             if (dtBalance.Rows.Count == 0)
                                             {
                                                 parCard[17] = new GPParameter("@AmountBalance", "0");

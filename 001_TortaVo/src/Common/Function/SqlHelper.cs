@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Data.SQLite;
 using System.IO;
 using IxvaBex;
 
@@ -33,6 +34,16 @@ namespace TortaVo.Common.Function
         public static DataTable ExecuteTables(string cmdText, params GPParameter[] commandParameters)
         {
             return SqliteHelper.ExecuteTables(cmdText, GPParameter.ToSQLiteParameters(commandParameters, cmdText));
+        }
+
+        /// <summary>
+        /// Runs a query inside the transaction, so that it sees the transaction's own changes.
+        /// </summary>
+        public static DataTable ExecuteTables(GPTransaction trans, string cmdText)
+        {
+            DataTable dt = new DataTable();
+            new SQLiteDataAdapter(new SQLiteCommand(cmdText, trans.Transaction.Connection, trans.Transaction)).Fill(dt);
+            return dt;
         }
 
         /// <summary>

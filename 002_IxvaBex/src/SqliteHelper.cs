@@ -140,6 +140,22 @@ namespace IxvaBex
             return val;
         }
         /// <summary>
+        /// Execute sql statement with transaction support and returns that DataTable value; the
+        /// query sees the transaction's own uncommitted changes.
+        /// </summary>
+        /// <param name="trans"></param>
+        /// <param name="cmdText"></param>
+        /// <returns></returns>
+        public static DataTable ExecuteTables(SQLiteTransaction trans, string cmdText)
+        {
+            SQLiteCommand comm = new SQLiteCommand(cmdText, trans.Connection, trans);
+            comm.CommandType = CommandType.Text;
+            SQLiteDataAdapter adapter = new SQLiteDataAdapter(comm);
+            DataTable dt = new DataTable();
+            adapter.Fill(dt);
+            return dt;
+        }
+        /// <summary>
         ///Execute sql statement and returning SQLDataReader type value
         /// </summary>
         /// <param name="cmdText"></param>

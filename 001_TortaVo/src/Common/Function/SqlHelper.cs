@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using System.Data.SQLite;
 using System.IO;
 using IxvaBex;
 
@@ -41,9 +40,7 @@ namespace TortaVo.Common.Function
         /// </summary>
         public static DataTable ExecuteTables(GPTransaction trans, string cmdText)
         {
-            DataTable dt = new DataTable();
-            new SQLiteDataAdapter(new SQLiteCommand(cmdText, trans.Transaction.Connection, trans.Transaction)).Fill(dt);
-            return dt;
+            return SqliteHelper.ExecuteTables(trans.Transaction, cmdText);
         }
 
         /// <summary>

@@ -170,8 +170,7 @@ namespace TortaVo.OBRILIO
                 byte[] bytes = Convert.FromBase64String(ad_lnk_lst[ad_lnk_lst.Length - 1]);
                 // The stream stays open with the image, because GDI+ needs its source stream
                 // while the image is in use.
-                MemoryStream ms = new MemoryStream(bytes, 0, bytes.Length);
-                ms.Write(bytes, 0, bytes.Length);
+                MemoryStream ms = new MemoryStream(bytes);
                 ad_img.Image = Image.FromStream(ms, true);
                 ad_img_lst[0] = ad_img.Image;
                 // Image slot i+1 comes from ad(i+1).jpg. ad_img_Click pairs image index k with

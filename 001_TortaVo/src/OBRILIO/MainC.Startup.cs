@@ -151,8 +151,7 @@ namespace TortaVo.OBRILIO
                 byte[] whitebyte = Convert.FromBase64String(ad_lnk_lst[(ad_lnk_lst.Length - 1)]);
                 // The stream stays open with the image, because GDI+ needs its source stream
                 // while the image is in use.
-                Stream stream = new MemoryStream(whitebyte, 0, whitebyte.Length);
-                stream.Write(whitebyte, 0, whitebyte.Length);
+                Stream stream = new MemoryStream(whitebyte);
                 ad_img.Image = Image.FromStream(stream, true);
                 ad_img_lst[0] = ad_img.Image;
                 // Downloads run one after another on the UI thread during load, so a slow image

@@ -132,6 +132,37 @@ namespace TortaVo.Tests
             }
         }
 
+        /// <summary>A chain shop's (SYS_TYPE "2") menu download whose second record is cut short:
+        /// the chain menus it had are kept, and none of the new list is half applied.</summary>
+        [Fact]
+        public void ChainMenuReplyCutShortKeepsTheOldChainMenus()
+        {
+            Db.Ready();
+            Ui.X("INSERT INTO TBMenuList (MenuID,MenuName0,IsChainMenu) VALUES (9001,'旧连锁菜',1)");
+            string sysType = System.Configuration.ConfigurationManager.AppSettings["SYS_TYPE"], day = ParamInfo.SERVER_IP;
+            int gubum = ParamInfo.LOGIN_GUBUM;
+            Main m = new Main();
+            try
+            {
+                ConfigurationDispose.UpdateAppConfig("SYS_TYPE", "2");
+                ParamInfo.LOGIN_GUBUM = 3;   // set only to reach the head-office sync behind the licence check
+                ParamInfo.SERVER_IP = DateTime.Now.ToString("yyyyMMdd");   // today's messages are done
+                string good = "9002↑新连锁菜" + string.Concat(Enumerable.Repeat("↑0", 23));   // 25 fields
+                // the shop's cloud info, no orders (four empty sections), then the chain menus
+                using (new CounterTests.CloudReplies("x|y", "§§§", good + "↓bad↑x↓"))
+                    Ui.Call(m, "worker1_DoWork", null, null);
+                Assert.Equal("9001", Ui.Q("SELECT group_concat(MenuID) FROM TBMenuList WHERE IsChainMenu=1"));
+            }
+            finally
+            {
+                m.Dispose();
+                ConfigurationDispose.UpdateAppConfig("SYS_TYPE", sysType);
+                ParamInfo.LOGIN_GUBUM = gubum;
+                ParamInfo.SERVER_IP = day;
+                Ui.X("DELETE FROM TBMenuList WHERE MenuID IN (9001,9002)");
+            }
+        }
+
         /// <summary>The licence server stand-in (stubs/tools/Cloud.csx), built in dir and started on
         /// APP_PORT; the lines it prints go to said.</summary>
         static Process Cloud(string dir, List<string> said)

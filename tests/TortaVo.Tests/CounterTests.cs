@@ -201,8 +201,11 @@ namespace TortaVo.Tests
         {
             Fresh();
             X("UPDATE TBSystemConfig SET IsUseTouch=2"); // Program.Main runs MainT for this setting
-            MainT t = Counter(new MainT(), false);
+            ParamInfo.PING_YN = "1"; // online, but the adverts' reply holds no picture: the load goes on without them
+            MainT t;
+            using (new CloudReplies("")) t = Counter(new MainT(), false);
             Assert.True(t.Visible);
+            Assert.StartsWith("服务商：", Texts(t, "label33"));
             Assert.Equal("管理员|普通消费", Texts(t, "lbUser2") + "|" + Ui.Field<ComboBox>(t, "cmbDisCount").Text);
             for (int i = 0; i < 32; i++) Ui.Call(t, "timer1_Tick", null, EventArgs.Empty); // a minute of advert rotation, with no adverts
         }
@@ -399,7 +402,7 @@ namespace TortaVo.Tests
 
         /// <summary>The vendor cloud's web side as this process's web proxy on a free loopback port:
         /// the requests are answered in turn with the replies.</summary>
-        sealed class CloudReplies : IDisposable
+        internal sealed class CloudReplies : IDisposable
         {
             readonly TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
             readonly IWebProxy proxy = WebRequest.DefaultWebProxy;
@@ -424,7 +427,7 @@ namespace TortaVo.Tests
                                     if (h.StartsWith("Expect:", StringComparison.OrdinalIgnoreCase)) s.Write(System.Text.Encoding.ASCII.GetBytes("HTTP/1.1 100 Continue\r\n\r\n"), 0, 25);
                                 }
                                 r.ReadBlock(new char[length], 0, length); // the form's fields, url-encoded
-                                byte[] a = System.Text.Encoding.UTF8.GetBytes("HTTP/1.1 200 OK\r\nContent-Length: " + reply.Length + "\r\nConnection: close\r\n\r\n" + reply);
+                                byte[] a = System.Text.Encoding.UTF8.GetBytes("HTTP/1.1 200 OK\r\nContent-Length: " + System.Text.Encoding.UTF8.GetByteCount(reply) + "\r\nConnection: close\r\n\r\n" + reply);
                                 s.Write(a, 0, a.Length);
                             }
                     }

@@ -227,6 +227,14 @@ namespace TortaVo.Tests
             X("UPDATE TBTableList SET TableType=3 WHERE TableID='06'");
             Main m = NewMain();
             Drive(() => Ui.Call(m, "SelectTable", "05"), Answer("CheckInS", f => CheckIn(f, "2")), Answer("AddConsumS", f => f.Close()));
+            // its right-click menu offers to cancel the order (lb9); a free table's menu then does not
+            // (the label's own flag, as the map isn't shown; each click is apart, not a double click)
+            System.Threading.Thread.Sleep(500);
+            Ui.Call(m, "btnT_Click", Table(m, "05"), EventArgs.Empty);
+            Assert.True(Ui.Field<bool>(Ui.Field<Label>(m, "lb9"), "is_visible"));
+            System.Threading.Thread.Sleep(500);
+            Ui.Call(m, "btnT_Click", Table(m, "01"), EventArgs.Empty);
+            Assert.False(Ui.Field<bool>(Ui.Field<Label>(m, "lb9"), "is_visible"));
             Select(m, "05");
             Click(m, "取消开台ToolStripMenuItem_Click");
             Assert.Equal("1|", Row("TableState,InputID", "TBTableList WHERE TableID='05'"));

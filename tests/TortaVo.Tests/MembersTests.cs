@@ -207,6 +207,22 @@ namespace TortaVo.Tests
                 sent = Uri.UnescapeDataString(cloud.Line("/UpdateMemberPoint/0"));
             }
             Assert.Contains("≌" + Q("select max(OrderID) from TBCardBusiness where Flag=4") + "≌", sent);
+
+            // the cloud refuses after the local save: its answer is shown and the saved gift leaves the list
+            Sql("update TBMenberInfo set Point=30");
+            using (new CounterTests.CloudReplies("会员不存在"))
+            using (GetPointM p = Open(new GetPointM()))
+            {
+                C(p, "txtID").Text = "MB001";
+                Click(p, "btnFind_Click");
+                Click(p, "btnAdd_Click");
+                ParamInfo.CHAIN_MEM = true;
+                ParamInfo.PING_YN = "1";
+                Assert.Equal(new[] { "会员不存在", "兑分物品赠送成功！" }, Say(p, "btnSave_Click"));
+                ParamInfo.CHAIN_MEM = false;
+                ParamInfo.PING_YN = ping;
+                Assert.False(C(p, "btnSave").Enabled);
+            }
         }
 
         [Fact]

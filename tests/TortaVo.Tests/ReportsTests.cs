@@ -108,6 +108,10 @@ namespace TortaVo.Tests
                 foreach (string part in new[] { "消费总额：220.0", "实收现金：150.0", "挂账金额：30.0", "微信金额：40.0", "利润：150.0" })
                     Assert.Contains(part, totals);
                 Printed(() => Ui.Call(f, "btnExcel_Click", null, null), "220.0");
+                // an Alipay bill is printed with WeChat's money
+                Bill("T8A6", D + " 19:00:00", 15, 7, "ReceivedCash", 15);
+                Ui.Call(f, "GetConsumMain");
+                Printed(() => Ui.Call(f, "btnExcel_Click", null, null), "微信/支付宝：55.0");
             }
         }
 

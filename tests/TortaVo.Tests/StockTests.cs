@@ -284,6 +284,9 @@ namespace TortaVo.Tests
             Assert.Equal(At(-3, "09:30") + "|" + At(-3, "17:30") + ";" + At(-2, "08:40") + "|" + At(-2, "18:20"),
                 Q("select group_concat(StartTime||'|'||EndTime,';') from (select * from TBKaoqinList where Gubum in (0,3) order by Dates)"));
             Assert.Equal("张三 1 2 1 0", Summary(q, -4, -1));
+            Ui.Field<DateTimePicker>(q, "strDate").Value = DateTime.Today.AddDays(-1);
+            Ui.Field<DateTimePicker>(q, "endDate").Value = DateTime.Today.AddDays(-4);
+            Assert.Equal(new[] { "开始日期不能大于结束日期！" }, Ui.Messages(() => Ui.Call(q, "btnSave_Click", null, EventArgs.Empty)));
             Assert.Equal("早退,迟到+早退,正常,旷工", Details(-4, -1));
         }
 

@@ -660,50 +660,59 @@ namespace TortaVo.OBRILIO
 
                         // Every chain menu is removed before the new list is applied. This line
                         // runs only after the download succeeded, because a throw above skips it.
-                        // An empty reply leaves the shop with no chain menus.
-                        SqlHelper.ExecuteNonQuery("DELETE FROM TBMenuList WHERE IsChainMenu=1");
-                        if (sRemoteBaseInfo != "")
+                        // An empty reply leaves the shop with no chain menus. The delete and the
+                        // inserts run in one transaction, so a failure part way (a record with
+                        // fewer than 25 fields, or a failed insert) leaves the old chain menus.
+                        using (GPConnection conn = new GPConnection())
                         {
-                            // Each record needs at least 25 fields, indexes 0–24.
-                            string[] items = sRemoteBaseInfo.Split('↓');
-                            for (int i = 0; i < items.Length - 1; i++)
+                            using (GPTransaction tran = new GPTransaction(conn))
                             {
-                                string[] fields = items[i].Split('↑');
-                                GPParameter[] gps = new GPParameter[28];
-                                gps[0] = new GPParameter("@MenuID", fields[0]);
-                                gps[1] = new GPParameter("@MenuName0", fields[1]);
-                                // Both name columns get the same text. The same applies to
-                                // RemarkName0 and RemarkName1.
-                                gps[2] = new GPParameter("@MenuName1", fields[1]);
-                                gps[3] = new GPParameter("@QueryID", fields[2]);
-                                gps[4] = new GPParameter("@ClassID", fields[3]);
-                                gps[5] = new GPParameter("@UnitID", fields[4]);
-                                gps[6] = new GPParameter("@Rate", fields[5]);
-                                gps[7] = new GPParameter("@OrderID", fields[6]);
-                                gps[8] = new GPParameter("@RemarkName0", fields[7]);
-                                gps[9] = new GPParameter("@RemarkName1", fields[7]);
-                                gps[10] = new GPParameter("@IsSale", fields[8]);
-                                gps[11] = new GPParameter("@PlaceID", fields[9]);
-                                gps[12] = new GPParameter("@IsCompo", fields[10]);
-                                gps[13] = new GPParameter("@IsStock", fields[11]);
-                                gps[14] = new GPParameter("@AlarmStock", fields[12]);
-                                gps[15] = new GPParameter("@IsDiscount", fields[13]);
-                                gps[16] = new GPParameter("@IsStop", fields[14]);
-                                gps[17] = new GPParameter("@IsSeason", fields[15]);
-                                gps[18] = new GPParameter("@IsService", fields[16]);
-                                gps[19] = new GPParameter("@IsMCount", fields[17]);
-                                gps[20] = new GPParameter("@IsShowClient", fields[18]);
-                                gps[21] = new GPParameter("@UseYn", fields[19]);
-                                gps[22] = new GPParameter("@IsHotMenu", fields[20]);
-                                gps[23] = new GPParameter("@Time1", fields[21]);
-                                gps[24] = new GPParameter("@Time2", fields[22]);
-                                gps[25] = new GPParameter("@IsBixuan", fields[23]);
-                                gps[26] = new GPParameter("@IsTongpei", fields[24]);
-                                // IsChainMenu is forced to 1, so the next pass's delete and "mids"
-                                // list find these rows again.
-                                gps[27] = new GPParameter("@IsChainMenu", "1");
-                                sqlcmd = "INSERT INTO TBMenuList (MenuID,MenuName0,MenuName1,QueryID,ClassID,UnitID,Rate,OrderID,RemarkName0,RemarkName1,IsSale,PlaceID,IsCompo,IsStock,AlarmStock,IsDiscount,IsStop,IsSeason,IsService,IsMCount,IsShowClient,UseYn,IsHotMenu,Time1,Time2,IsBixuan,IsTongpei,IsChainMenu)VALUES(@MenuID,@MenuName0,@MenuName1,@QueryID,@ClassID,@UnitID,@Rate,@OrderID,@RemarkName0,@RemarkName1,@IsSale,@PlaceID,@IsCompo,@IsStock,@AlarmStock,@IsDiscount,@IsStop,@IsSeason,@IsService,@IsMCount,@IsShowClient,@UseYn,@IsHotMenu,@Time1,@Time2,@IsBixuan,@IsTongpei,@IsChainMenu)";
-                                SqlHelper.ExecuteNonQuery(sqlcmd, gps);
+                                SqlHelper.ExecuteNonQuery(tran, "DELETE FROM TBMenuList WHERE IsChainMenu=1");
+                                if (sRemoteBaseInfo != "")
+                                {
+                                    // Each record needs at least 25 fields, indexes 0–24.
+                                    string[] items = sRemoteBaseInfo.Split('↓');
+                                    for (int i = 0; i < items.Length - 1; i++)
+                                    {
+                                        string[] fields = items[i].Split('↑');
+                                        GPParameter[] gps = new GPParameter[28];
+                                        gps[0] = new GPParameter("@MenuID", fields[0]);
+                                        gps[1] = new GPParameter("@MenuName0", fields[1]);
+                                        // Both name columns get the same text. The same applies to
+                                        // RemarkName0 and RemarkName1.
+                                        gps[2] = new GPParameter("@MenuName1", fields[1]);
+                                        gps[3] = new GPParameter("@QueryID", fields[2]);
+                                        gps[4] = new GPParameter("@ClassID", fields[3]);
+                                        gps[5] = new GPParameter("@UnitID", fields[4]);
+                                        gps[6] = new GPParameter("@Rate", fields[5]);
+                                        gps[7] = new GPParameter("@OrderID", fields[6]);
+                                        gps[8] = new GPParameter("@RemarkName0", fields[7]);
+                                        gps[9] = new GPParameter("@RemarkName1", fields[7]);
+                                        gps[10] = new GPParameter("@IsSale", fields[8]);
+                                        gps[11] = new GPParameter("@PlaceID", fields[9]);
+                                        gps[12] = new GPParameter("@IsCompo", fields[10]);
+                                        gps[13] = new GPParameter("@IsStock", fields[11]);
+                                        gps[14] = new GPParameter("@AlarmStock", fields[12]);
+                                        gps[15] = new GPParameter("@IsDiscount", fields[13]);
+                                        gps[16] = new GPParameter("@IsStop", fields[14]);
+                                        gps[17] = new GPParameter("@IsSeason", fields[15]);
+                                        gps[18] = new GPParameter("@IsService", fields[16]);
+                                        gps[19] = new GPParameter("@IsMCount", fields[17]);
+                                        gps[20] = new GPParameter("@IsShowClient", fields[18]);
+                                        gps[21] = new GPParameter("@UseYn", fields[19]);
+                                        gps[22] = new GPParameter("@IsHotMenu", fields[20]);
+                                        gps[23] = new GPParameter("@Time1", fields[21]);
+                                        gps[24] = new GPParameter("@Time2", fields[22]);
+                                        gps[25] = new GPParameter("@IsBixuan", fields[23]);
+                                        gps[26] = new GPParameter("@IsTongpei", fields[24]);
+                                        // IsChainMenu is forced to 1, so the next pass's delete and "mids"
+                                        // list find these rows again.
+                                        gps[27] = new GPParameter("@IsChainMenu", "1");
+                                        sqlcmd = "INSERT INTO TBMenuList (MenuID,MenuName0,MenuName1,QueryID,ClassID,UnitID,Rate,OrderID,RemarkName0,RemarkName1,IsSale,PlaceID,IsCompo,IsStock,AlarmStock,IsDiscount,IsStop,IsSeason,IsService,IsMCount,IsShowClient,UseYn,IsHotMenu,Time1,Time2,IsBixuan,IsTongpei,IsChainMenu)VALUES(@MenuID,@MenuName0,@MenuName1,@QueryID,@ClassID,@UnitID,@Rate,@OrderID,@RemarkName0,@RemarkName1,@IsSale,@PlaceID,@IsCompo,@IsStock,@AlarmStock,@IsDiscount,@IsStop,@IsSeason,@IsService,@IsMCount,@IsShowClient,@UseYn,@IsHotMenu,@Time1,@Time2,@IsBixuan,@IsTongpei,@IsChainMenu)";
+                                        SqlHelper.ExecuteNonQuery(tran, sqlcmd, gps);
+                                    }
+                                }
+                                tran.Commit();
                             }
                         }
 
@@ -827,8 +836,8 @@ namespace TortaVo.OBRILIO
                 }
                 catch (System.Exception ex)
                 {
-                    // Each statement runs on its own. A failure part way through keeps every row
-                    // written before it and skips the rest of the sync.
+                    // Each statement runs on its own, except the chain menus' replacement. A failure
+                    // part way through keeps every row written before it and skips the rest of the sync.
                     LogHelper1.WriteLine(ex.Message);
                 }
             }

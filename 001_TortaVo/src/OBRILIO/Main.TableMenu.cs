@@ -154,31 +154,39 @@ namespace TortaVo.OBRILIO
             // form body and in the query string.
             if (ParamInfo.PING_YN == "1")
             {
-                WebClient wc = new WebClient();
-                wc.Headers.Add("Content-Type", "application/x-www-form-urlencoded");
-                NameValueCollection postValues = new NameValueCollection();
-                postValues.Add("yingye_data", ParamInfo.SHOP_ID);
-                byte[] responseArray = wc.UploadValues(ParamInfo.HTTPS + ConfigurationSettings.AppSettings["MSW_IP"].ToString() + "/shops/Haocanyin/GuangGao_img/0?sid=" + ParamInfo.SHOP_ID, "POST", postValues);
-                string html = System.Text.Encoding.UTF8.GetString(responseArray);
-                // The response is a list split on '↑'. Every part except the last is an ad link,
-                // and the last part is a Base64 image that is shown first. For "a↑b↑<img>", the
-                // links are "a" and "b", slot 0 holds the decoded image, and slots 1 and 2 are
-                // filled from ad1.jpg and ad2.jpg.
-                ad_lnk_lst = html.Split('↑');
-                ad_img_lst = new Image[ad_lnk_lst.Length];
-
-                byte[] bytes = Convert.FromBase64String(ad_lnk_lst[ad_lnk_lst.Length - 1]);
-                // The stream stays open with the image, because GDI+ needs its source stream
-                // while the image is in use.
-                MemoryStream ms = new MemoryStream(bytes);
-                ad_img.Image = Image.FromStream(ms, true);
-                ad_img_lst[0] = ad_img.Image;
-                // Image slot i+1 comes from ad(i+1).jpg. ad_img_Click pairs image index k with
-                // link k-1.
-                for (int i = 0; i < ad_lnk_lst.Length - 1; i++)
+                try
                 {
-                    Image rp = Image.FromStream(WebRequest.Create("http://www.vendorsite.example/CanyinXitong/ad" + (i + 1) + ".jpg").GetResponse().GetResponseStream());
-                    ad_img_lst[i + 1] = rp;
+                    WebClient wc = new WebClient();
+                    wc.Headers.Add("Content-Type", "application/x-www-form-urlencoded");
+                    NameValueCollection postValues = new NameValueCollection();
+                    postValues.Add("yingye_data", ParamInfo.SHOP_ID);
+                    byte[] responseArray = wc.UploadValues(ParamInfo.HTTPS + ConfigurationSettings.AppSettings["MSW_IP"].ToString() + "/shops/Haocanyin/GuangGao_img/0?sid=" + ParamInfo.SHOP_ID, "POST", postValues);
+                    string html = System.Text.Encoding.UTF8.GetString(responseArray);
+                    // The response is a list split on '↑'. Every part except the last is an ad link,
+                    // and the last part is a Base64 image that is shown first. For "a↑b↑<img>", the
+                    // links are "a" and "b", slot 0 holds the decoded image, and slots 1 and 2 are
+                    // filled from ad1.jpg and ad2.jpg.
+                    ad_lnk_lst = html.Split('↑');
+                    ad_img_lst = new Image[ad_lnk_lst.Length];
+
+                    byte[] bytes = Convert.FromBase64String(ad_lnk_lst[ad_lnk_lst.Length - 1]);
+                    // The stream stays open with the image, because GDI+ needs its source stream
+                    // while the image is in use.
+                    MemoryStream ms = new MemoryStream(bytes);
+                    ad_img.Image = Image.FromStream(ms, true);
+                    ad_img_lst[0] = ad_img.Image;
+                    // Image slot i+1 comes from ad(i+1).jpg. ad_img_Click pairs image index k with
+                    // link k-1.
+                    for (int i = 0; i < ad_lnk_lst.Length - 1; i++)
+                    {
+                        Image rp = Image.FromStream(new MemoryStream(new WebClient().DownloadData("http://www.vendorsite.example/CanyinXitong/ad" + (i + 1) + ".jpg")));
+                        ad_img_lst[i + 1] = rp;
+                    }
+                }
+                catch (Exception)
+                {
+                    // With no answer, or one that holds no picture, the adverts are left out
+                    // and the load goes on.
                 }
             }
             // Compared case-insensitively against the configured server name.
@@ -501,7 +509,10 @@ namespace TortaVo.OBRILIO
         private void ConMenu_Show(string flg0_, string flg1_, string flg3_)
         {
             // Rows come in pairs, lnN with lbN. lb2.Tag records the state, so lb_Click picks
-            // GukeKaidan for state 1 and YuyueKaitai otherwise.
+            // GukeKaidan for state 1 and YuyueKaitai otherwise. The cancel row (ln8, lb9) is
+            // hidden first, so it shows only where a branch below offers it.
+            ln8.Visible = false;
+            lb9.Visible = false;
             if (flg0_ == "0")
             {
                 if (flg1_ == "4")

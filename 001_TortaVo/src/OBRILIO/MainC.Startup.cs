@@ -135,32 +135,40 @@ namespace TortaVo.OBRILIO
             // is cancelled.
             if (ParamInfo.PING_YN == "1")
             {
-                WebClient wc = new WebClient();
-                wc.Headers.Add("Content-Type", "application/x-www-form-urlencoded");
-                System.Collections.Specialized.NameValueCollection nc = new System.Collections.Specialized.NameValueCollection();
-                nc.Add("yingye_data", ParamInfo.SHOP_ID);
-                byte[] byRemoteInfo = wc.UploadValues(ParamInfo.HTTPS + ConfigurationSettings.AppSettings.Get("MSW_IP").ToString() + "/shops/Haocanyin/GuangGao_img/0?sid=" + ParamInfo.SHOP_ID, "POST", nc);
-                string myStr = Encoding.UTF8.GetString(byRemoteInfo);
-                // An empty or separator-free response still yields one field, so the base64 decode
-                // below runs on whatever single field comes back.
-                ad_lnk_lst = myStr.Split('↑');
-                ad_img_lst = new System.Drawing.Image[ad_lnk_lst.Length];
-                // The last '↑'-separated field is a base64 image shown first; the fields before it
-                // are link targets. With N fields, image 0 is this one and images 1..N-1 come from
-                // ad1.jpg..ad(N-1).jpg.
-                byte[] whitebyte = Convert.FromBase64String(ad_lnk_lst[(ad_lnk_lst.Length - 1)]);
-                // The stream stays open with the image, because GDI+ needs its source stream
-                // while the image is in use.
-                Stream stream = new MemoryStream(whitebyte);
-                ad_img.Image = Image.FromStream(stream, true);
-                ad_img_lst[0] = ad_img.Image;
-                // Downloads run one after another on the UI thread during load, so a slow image
-                // host delays the window appearing.
-                for (int k = 0; k < ad_lnk_lst.Length - 1; k++)
+                try
                 {
-                    Image Pic2 = Image.FromStream(WebRequest.Create("http://www.pos-vendor.example/CanyinXitong/ad" + (k + 1) + ".jpg").GetResponse().GetResponseStream());
-                    ad_img_lst[(k + 1)] = Pic2;
-                } 
+                    WebClient wc = new WebClient();
+                    wc.Headers.Add("Content-Type", "application/x-www-form-urlencoded");
+                    System.Collections.Specialized.NameValueCollection nc = new System.Collections.Specialized.NameValueCollection();
+                    nc.Add("yingye_data", ParamInfo.SHOP_ID);
+                    byte[] byRemoteInfo = wc.UploadValues(ParamInfo.HTTPS + ConfigurationSettings.AppSettings.Get("MSW_IP").ToString() + "/shops/Haocanyin/GuangGao_img/0?sid=" + ParamInfo.SHOP_ID, "POST", nc);
+                    string myStr = Encoding.UTF8.GetString(byRemoteInfo);
+                    // An empty or separator-free response still yields one field, so the base64 decode
+                    // below runs on whatever single field comes back.
+                    ad_lnk_lst = myStr.Split('↑');
+                    ad_img_lst = new System.Drawing.Image[ad_lnk_lst.Length];
+                    // The last '↑'-separated field is a base64 image shown first; the fields before it
+                    // are link targets. With N fields, image 0 is this one and images 1..N-1 come from
+                    // ad1.jpg..ad(N-1).jpg.
+                    byte[] whitebyte = Convert.FromBase64String(ad_lnk_lst[(ad_lnk_lst.Length - 1)]);
+                    // The stream stays open with the image, because GDI+ needs its source stream
+                    // while the image is in use.
+                    Stream stream = new MemoryStream(whitebyte);
+                    ad_img.Image = Image.FromStream(stream, true);
+                    ad_img_lst[0] = ad_img.Image;
+                    // Downloads run one after another on the UI thread during load, so a slow image
+                    // host delays the window appearing.
+                    for (int k = 0; k < ad_lnk_lst.Length - 1; k++)
+                    {
+                        Image Pic2 = Image.FromStream(new MemoryStream(new WebClient().DownloadData("http://www.pos-vendor.example/CanyinXitong/ad" + (k + 1) + ".jpg")));
+                        ad_img_lst[(k + 1)] = Pic2;
+                    } 
+                }
+                catch (Exception)
+                {
+                    // With no answer, or one that holds no picture, the adverts are left out
+                    // and the load goes on.
+                }
             }
             // For this server address the btn11 function is hidden and btn12 moves into its place.
             if (ConfigurationSettings.AppSettings.Get("MSW_IP").ToString().ToLower() == "pos-vendor.example")
@@ -241,8 +249,8 @@ namespace TortaVo.OBRILIO
                 {                   
                         ad_img_indx = 0;
                     }
-                // When ad_img_lst is still empty, index 0 is out of range and this assignment
-                // throws.
+                // When ad_img_lst is still empty, index 0 is out of range, so the assignment is
+                // skipped.
                 if (ad_img_lst.Length > 0)
                 ad_img.Image = ad_img_lst[ad_img_indx];
             }

@@ -217,13 +217,27 @@ namespace TortaVo.Common.Function
                         //分组传菜在这里打印
                         if (dt.Rows.Count > 0)
                         {
-                            if (ParamInfo.PRINTNUMTYPE == "0")
+                            if (ParamInfo.PRINTTYPE2 == "0")
                             {
-                                PrintAddConsmumTagByPage("传菜单 (外卖)", "", "", pr, dt, inputID);
+                                if (ParamInfo.PRINTNUMTYPE == "0")
+                                {
+                                    PrintAddConsmumTagByPage("传菜单 (外卖)", "", "", pr, dt, inputID);
+                                }
+                                else
+                                {
+                                    PrintAddConsmumTagByPage("传菜单 (外卖_" + dtConsum.Rows[0]["inputID"].ToString().Substring(8) + ")", "", "", pr, dt, inputID); 
+                                }
                             }
                             else
                             {
-                                PrintAddConsmumTagByPage("传菜单 (外卖_" + dtConsum.Rows[0]["inputID"].ToString().Substring(8) + ")", "", "", pr, dt, inputID); 
+                                if (ParamInfo.PRINTNUMTYPE == "0")
+                                {
+                                    PrintAddConsmumTagByRow("传菜单 (外卖)", "", "", pr, dt, inputID);
+                                }
+                                else
+                                {
+                                    PrintAddConsmumTagByRow("传菜单 (外卖_" + dtConsum.Rows[0]["inputID"].ToString().Substring(8) + ")", "", "", pr, dt, inputID);
+                                }
                             }
                         }
                     }

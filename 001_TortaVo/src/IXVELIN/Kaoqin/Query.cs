@@ -254,6 +254,11 @@ namespace TortaVo.IXVELIN.Kaoqin
                 MessageBox.Show("结束日期不能大于当前日期！");
                 return;
             }
+            if (strDate.Value > endDate.Value)
+            {
+                MessageBox.Show("开始日期不能大于结束日期！");
+                return;
+            }
 
             // The day count is inclusive: an end nine days after the start gives 10. A range over
             // 60 days is refused, which also limits strBetween to 60 terms.

@@ -604,13 +604,12 @@ namespace TortaVo.IXVELIN.Menbers
                         try
                         {
                             string sresult = LoadingYun(nvc, ParamInfo.HTTPS + System.Configuration.ConfigurationSettings.AppSettings.Get("MSW_IP").ToString() + "/Shops/Zalnotia/UpdateMemberPoint/0");
-                            // Any non-empty reply is shown as an error and ends the handler. The
-                            // local save has already happened, but the history grid and pending
-                            // list are not refreshed.
+                            // Any non-empty reply is shown as an error. The local save has
+                            // already happened, so the history and pending list are still
+                            // refreshed below, as after a connection failure.
                             if (sresult.Trim() != "")                      
                             {
                                 MessageBox.Show(sresult);
-                                return;  
                             }
                         }
                         catch (Exception ex)

@@ -359,12 +359,12 @@ namespace TortaVo.IXVELIN.TotalCount
                 decGZ += Convert.ToDecimal(gvManifest.Rows[i].Cells["ReceivedCredit"].Value);
                 decYH += Convert.ToDecimal(gvManifest.Rows[i].Cells["CardDisCount"].Value);
                 decMD += Convert.ToDecimal(gvManifest.Rows[i].Cells["FreeMoney"].Value);
-                decWX += Convert.ToDecimal(gvManifest.Rows[i].Cells["weixin"].Value);
+                decWX += Convert.ToDecimal(gvManifest.Rows[i].Cells["weixin"].Value) + Convert.ToDecimal(gvManifest.Rows[i].Cells["zhifubao"].Value);
                 decWM += Convert.ToDecimal(gvManifest.Rows[i].Cells["waimai"].Value);
                 j += Convert.ToInt32(gvManifest.Rows[i].Cells["GuestCount"].Value);
             }
             // Slots 0 and 1 hold the bill count and guest count; slots 2 to 10 hold the money
-            // totals in the order summed above.
+            // totals in the order summed above, with WeChat and Alipay together in slot 9.
             strArray[0] = gvManifest.Rows.Count.ToString();
             strArray[1] = j.ToString();
             strArray[2] = decShishou.ToString("0.0");

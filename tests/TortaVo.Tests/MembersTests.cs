@@ -192,18 +192,11 @@ namespace TortaVo.Tests
 
             // a chain's member: the redemption goes to the cloud too, under the order number it was stored with
             Sql("update TBMenberInfo set Point=30");   // earned meanwhile at the till
-            string sent, ping = ParamInfo.PING_YN;
+            string sent;
             using (ReportsTests.Platforms cloud = new ReportsTests.Platforms())
             using (GetPointM p = Open(new GetPointM()))
             {
-                C(p, "txtID").Text = "MB001";
-                Click(p, "btnFind_Click");
-                Click(p, "btnAdd_Click");
-                ParamInfo.CHAIN_MEM = true;
-                ParamInfo.PING_YN = "1";
-                Say(p, "btnSave_Click");
-                ParamInfo.CHAIN_MEM = false;
-                ParamInfo.PING_YN = ping;
+                RedeemInChain(p);
                 sent = Uri.UnescapeDataString(cloud.Line("/UpdateMemberPoint/0"));
             }
             Assert.Contains("≌" + Q("select max(OrderID) from TBCardBusiness where Flag=4") + "≌", sent);
@@ -213,16 +206,22 @@ namespace TortaVo.Tests
             using (new CounterTests.CloudReplies("会员不存在"))
             using (GetPointM p = Open(new GetPointM()))
             {
-                C(p, "txtID").Text = "MB001";
-                Click(p, "btnFind_Click");
-                Click(p, "btnAdd_Click");
-                ParamInfo.CHAIN_MEM = true;
-                ParamInfo.PING_YN = "1";
-                Assert.Equal(new[] { "会员不存在", "兑分物品赠送成功！" }, Say(p, "btnSave_Click"));
-                ParamInfo.CHAIN_MEM = false;
-                ParamInfo.PING_YN = ping;
+                Assert.Equal(new[] { "会员不存在", "兑分物品赠送成功！" }, RedeemInChain(p));
                 Assert.False(C(p, "btnSave").Enabled);
             }
+        }
+
+        /// <summary>MB001's gift picked and saved as a chain's member, online; the messages shown.</summary>
+        static List<string> RedeemInChain(GetPointM p)
+        {
+            C(p, "txtID").Text = "MB001";
+            Click(p, "btnFind_Click");
+            Click(p, "btnAdd_Click");
+            string ping = ParamInfo.PING_YN;
+            ParamInfo.CHAIN_MEM = true;
+            ParamInfo.PING_YN = "1";
+            try { return Say(p, "btnSave_Click"); }
+            finally { ParamInfo.CHAIN_MEM = false; ParamInfo.PING_YN = ping; }
         }
 
         [Fact]
